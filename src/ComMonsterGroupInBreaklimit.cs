@@ -1,0 +1,115 @@
+using System.Collections.Generic;
+using UnityEngine;
+using PB;
+
+/// <summary>
+/// One row of break-limit material cards, greyed out when the target cannot eat them.
+/// </summary>
+public class ComMonsterGroupInBreaklimit : ComponentBase, ScrollModel<List<BeanMonster>> {
+	public Transform container;
+	
+	/** attached */
+	private List<BeanMonster> _monsters;
+
+	public UnityEngine.Object AttachedData{get;set;}
+
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	// Render
+	void OnGUI()
+	{
+
+	}
+	
+	public float CellSize()
+	{
+		return 200.0f;
+	}
+
+	public void populateComponent(List<BeanMonster> monsters){
+		// Five cells per row; with max 5 and three monsters, the last two cards are hidden.
+		setMonsters(monsters, 5);
+	}
+
+	private void setMonsters(List<BeanMonster> monsters, int max = -1){
+		_monsters = monsters;
+
+		if(max == -1){
+			max = Mathf.Max(_monsters.Count, container.childCount);
+		}
+		BeanMonster target = ViewMgr.Get<UIMonsterBreakLimit>().getTargetBean();
+		BeanMonster material = ViewMgr.Get<UIMonsterBreakLimit>().getMaterilBean();
+		for (int i = 0; i < max; ++i){
+			GameObject card;
+			if (i < container.childCount)
+			{
+				card = container.GetChild(i).gameObject;
+				// A child without a card component is taken to be the open card handler; closing
+				// it removes it so the child at i is re-read.
+				if(card.GetComponent<ComMonsterCard>() == null){
+					ComMonsterCardHandler.closeHandler();
+					card = container.GetChild(i).gameObject;
+				}
+			}
+			else
+			{
+				card = MonoBehaviorSingleton<GameObjectPool>.Instance.Retrieve("ComMonsterCard");
+				card.transform.SetParent(container, false);
+			}
+			
+			var rect = card.GetComponent<RectTransform>().rect;
+			
+			// Centres the row on x = 0: with max 5 and width 180, card 0 sits at (0 - 2) * 190 =
+			// -380 and card 4 at +380.
+			card.transform.localPosition = new Vector3((i - (max - 1) / 2.0f) * (rect.width + 10), 0);
+			ComMonsterCard comp = card.GetComponent<ComMonsterCard>();
+			if (i < _monsters.Count)
+			{
+				card.SetActive(true)  ;
+				comp.setBeanMonster(_monsters[i], onMonsterClick);
+				// The chosen material stays enabled and selected even though it is already used.
+				if(material == _monsters[i]){
+					comp.enabled = true;
+					comp.isSelected = true;
+				} else {
+					comp.isSelected = false;
+					// Assumes a target is set; target must be non-null whenever this list is
+					// populated.
+					comp.enabled = target.canEatToEvolve(_monsters[i].id);
+				}
+			}
+			else
+			{
+				card.SetActive(false);
+			}
+		}
+	}
+
+	public ComMonsterCard getCardByBean(BeanMonster bean){
+		int index = _monsters.IndexOf(bean);
+		if(index == -1 || index >= container.childCount){
+			return null;
+		}
+
+		return container.GetChild(index).GetComponent<ComMonsterCard>();
+	}
+
+	public List<BeanMonster> monsters{
+		get{
+			return _monsters;
+		}
+	}
+
+	private void onMonsterClick( ComMonsterCard card ){
+		if(ViewMgr.Exist<UIMonsterBreakLimit>()){
+			ViewMgr.Get<UIMonsterBreakLimit>().onSelecterClick(card);
+		}
+	}
+}

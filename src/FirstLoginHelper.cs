@@ -1,0 +1,15 @@
+using UnityEngine;
+using Newtonsoft.JsonNew;
+using BestHTTP;
+using ES2TypeNew;
+using ProtoBuf;
+using VALRARIX;
+
+/// <summary>
+/// Holds a shared IdentityHelper reference for the first login.
+/// </summary>
+public class FirstLoginHelper : Singleton<FirstLoginHelper>
+{
+    public static IdentityHelper helper;
+
+}

@@ -1,0 +1,4 @@
+public interface IBackwards
+{
+	void Backwards();
+}

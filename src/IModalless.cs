@@ -1,0 +1,4 @@
+public interface IModalless
+{
+	void onMaskClick();
+}

@@ -1,0 +1,6 @@
+public interface IQuest
+{
+    int id { get; }
+    bool isRewarded();
+    bool isFinished();
+}

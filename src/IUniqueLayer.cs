@@ -1,0 +1,6 @@
+public interface IUniqueLayer
+{
+	void onAppear();
+
+	void onDisappear();
+}

@@ -1,0 +1,4 @@
+public interface PreventStoreOnSceneTransition
+{
+	bool PreventStoreOnSceneTransition { get; }
+}

@@ -1,0 +1,287 @@
+using GameDataEditor;
+using UnityEngine;
+using System;
+using System.Collections.Generic;
+using DG.Tweening;
+
+/// <summary>
+/// Quest screen with two tabs: tab data 1 lists daily quests with a tier progress bar, tab data 2
+/// lists one achievement per group. Items are pooled by deactivating them, not destroyed.
+/// </summary>
+public class UINormalQuest : BaseUINormalQuestView, IBackground, IPoolable, IUniqueLayer
+{
+    private ComMonsterTopBar _topbar;
+    private GameObject _currentTab;
+
+    private List<GameObject> _tabs;
+
+    public UINormalQuest()
+    {
+    }
+
+    public void onAppear()
+    {
+        this.gameObject.SetActive(true);
+        if (ViewMgr.Exist<UIMainScene>())
+            ViewMgr.Get<UIMainScene>().pauseStage();
+    }
+
+    public void onDisappear()
+    {
+        this.gameObject.SetActive(false);
+    }
+
+    protected override void OnCreated()
+    {
+        base.OnCreated();
+    }
+
+    /// <summary>
+    /// The first open goes through the base start path. On later opens (Started already true) the
+    /// current tab is rebuilt with forceRefresh, because quest state may have changed while the
+    /// screen was hidden.
+    /// </summary>
+    protected override void OnOpened()
+    {
+        base.OnOpened();
+        if (this.Started)
+        {
+            this.onTabClick(this._currentTab, true);
+            this.flushHint();
+        }
+    }
+
+    protected override void OnButtonClick(GameObject go)
+    {
+        if (go == this._topbar.backBtn.gameObject)
+        {
+            if (ViewMgr.Exist<UIMainScene>())
+            {
+                ViewMgr.Get<UIMainScene>().resumeStage(false);
+            }
+            ViewMgr.Close<UINormalQuest>(null, true);
+            return;
+        }
+       
+    }
+
+    /// <summary>
+    /// A repeat click on the selected tab does nothing unless forceRefresh is set. The tab's data
+    /// value picks the content; any value other than 1 or 2 leaves the list empty.
+    /// </summary>
+    private void onTabClick(GameObject go, bool forceRefresh = false)
+    {
+        if (go == this._currentTab && !forceRefresh)
+        {
+            return;
+        }
+        if (this._currentTab != null)
+        {
+            this._currentTab.GetComponentInParent<ComTabButton>().selected = false;
+        }
+        this._currentTab = go;
+        this._currentTab.GetComponentInParent<ComTabButton>().selected = true;
+        this.clearItems();
+        int num = (int)this._currentTab.GetComponentInParent<ComTabButton>().data;
+        int i;
+        GameObject displayItem;
+        if (num == 1)
+        {
+            List<BeanQuest> dailyQuestList = GameUser.inst.modelQuest.dailyQuestList;
+            // The list is sorted as a copy so the model's dailyQuestList order is left alone;
+            // flushHint reads index 0 of that list.
+            List<BeanQuest> list = new List<BeanQuest>();
+            list.AddRange(dailyQuestList);
+            list.Sort(new Comparison<BeanQuest>(this.sortQuest));
+            for (i = 0; i < list.Count; i++)
+            {
+                displayItem = this.getDisplayItem();
+                displayItem.GetComponent<ComQuestItem>().setQuest(list[i]);
+            }
+            this.mStatusContainer.gameObject.SetActive(true);
+            // The tier config is taken from the first daily quest, so this throws when the daily
+            // list is empty. The reward display shows only rewardList[0].
+            ConfigQuestTiler tierConfig = dailyQuestList[0].config.tierConfig;
+            this.mRewardItem.setItem(tierConfig.rewardList[0], false);
+            this.mComProgressBar.value = tierConfig.getProgress();
+            // Shows finished versus total quest ids of the tier, for example 3 of 5 gives "3/5".
+            this.mProgressTxt.text = tierConfig.questIdFinishedList.Count + "/" + tierConfig.questIdList.Count;
+            this.mRewardName.text = LangManager.inst.getText("ITEM_NAME_" + tierConfig.rewardList[0].id, new object[0]);
+            this.mTipLabel.gameObject.SetActive(false);
+            return;
+        }
+        if (num == 2)
+        {
+            List<BeanAchievement> list2 = new List<BeanAchievement>();
+            using (Dictionary<int, List<BeanAchievement>>.ValueCollection.Enumerator enumerator = GameUser.inst.modelQuest.achievementGroup.Values.GetEnumerator())
+            {
+                while (enumerator.MoveNext())
+                {
+                    List<BeanAchievement> current = enumerator.Current;
+                    // This takes the first unrewarded achievement in each group, or the last one
+                    // if every achievement in the group is rewarded, so each group shows exactly
+                    // one entry. An empty group shows nothing.
+                    for (int j = 0; j < current.Count; j++)
+                    {
+                        if (!current[j].isRewarded() || j == current.Count - 1)
+                        {
+                            list2.Add(current[j]);
+                            break;
+                        }
+                    }
+                }
+            }
+            list2.Sort(new Comparison<BeanAchievement>(this.sortQuest));
+            using (List<BeanAchievement>.Enumerator enumerator2 = list2.GetEnumerator())
+            {
+                while (enumerator2.MoveNext())
+                {
+                    BeanAchievement current2 = enumerator2.Current;
+                    displayItem = this.getDisplayItem();
+                    displayItem.GetComponent<ComQuestItem>().setAchievement(current2);
+                }
+            }
+            this.mStatusContainer.gameObject.SetActive(false);
+            this.mTipLabel.gameObject.SetActive(true);
+        }
+    }
+
+    /// <summary>
+    /// Sort order is finished before unfinished, then unrewarded before rewarded, then ascending
+    /// id. Claimable entries end up on top and already rewarded ones sink among the finished.
+    /// </summary>
+    private int sortQuest(IQuest a, IQuest b)
+    {
+        if (a.isFinished() && !b.isFinished())
+        {
+            return -1;
+        }
+        if (!a.isFinished() && b.isFinished())
+        {
+            return 1;
+        }
+        if (a.isRewarded() && !b.isRewarded())
+        {
+            return 1;
+        }
+        if (!a.isRewarded() && b.isRewarded())
+        {
+            return -1;
+        }
+        if (a.id < b.id)
+        {
+            return -1;
+        }
+        if (a.id > b.id)
+        {
+            return 1;
+        }
+        return 0;
+    }
+
+    /// <summary>
+    /// Reuses the first inactive child before creating a new prefab. This depends on clearItems
+    /// deactivating every child before the list is filled.
+    /// </summary>
+    private GameObject getDisplayItem()
+    {
+        for (int i = 0; i < this.mEntryContainer.childCount; i++)
+        {
+            GameObject gameObject = this.mEntryContainer.transform.GetChild(i).gameObject;
+            if (!gameObject.activeSelf)
+            {
+                gameObject.SetActive(true);
+                return gameObject;
+            }
+        }
+        GameObject gameObject2 = AllPrefabs.inst.instantiateGameObject("ComQuestItem");
+        gameObject2.transform.SetParent(this.mEntryContainer, false);
+        return gameObject2;
+    }
+
+    private void clearItems()
+    {
+        for (int i = 0; i < this.mEntryContainer.childCount; i++)
+        {
+            this.mEntryContainer.transform.GetChild(i).gameObject.SetActive(false);
+        }
+        // Snaps the scroll content back to the top instantly, with a zero-duration tween.
+        this.mEntryContainer.GetComponent<RectTransform>().DOLocalMoveY(0f, 0f, false);
+    }
+
+    /// <summary>
+    /// Tab badges count finished but unrewarded entries, and no badge is shown at zero. The daily
+    /// case also refreshes the shared progress bar, whichever tab is selected.
+    /// </summary>
+    public void flushHint()
+    {
+        using (List<GameObject>.Enumerator enumerator = this._tabs.GetEnumerator())
+        {
+            while (enumerator.MoveNext())
+            {
+                GameObject current = enumerator.Current;
+                ModelQuest modelQuest = GameUser.inst.modelQuest;
+                int num = 0;
+                switch ((int)current.GetComponentInParent<ComTabButton>().data)
+                {
+                    case 1:
+                        {
+                            List<BeanQuest> dailyQuestList = modelQuest.dailyQuestList;
+                            for (int i = 0; i < dailyQuestList.Count; i++)
+                            {
+                                if (dailyQuestList[i].isFinished() && !dailyQuestList[i].isRewarded())
+                                {
+                                    num++;
+                                }
+                            }
+                            // Like onTabClick, this assumes at least one daily quest exists.
+                            ConfigQuestTiler tierConfig = dailyQuestList[0].config.tierConfig;
+                            this.mComProgressBar.value = tierConfig.getProgress();
+                            this.mProgressTxt.text = tierConfig.questIdFinishedList.Count + "/" + tierConfig.questIdList.Count;
+                            break;
+                        }
+                    case 2:
+                        {
+                            // Unlike the list view, every achievement in every group is counted
+                            // here, not one per group.
+                            using (Dictionary<int, List<BeanAchievement>>.ValueCollection.Enumerator enumerator2 = GameUser.inst.modelQuest.achievementGroup.Values.GetEnumerator())
+                            {
+                                while (enumerator2.MoveNext())
+                                {
+                                    List<BeanAchievement> current2 = enumerator2.Current;
+                                    for (int j = 0; j < current2.Count; j++)
+                                    {
+                                        if (!current2[j].isRewarded() && current2[j].isFinished())
+                                        {
+                                            num++;
+                                        }
+                                    }
+                                }
+                                break;
+                            }
+                        }
+                }
+                if (num > 0)
+                {
+                    current.GetComponentInParent<ComTabButton>().showHint(num.ToString());
+                }
+                else
+                {
+                    current.GetComponentInParent<ComTabButton>().hideHint();
+                }
+            }
+        }
+    }
+
+    private void Update()
+    {
+    }
+
+    private void OnGUI()
+    {
+    }
+
+    protected void OnDestroy()
+    {
+    }
+}
