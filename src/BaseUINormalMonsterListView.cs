@@ -1,5 +1,4 @@
 using UnityEngine;
-using Renvoro.Vanilla;
 using UnityEngine.UI;
 /// <summary>
 /// Base class for the team and monster list screen. It loads its layout from a prefab, binds the

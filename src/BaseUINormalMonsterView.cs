@@ -1,5 +1,4 @@
 using UnityEngine;
-using Renvoro.Vanilla;
 using UnityEngine.UI;
 /// <summary>
 /// Base class for the monster team screen. Its left side has the same paths as the list view, but

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Renvoro.Vanilla;
 using UnityEngine.UI;
 /// <summary>
 /// Base class for the player-versus-player ranking screen. Unlike the other screens, its paths

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Renvoro.Vanilla;
 using UnityEngine.UI;
 /// <summary>
 /// Base class for the quests and achievements screen, with two tabs, a progress status area and a

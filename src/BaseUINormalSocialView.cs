@@ -1,5 +1,4 @@
 using UnityEngine;
-using Renvoro.Vanilla;
 using UnityEngine.UI;
 /// <summary>
 /// Base class for the social screen. It binds one container per social tab and wires no clicks and

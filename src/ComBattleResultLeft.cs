@@ -1,6 +1,5 @@
 using UnityEngine;
 using DG.Tweening;
-using PBMessage;
 using UnityEngine.UI;
 
 public class ComBattleResultLeft : ComponentBase {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using UnityEngine.UI;
-using UnityStandardAssets.ImageEffects;
 
 /// <summary>
 /// Leaderboard row: rank as an icon or number, tier medal, avatar, score and a visit button.

@@ -2,7 +2,6 @@ using UnityEngine;
 using PB;
 using UnityEngine.SceneManagement;
 using DG.Tweening;
-using Spine.Unity;
 using UnityEngine.UI;
 
 /// <summary>

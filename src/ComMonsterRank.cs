@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using PB;
 using UnityEngine.SceneManagement;
 using DG.Tweening;
-using Spine.Unity;
 using UnityEngine.UI;
 
 /// <summary>

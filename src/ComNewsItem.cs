@@ -1,7 +1,6 @@
 using UnityEngine;
 using PB;
 using UnityEngine.UI;
-using RedDotNs;
 
 
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Spine.Unity;
 using UnityEngine.UI;
 using PB;
 using System.Collections.Generic;

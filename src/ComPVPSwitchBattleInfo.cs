@@ -1,5 +1,4 @@
 using UnityEngine;
-using Spine.Unity;
 using UnityEngine.UI;
 using PB;
 using DG.Tweening;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Data;
 using PB;
 /// <summary>
 /// Monster template wrapping PropertyMonsters plus the tier it was loaded under.

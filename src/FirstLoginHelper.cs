@@ -1,7 +1,6 @@
 using UnityEngine;
 using Newtonsoft.JsonNew;
 using BestHTTP;
-using ES2TypeNew;
 using ProtoBuf;
 using VALRARIX;
 

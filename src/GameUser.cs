@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System;
 using VALRARIX;
-using ES2Types;
 
 
 public class GameUser{

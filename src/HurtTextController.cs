@@ -1,15 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using DG.Tweening.Core;
-using DG.Tweening.Core.Easing;
-using DG.Tweening.Core.Enums;
-using DG.Tweening.Core.Surrogates;
-using DG.Tweening.Plugins;
-using DG.Tweening.Plugins.Core;
-using DG.Tweening.Plugins.Core.PathCore;
-using DG.Tweening.Plugins.Core.PluginOptions;
-using DG.Tweening.Plugins.Options;
 
 /// <summary>
 /// Floating damage, heal or miss number; it animates upward, then fades once its hold time passes

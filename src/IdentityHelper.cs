@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Newtonsoft.JsonNew;
 using BestHTTP;
-using ES2TypeNew;
 using System;
 using System.IO;
 using ProtoBuf;

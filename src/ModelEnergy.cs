@@ -1,4 +1,3 @@
-using Extensions;
 using VALRARIX;
 using PB;
 using System;

@@ -3,7 +3,6 @@ using PB;
 using System.Collections.Generic;
 using System;
 using UnityEngine;
-using Extensions;
 
 public class ModelExpedition{
 

@@ -1,4 +1,3 @@
-using Extensions;
 using VALRARIX;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using VALRARIX;
-using TNetSdk;
 using PB;
 
 /// <summary>

@@ -1,6 +1,4 @@
 using System.Xml.Serialization;
-using ClientServerCommon;
-using SimpleJSON;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,8 +1,6 @@
 using DG.Tweening;
 using UnityEngine;
 using PB;
-using PNX;
-using LG3;
 
 /// <summary>
 /// Defeat screen: sets the defeat message per battle type, applies the PvP score and honor loss,

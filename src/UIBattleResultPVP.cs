@@ -3,7 +3,6 @@ using DG.Tweening;
 using UnityEngine;
 using PB;
 using UnityEngine.UI;
-using LG3;
 
 /// <summary>
 /// PvP result screen: applies the score and honor change, shows the new total, and renders up to

@@ -1,7 +1,6 @@
 using DG.Tweening;
 using UnityEngine;
 using PB;
-using LG3;
 
 /// <summary>
 /// Dungeon reward screen: opens the reward box filled from the battle rewards.

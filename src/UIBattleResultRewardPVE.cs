@@ -2,8 +2,6 @@ using DG.Tweening;
 using UnityEngine;
 using PB;
 using UnityEngine.UI;
-using LG3;
-using PNX;
 
 /// <summary>
 /// PvE reward screen: shows a "new" marker and opens the battle reward box.

@@ -1,7 +1,6 @@
 using DG.Tweening;
 using UnityEngine;
 using PB;
-using LG3;
 
 /// <summary>
 /// PvP reward screen; it only registers itself and makes sure a battle status exists.

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
-using PNX;
 using PB;
-using LG3;
 
 /// <summary>
 /// Dungeon victory screen: grants the rewards, updates quests, animates three stars and a pulsing

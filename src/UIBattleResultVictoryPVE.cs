@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
-using PNX;
 using PB;
-using LG3;
 
 /// <summary>
 /// Victory screen for PvE, PvP, guild, expedition and tower battles: grants rewards, applies

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using PB;
-using SimpleModel;
 
 public class UIMonsterBreakLimit : BaseUIMonsterBreakLimitView, IBackground, IUniqueLayer
 {

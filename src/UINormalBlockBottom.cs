@@ -4,7 +4,6 @@ using UnityEngine.UI;
 
 using DG.Tweening;
 using System;
-using DG.Tweening.Core;
 
 /// <summary>
 /// Drives the bottom block strip in battle. Blocks are pooled between freeList and showList, and

@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Game;
 using PB;
-using FastBuf;
 using System.Collections.Generic;
 using System;
 using DG.Tweening;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using PB;
-using GameDataEditor;
 using VALRARIX;
 
 public class UIPopupLevelUnlock : BaseUIPopupLevelUnlockView, IForward, IModalless

@@ -1,4 +1,3 @@
-using ES2Internal;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

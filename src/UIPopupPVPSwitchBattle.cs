@@ -1,4 +1,3 @@
-using ES2Internal;
 using UnityEngine;
 using UnityEngine.UI;
 

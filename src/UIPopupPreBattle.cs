@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine.UI;
 using DG.Tweening;
 using System;
-using Pathologic;
 
 public class UIPopupPreBattle : BaseUIPopupPreBattleView, IBackground, IForward, IUniqueLayer
 {
