@@ -1,0 +1,18 @@
+// Stands in for Unity's UnityEngine.AnimatorStateInfo: the state an Animator was last told to play.
+namespace UnityEngine
+{
+    public struct AnimatorStateInfo
+    {
+        readonly string m_Name;
+        readonly float m_Speed;
+
+        internal AnimatorStateInfo(string name, float speed) { m_Name = name; m_Speed = speed; }
+
+        // The short name, or the full path "Layer.State" whose last part is the short name.
+        public bool IsName(string name) =>
+            m_Name != null && name != null && (name == m_Name || name.EndsWith("." + m_Name) || m_Name.EndsWith("." + name));
+        public float speed => m_Speed;
+        public float normalizedTime => 0f;
+        public float length => 0f;
+    }
+}

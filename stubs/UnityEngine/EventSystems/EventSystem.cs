@@ -1,0 +1,34 @@
+// Stands in for Unity's UnityEngine.EventSystems.EventSystem: the scene's event system. Nothing is drawn, so
+// a raycast finds no UI under the pointer; taps are delivered to objects directly with ExecuteEvents.
+using System.Collections.Generic;
+
+namespace UnityEngine.EventSystems
+{
+    public class EventSystem : UIBehaviour
+    {
+        static EventSystem s_Current;
+
+        // The enabled event system of the scene (the last one enabled), or null when the scene has none.
+        public static EventSystem current
+        {
+            get
+            {
+                if (s_Current == null || !s_Current.isActiveAndEnabled)
+                {
+                    s_Current = null;
+                    foreach (var e in FindObjectsOfType<EventSystem>()) s_Current = e;
+                }
+                return s_Current;
+            }
+            set => s_Current = value;
+        }
+
+        public GameObject currentSelectedGameObject { get; private set; }
+        public void SetSelectedGameObject(GameObject selected) => currentSelectedGameObject = selected;
+
+        public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults) => raycastResults.Clear();
+
+        protected override void OnEnable() { base.OnEnable(); s_Current = this; }
+        protected override void OnDisable() { if (s_Current == this) s_Current = null; base.OnDisable(); }
+    }
+}

@@ -1,0 +1,10 @@
+// Stands in for Unity's UnityEngine.EventSystems.RaycastResult: one UI element under a pointer.
+namespace UnityEngine.EventSystems
+{
+    public struct RaycastResult
+    {
+        public GameObject gameObject;
+        public float distance;
+        public Vector2 screenPosition;
+    }
+}

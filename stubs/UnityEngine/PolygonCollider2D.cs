@@ -1,0 +1,5 @@
+// Stands in for Unity's UnityEngine.PolygonCollider2D.
+namespace UnityEngine
+{
+    public class PolygonCollider2D : Collider2D { }
+}

@@ -1,0 +1,5 @@
+// Stands in for Unity's UnityEngine.SkinnedMeshRenderer.
+namespace UnityEngine
+{
+    public class SkinnedMeshRenderer : Renderer { }
+}

@@ -1,0 +1,15 @@
+// Stands in for Unity's UnityEngine.UI.AspectRatioFitter: keeps its mode.
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+    public class AspectRatioFitter : UIBehaviour
+    {
+        public enum AspectMode { None, WidthControlsHeight, HeightControlsWidth, FitInParent, EnvelopeParent }
+
+        AspectMode m_AspectMode;
+        float m_AspectRatio = 1f;
+        public AspectMode aspectMode { get => m_AspectMode; set => m_AspectMode = value; }
+        public float aspectRatio { get => m_AspectRatio; set => m_AspectRatio = value; }
+    }
+}

@@ -1,0 +1,5 @@
+// Stands in for Unity's UnityEngine.UI.VerticalLayoutGroup.
+namespace UnityEngine.UI
+{
+    public class VerticalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
+}
