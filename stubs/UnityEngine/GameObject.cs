@@ -1,0 +1,164 @@
+// Stands in for Unity's UnityEngine.GameObject: components, activity, tags, Find.
+// A blank placeholder (a prefab loaded from a bundle or Resources, and its clones) grows what is looked up on it.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public sealed class GameObject : Object
+    {
+        [NonSerialized] internal readonly List<Component> m_Components = new List<Component>();
+        [NonSerialized] internal Transform m_Transform;
+        [NonSerialized] internal bool m_ActiveSelf = true;
+        [NonSerialized] internal bool m_KeepOnLoad;
+        [NonSerialized] internal bool m_Placeholder;
+        [NonSerialized] internal bool m_Asset;
+        [NonSerialized] string m_Tag = "Untagged";
+
+        public GameObject() : this("New Game Object") { }
+        public GameObject(string name) : this(name, false, false, false) { }
+        public GameObject(string name, params Type[] components) : this(name, false, false, components.Contains(typeof(RectTransform)))
+        {
+            foreach (var t in components) if (t != typeof(Transform) && t != typeof(RectTransform)) AddComponent(t);
+        }
+
+        internal GameObject(string name, bool placeholder, bool asset, bool rect)
+        {
+            this.name = name;
+            m_Placeholder = placeholder;
+            m_Asset = asset;
+            m_Transform = rect ? new RectTransform() : new Transform();
+            m_Transform.m_GameObject = this;
+            m_Components.Add(m_Transform);
+            EngineLoop.Register(this);
+        }
+
+        internal static GameObject CreateAsset(string name) => new GameObject(name, true, true, true);
+
+        public GameObject gameObject => this;
+        public Transform transform => m_Transform;
+        public int layer { get; set; }
+        public string tag { get => m_Tag; set => m_Tag = value ?? "Untagged"; }
+        public bool CompareTag(string t) => m_Tag == t;
+        public bool activeSelf => m_ActiveSelf;
+        public bool activeInHierarchy => !m_Destroyed && !InAsset && ActiveChain;
+        internal bool ActiveChain => m_ActiveSelf && (m_Transform.m_Parent == null || m_Transform.m_Parent.m_GameObject.ActiveChain);
+        internal bool InAsset => m_Transform.root.m_GameObject.m_Asset;
+        internal bool Placeholder => m_Placeholder;
+
+        public void SetActive(bool value)
+        {
+            if (m_ActiveSelf == value) return;
+            bool before = activeInHierarchy;
+            m_ActiveSelf = value;
+            Lifecycle.ActivityChanged(this, before);
+        }
+
+        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+        public Component AddComponent(Type type)
+        {
+            if (type == typeof(Transform)) return m_Transform;
+            if (type == typeof(RectTransform)) return m_Transform as RectTransform ?? m_Transform.BecomeRect();
+            var c = (Component)Activator.CreateInstance(type, true);
+            c.m_GameObject = this;
+            m_Components.Add(c);
+            foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
+                foreach (var t in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
+                    if (t != null && !t.IsAbstract && GetComponentNoGrow(t) == null) AddComponent(t);
+            Lifecycle.Added(c);
+            return c;
+        }
+
+        internal Component GetComponentNoGrow(Type type)
+        {
+            foreach (var c in m_Components) if (type.IsInstanceOfType(c) && Alive(c)) return c;
+            return null;
+        }
+        Component Grow(Type type) => m_Placeholder && !type.IsAbstract && !type.IsInterface && typeof(Component).IsAssignableFrom(type) ? AddComponent(type) : null;
+
+        public Component GetComponent(Type type) => GetComponentNoGrow(type) ?? Grow(type);
+        public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
+        public T[] GetComponents<T>() => m_Components.Where(c => c is T && Alive(c)).Cast<T>().ToArray();
+        public Component[] GetComponents(Type type) => m_Components.Where(c => type.IsInstanceOfType(c) && Alive(c)).ToArray();
+
+        public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
+        public T GetComponentInChildren<T>(bool includeInactive) => (T)(object)GetComponentInChildren(typeof(T), includeInactive);
+        public Component GetComponentInChildren(Type type) => GetComponentInChildren(type, false);
+        public Component GetComponentInChildren(Type type, bool includeInactive)
+        {
+            foreach (var go in SelfAndDescendants(includeInactive))
+            {
+                var c = go.GetComponentNoGrow(type);
+                if (c != null) return c;
+            }
+            return Grow(type);
+        }
+        public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
+        public T[] GetComponentsInChildren<T>(bool includeInactive) =>
+            SelfAndDescendants(includeInactive).SelectMany(g => g.GetComponents<T>()).ToArray();
+        public void GetComponentsInChildren<T>(bool includeInactive, List<T> result) { result.Clear(); result.AddRange(GetComponentsInChildren<T>(includeInactive)); }
+        public void GetComponentsInChildren<T>(List<T> result) => GetComponentsInChildren(false, result);
+
+        public T GetComponentInParent<T>() => (T)(object)GetComponentInParent(typeof(T));
+        public Component GetComponentInParent(Type type)
+        {
+            for (var t = m_Transform; t != null; t = t.m_Parent)
+            {
+                if (!t.m_GameObject.activeInHierarchy && !InAsset) continue;
+                var c = t.m_GameObject.GetComponentNoGrow(type);
+                if (c != null) return c;
+            }
+            return null;
+        }
+        public T[] GetComponentsInParent<T>(bool includeInactive = false)
+        {
+            var list = new List<T>();
+            for (var t = m_Transform; t != null; t = t.m_Parent)
+                if (includeInactive || t.m_GameObject.activeInHierarchy) list.AddRange(t.m_GameObject.GetComponents<T>());
+            return list.ToArray();
+        }
+
+        internal IEnumerable<GameObject> SelfAndDescendants(bool includeInactive)
+        {
+            if (!includeInactive && !activeInHierarchy && !InAsset) yield break;
+            yield return this;
+            foreach (var child in m_Transform.m_Children.ToArray())
+                foreach (var g in child.m_GameObject.SelfAndDescendants(includeInactive)) yield return g;
+        }
+
+        public static GameObject Find(string name)
+        {
+            if (string.IsNullOrEmpty(name)) return null;
+            if (name.Contains("/"))
+            {
+                bool rooted = name.StartsWith("/");
+                var parts = name.Trim('/').Split('/');
+                string rest = string.Join("/", parts.Skip(1));
+                foreach (var go in EngineLoop.SceneObjects())
+                {
+                    if (go.name != parts[0] || !go.activeInHierarchy || (rooted && go.m_Transform.m_Parent != null)) continue;
+                    var t = parts.Length == 1 ? go.m_Transform : go.m_Transform.FindNoGrow(rest);
+                    if (t != null && t.m_GameObject.activeInHierarchy) return t.m_GameObject;
+                }
+                return null;
+            }
+            return EngineLoop.SceneObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+        }
+        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
+        public static GameObject FindGameObjectWithTag(string tag) =>
+            EngineLoop.SceneObjects().FirstOrDefault(g => g.m_Tag == tag && g.activeInHierarchy);
+        public static GameObject[] FindGameObjectsWithTag(string tag) =>
+            EngineLoop.SceneObjects().Where(g => g.m_Tag == tag && g.activeInHierarchy).ToArray();
+
+        public void SendMessage(string methodName) => SendMessage(methodName, null);
+        public void SendMessage(string methodName, object value)
+        {
+            foreach (var c in m_Components.ToArray())
+            {
+                var m = Lifecycle.FindMethod(c.GetType(), methodName, value);
+                if (m != null && Alive(c)) m.Invoke(c, m.GetParameters().Length == 0 ? null : new[] { value });
+            }
+        }
+    }
+}

@@ -1,0 +1,5 @@
+// Stands in for Unity's UnityEngine.LogType.
+namespace UnityEngine
+{
+    public enum LogType { Error, Assert, Warning, Log, Exception }
+}

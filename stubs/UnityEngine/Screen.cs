@@ -1,0 +1,11 @@
+// Stands in for Unity's UnityEngine.Screen: a fixed landscape phone screen.
+namespace UnityEngine
+{
+    public static class Screen
+    {
+        public static int width { get; set; } = 1280;
+        public static int height { get; set; } = 720;
+        public static float dpi => 320f;
+        public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
+    }
+}

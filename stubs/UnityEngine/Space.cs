@@ -1,0 +1,5 @@
+// Stands in for Unity's UnityEngine.Space.
+namespace UnityEngine
+{
+    public enum Space { World, Self }
+}
