@@ -1,0 +1,122 @@
+// Stands in for Unity's UnityEngine.AssetBundle: a bundle's bytes are a zip archive. Its assets are the entries, named
+// assets/<bundle>/<entry> in lower case; a TextAsset gives an entry's bytes, any other type a blank placeholder named after it.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public sealed class AssetBundle : Object
+    {
+        static readonly string[] s_TextExtensions = { ".txt", ".bytes", ".json", ".xml", ".csv", ".tmx", ".tsx", ".html", ".htm", ".yaml", ".fnt" };
+        readonly Dictionary<string, byte[]> m_Entries = new Dictionary<string, byte[]>();
+        readonly Dictionary<(string, Type), Object> m_Loaded = new Dictionary<(string, Type), Object>();
+        readonly string m_Prefix;
+
+        AssetBundle(string bundleName)
+        {
+            name = bundleName;
+            m_Prefix = "assets/" + bundleName.ToLowerInvariant() + "/";
+        }
+
+        internal static AssetBundle FromBytes(byte[] bytes, string bundleName)
+        {
+            if (bytes == null) return null;
+            var bundle = new AssetBundle(string.IsNullOrEmpty(bundleName) ? "bundle" : bundleName);
+            try
+            {
+                using var zip = new ZipArchive(new MemoryStream(bytes), ZipArchiveMode.Read);
+                foreach (var e in zip.Entries)
+                {
+                    if (e.FullName.EndsWith("/")) continue;
+                    using var s = e.Open();
+                    var ms = new MemoryStream();
+                    s.CopyTo(ms);
+                    bundle.m_Entries[e.FullName.Replace('\\', '/').ToLowerInvariant()] = ms.ToArray();
+                }
+            }
+            catch (InvalidDataException)
+            {
+                Debug.LogError("Failed to read data for the AssetBundle '" + bundleName + "'.");
+                return null;
+            }
+            return bundle;
+        }
+
+        // "…/ui_0123abcd?x=1" or "…/shared.bundle" names the bundle ui / shared.
+        internal static string NameFromUrl(string url, bool hasHashSuffix)
+        {
+            string n = url.Split('?')[0].TrimEnd('/');
+            n = n.Substring(n.LastIndexOfAny(new[] { '/', '\\' }) + 1);
+            if (hasHashSuffix && n.LastIndexOf('_') > 0) n = n.Substring(0, n.LastIndexOf('_'));
+            int dot = n.IndexOf('.');
+            return dot > 0 ? n.Substring(0, dot) : n;
+        }
+
+        public static AssetBundle LoadFromMemory(byte[] binary) => FromBytes(binary, "bundle");
+        public static AssetBundle LoadFromMemory(byte[] binary, uint crc) => LoadFromMemory(binary);
+        public static AssetBundle CreateFromMemoryImmediate(byte[] binary) => LoadFromMemory(binary);
+        public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] binary) => new AssetBundleCreateRequest(LoadFromMemory(binary));
+        public static AssetBundleCreateRequest CreateFromMemory(byte[] binary) => LoadFromMemoryAsync(binary);
+        public static AssetBundle LoadFromFile(string path)
+        {
+            if (!File.Exists(path)) { Debug.LogError("Unable to open archive file: " + path); return null; }
+            return FromBytes(File.ReadAllBytes(path), NameFromUrl(path, false));
+        }
+        public static AssetBundle CreateFromFile(string path) => LoadFromFile(path);
+
+        public Object mainAsset => null;
+        public string[] GetAllAssetNames() => m_Entries.Keys.Select(k => m_Prefix + k).ToArray();
+        public bool Contains(string assetName) => Entry(assetName) != null;
+
+        string Entry(string assetName)
+        {
+            string n = (assetName ?? "").Replace('\\', '/').ToLowerInvariant();
+            if (n.StartsWith(m_Prefix)) n = n.Substring(m_Prefix.Length);
+            if (m_Entries.ContainsKey(n)) return n;
+            foreach (var k in m_Entries.Keys)
+            {
+                string file = k.Substring(k.LastIndexOf('/') + 1);
+                if (file == n || Path.ChangeExtension(k, null) == n || Path.GetFileNameWithoutExtension(file) == n) return k;
+            }
+            return null;
+        }
+
+        public Object LoadAsset(string name) => LoadAsset(name, typeof(Object));
+        public T LoadAsset<T>(string name) where T : Object => LoadAsset(name, typeof(T)) as T;
+        public Object LoadAsset(string name, Type type)
+        {
+            if (m_Destroyed) return null;
+            string key = Entry(name);
+            if (key == null) return null;
+            if (m_Loaded.TryGetValue((key, type), out var o) && Alive(o)) return o;
+            string assetName = Path.GetFileNameWithoutExtension(key);
+            Type made = type;
+            if (type == typeof(Object))
+            {
+                string ext = Path.GetExtension(key);
+                made = s_TextExtensions.Contains(ext) ? typeof(TextAsset)
+                    : ext == ".png" || ext == ".jpg" || ext == ".tga" ? typeof(Object).Assembly.GetType("UnityEngine.Texture2D")
+                    : ext == ".mp3" || ext == ".ogg" || ext == ".wav" ? typeof(Object).Assembly.GetType("UnityEngine.AudioClip")
+                    : ext == ".mat" ? typeof(Object).Assembly.GetType("UnityEngine.Material")
+                    : typeof(GameObject);
+            }
+            o = made == typeof(TextAsset) ? new TextAsset(m_Entries[key]) { name = assetName } : CreatePlaceholder(made ?? typeof(GameObject), assetName);
+            m_Loaded[(key, type)] = o;
+            return o;
+        }
+        public AssetBundleRequest LoadAssetAsync(string name) => new AssetBundleRequest(LoadAsset(name));
+        public AssetBundleRequest LoadAssetAsync<T>(string name) where T : Object => new AssetBundleRequest(LoadAsset<T>(name));
+        public AssetBundleRequest LoadAssetAsync(string name, Type type) => new AssetBundleRequest(LoadAsset(name, type));
+        public Object[] LoadAllAssets() => m_Entries.Keys.Select(k => LoadAsset(k)).ToArray();
+
+        public void Unload(bool unloadAllLoadedObjects)
+        {
+            if (unloadAllLoadedObjects) foreach (var o in m_Loaded.Values) Lifecycle.Destroy(o);
+            m_Loaded.Clear();
+            m_Destroyed = true;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+// Stands in for Unity's UnityEngine.Input: no mouse buttons, no touches (taps come through EventSystems instead).
+namespace UnityEngine
+{
+    public static class Input
+    {
+        public static Vector3 mousePosition { get; set; }
+        public static int touchCount => 0;
+        public static bool touchSupported => true;
+        public static bool multiTouchEnabled { get; set; } = true;
+        public static bool GetMouseButton(int button) => false;
+        public static bool GetMouseButtonDown(int button) => false;
+        public static bool GetMouseButtonUp(int button) => false;
+        public static Touch GetTouch(int index) => new Touch { fingerId = index };
+    }
+}
