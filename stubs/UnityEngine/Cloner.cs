@@ -1,6 +1,7 @@
 // Part of the Unity stand-in: Object.Instantiate. A GameObject is cloned with its children and components;
 // the components' serialized fields are copied (the engine's own fields all, the game's public and [SerializeField] ones,
 // as Unity serializes them), and references to objects inside the original point at the clone's objects.
+#pragma warning disable SYSLIB0050
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -87,7 +88,7 @@ namespace UnityEngine
                 bool engine = t.Assembly == typeof(Object).Assembly;
                 foreach (var f in t.GetFields(Flags))
                 {
-                    if (f.IsNotSerialized || f.IsInitOnly || f.IsLiteral) continue;
+                    if ((f.Attributes & FieldAttributes.NotSerialized) != 0 || f.IsInitOnly || f.IsLiteral) continue;
                     if (!engine && !f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) continue;
                     if (TryCopy(f.GetValue(src), f.FieldType, map, depth, out var v)) f.SetValue(dst, v);
                 }
@@ -98,7 +99,7 @@ namespace UnityEngine
             t.IsValueType || t == typeof(string) || typeof(Object).IsAssignableFrom(t) ||
             (t.IsArray && t.GetArrayRank() == 1 && Copyable(t.GetElementType())) ||
             (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) && Copyable(t.GetGenericArguments()[0])) ||
-            (t.IsClass && t.IsSerializable && !t.IsGenericType && !typeof(Delegate).IsAssignableFrom(t) && t.Assembly != typeof(object).Assembly);
+            (t.IsClass && (t.Attributes & TypeAttributes.Serializable) != 0 && !t.IsGenericType && !typeof(Delegate).IsAssignableFrom(t) && t.Assembly != typeof(object).Assembly);
 
         static bool TryCopy(object value, Type declared, Dictionary<object, object> map, int depth, out object result)
         {

@@ -90,8 +90,8 @@ namespace UnityEngine
             if (m_Wait == Wait.EndOfFrame || Time.frameCount <= m_YieldFrame) return false;
             switch (m_Wait)
             {
-                case Wait.Seconds: return Time.time >= m_Until;
-                case Wait.Realtime: return Time.realtimeSinceStartup >= m_Until;
+                case Wait.Seconds: return Time.time >= m_Until - 1e-5f;
+                case Wait.Realtime: return Time.realtimeSinceStartup >= m_Until - 1e-5f;
                 case Wait.Condition: return m_Condition();
                 case Wait.Child: return m_Child.m_Done;
                 default: return true;
