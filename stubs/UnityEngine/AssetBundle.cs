@@ -37,7 +37,7 @@ namespace UnityEngine
                     bundle.m_Entries[e.FullName.Replace('\\', '/').ToLowerInvariant()] = ms.ToArray();
                 }
             }
-            catch (InvalidDataException)
+            catch (Exception)
             {
                 Debug.LogError("Failed to read data for the AssetBundle '" + bundleName + "'.");
                 return null;

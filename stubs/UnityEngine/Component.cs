@@ -28,7 +28,5 @@ namespace UnityEngine
         public T GetComponentInParent<T>() => m_GameObject.GetComponentInParent<T>();
         public Component GetComponentInParent(Type type) => m_GameObject.GetComponentInParent(type);
         public T[] GetComponentsInParent<T>(bool includeInactive = false) => m_GameObject.GetComponentsInParent<T>(includeInactive);
-        public void SendMessage(string methodName) => m_GameObject.SendMessage(methodName);
-        public void SendMessage(string methodName, object value) => m_GameObject.SendMessage(methodName, value);
     }
 }

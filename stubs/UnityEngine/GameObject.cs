@@ -150,15 +150,5 @@ namespace UnityEngine
             EngineLoop.SceneObjects().FirstOrDefault(g => g.m_Tag == tag && g.activeInHierarchy);
         public static GameObject[] FindGameObjectsWithTag(string tag) =>
             EngineLoop.SceneObjects().Where(g => g.m_Tag == tag && g.activeInHierarchy).ToArray();
-
-        public void SendMessage(string methodName) => SendMessage(methodName, null);
-        public void SendMessage(string methodName, object value)
-        {
-            foreach (var c in m_Components.ToArray())
-            {
-                var m = Lifecycle.FindMethod(c.GetType(), methodName, value);
-                if (m != null && Alive(c)) m.Invoke(c, m.GetParameters().Length == 0 ? null : new[] { value });
-            }
-        }
     }
 }

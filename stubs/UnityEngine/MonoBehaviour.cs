@@ -36,8 +36,5 @@ namespace UnityEngine
         public void CancelInvoke(string methodName) => Invoker.Cancel(this, methodName);
         public bool IsInvoking() => Invoker.IsInvoking(this, null);
         public bool IsInvoking(string methodName) => Invoker.IsInvoking(this, methodName);
-
-        public static void print(object message) => Debug.Log(message);
-        public bool useGUILayout { get; set; }
     }
 }
