@@ -36,6 +36,11 @@ namespace UnityEngine
         {
             var handlers = logMessageReceived;
             if (handlers == null) return;
+            if (Environment.CurrentManagedThreadId != EngineLoop.MainThreadId)
+            {
+                EngineLoop.Post(() => RaiseLog(condition, stackTrace, type));
+                return;
+            }
             try { handlers(condition, stackTrace, type); }
             catch (Exception e) { Console.Error.WriteLine("[logMessageReceived] " + e); }
         }

@@ -24,9 +24,11 @@ namespace UnityEngine
         static string s_PendingScene;
         static AsyncOperation s_PendingOp;
         internal static event Action Resetting;
+        internal static int MainThreadId = Environment.CurrentManagedThreadId;
 
         public static void Step()
         {
+            MainThreadId = Environment.CurrentManagedThreadId;
             WaitForExternal();
             Time.Advance(FrameDelta);
             while (true)
@@ -101,6 +103,7 @@ namespace UnityEngine
 
         public static void Reset()
         {
+            MainThreadId = Environment.CurrentManagedThreadId;
             Resetting?.Invoke();
             foreach (var t in RootList.ToArray()) Lifecycle.Destroy(t.m_GameObject);
             s_All.Clear(); RootList.Clear(); s_Behaviours.Clear(); s_Destroys.Clear();
