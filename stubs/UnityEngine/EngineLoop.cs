@@ -8,13 +8,16 @@ namespace UnityEngine
 {
     public static class EngineLoop
     {
+        // Simulated seconds per frame.
         public static float FrameDelta = 1f / 30f;
+        // Called each frame after the components' Update (DOTween runs its tweens here).
         public static event Action OnUpdate;
+        // The host builds the named scene's objects; called by scene loads after the old roots are gone.
         public static Action<string> SceneBuilder;
+        // What Application.OpenURL was asked to open, and whether Application.Quit was called.
         public static readonly List<string> OpenedURLs = new List<string>();
-        public static bool QuitRequested;
+        public static bool QuitRequested { get; internal set; }
 
-        static readonly List<GameObject> s_All = new List<GameObject>();
         internal static readonly List<Transform> RootList = new List<Transform>();
         static readonly List<Behaviour> s_Behaviours = new List<Behaviour>();
         static readonly List<(Object obj, float due)> s_Destroys = new List<(Object, float)>();
@@ -26,6 +29,8 @@ namespace UnityEngine
         internal static event Action Resetting;
         internal static int MainThreadId = Environment.CurrentManagedThreadId;
 
+        // One frame: posted actions, a pending scene load, Start, Update, OnUpdate, Invoke, coroutines,
+        // LateUpdate, end-of-frame coroutines, destroys.
         public static void Step()
         {
             MainThreadId = Environment.CurrentManagedThreadId;
@@ -65,12 +70,14 @@ namespace UnityEngine
                 }
         }
 
+        // Steps frames until that much unscaled simulated time has passed.
         public static void Run(float seconds)
         {
             int frames = (int)Math.Ceiling(seconds / FrameDelta - 1e-4);
             for (int i = 0; i < frames; i++) Step();
         }
 
+        // Steps frames until done() (checked before each frame); false when maxSeconds passed first.
         public static bool RunUntil(Func<bool> done, float maxSeconds)
         {
             for (float t = 0f; !done(); t += FrameDelta)
@@ -81,11 +88,14 @@ namespace UnityEngine
             return true;
         }
 
+        // Thread-safe: runs the action on the main loop at the start of the next Step.
         public static void Post(Action action)
         {
             lock (s_Lock) s_Posted.Enqueue(action);
         }
 
+        // Thread-safe: an outside operation (an HTTP request) is in flight; Step first waits (at most 30 s real time)
+        // until none is, so a request completes within one simulated frame.
         public static void BeginExternal() { lock (s_Lock) s_External++; }
         public static void EndExternal() { lock (s_Lock) { s_External--; Monitor.PulseAll(s_Lock); } }
 
@@ -101,12 +111,13 @@ namespace UnityEngine
                 }
         }
 
+        // For tests: destroys every object and forgets coroutines, invokes, posted actions, the scene and the clock.
         public static void Reset()
         {
             MainThreadId = Environment.CurrentManagedThreadId;
             Resetting?.Invoke();
             foreach (var t in RootList.ToArray()) Lifecycle.Destroy(t.m_GameObject);
-            s_All.Clear(); RootList.Clear(); s_Behaviours.Clear(); s_Destroys.Clear();
+            RootList.Clear(); s_Behaviours.Clear(); s_Destroys.Clear();
             lock (s_Lock) s_Posted.Clear();
             Coroutine.Clear();
             Invoker.Clear();
@@ -118,8 +129,8 @@ namespace UnityEngine
             Random.InitState(0);
         }
 
-        internal static void Register(GameObject go) { s_All.Add(go); RootList.Add(go.m_Transform); }
-        internal static void Unregister(GameObject go) { s_All.Remove(go); RootList.Remove(go.m_Transform); }
+        internal static void Register(GameObject go) => RootList.Add(go.m_Transform);
+        internal static void Unregister(GameObject go) => RootList.Remove(go.m_Transform);
         internal static void Track(Component c) { if (c is Behaviour b) s_Behaviours.Add(b); }
         internal static void Reparented(Transform t)
         {

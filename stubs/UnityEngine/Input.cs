@@ -3,10 +3,8 @@ namespace UnityEngine
 {
     public static class Input
     {
-        public static Vector3 mousePosition { get; set; }
+        public static Vector3 mousePosition => Vector3.zero;
         public static int touchCount => 0;
-        public static bool touchSupported => true;
-        public static bool multiTouchEnabled { get; set; } = true;
         public static bool GetMouseButton(int button) => false;
         public static bool GetMouseButtonDown(int button) => false;
         public static bool GetMouseButtonUp(int button) => false;
