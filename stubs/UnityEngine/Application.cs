@@ -19,16 +19,12 @@ namespace UnityEngine
 
         public static RuntimePlatform platform => RuntimePlatform.Android;
         public static bool isEditor => false;
-        public static bool isPlaying => true;
-        public static bool isMobilePlatform => true;
         public static string version { get; set; } = "1.0";
-        public static string productName => "Game";
         public static string dataPath => Folder("data");
         public static string persistentDataPath => Folder("persistent");
         public static string temporaryCachePath => Folder("cache");
         public static string streamingAssetsPath => Folder("streaming");
         public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
         public static string loadedLevelName { get; internal set; } = "";
 
         public static event LogCallback logMessageReceived;

@@ -57,19 +57,13 @@ namespace UnityEngine
 
         public static AssetBundle LoadFromMemory(byte[] binary) => FromBytes(binary, "bundle");
         public static AssetBundle LoadFromMemory(byte[] binary, uint crc) => LoadFromMemory(binary);
-        public static AssetBundle CreateFromMemoryImmediate(byte[] binary) => LoadFromMemory(binary);
-        public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] binary) => new AssetBundleCreateRequest(LoadFromMemory(binary));
-        public static AssetBundleCreateRequest CreateFromMemory(byte[] binary) => LoadFromMemoryAsync(binary);
         public static AssetBundle LoadFromFile(string path)
         {
             if (!File.Exists(path)) { Debug.LogError("Unable to open archive file: " + path); return null; }
             return FromBytes(File.ReadAllBytes(path), NameFromUrl(path, false));
         }
-        public static AssetBundle CreateFromFile(string path) => LoadFromFile(path);
 
-        public Object mainAsset => null;
         public string[] GetAllAssetNames() => m_Entries.Keys.Select(k => m_Prefix + k).ToArray();
-        public bool Contains(string assetName) => Entry(assetName) != null;
 
         string Entry(string assetName)
         {
@@ -107,10 +101,6 @@ namespace UnityEngine
             m_Loaded[(key, type)] = o;
             return o;
         }
-        public AssetBundleRequest LoadAssetAsync(string name) => new AssetBundleRequest(LoadAsset(name));
-        public AssetBundleRequest LoadAssetAsync<T>(string name) where T : Object => new AssetBundleRequest(LoadAsset<T>(name));
-        public AssetBundleRequest LoadAssetAsync(string name, Type type) => new AssetBundleRequest(LoadAsset(name, type));
-        public Object[] LoadAllAssets() => m_Entries.Keys.Select(k => LoadAsset(k)).ToArray();
 
         public void Unload(bool unloadAllLoadedObjects)
         {

@@ -7,7 +7,7 @@ namespace UnityEngine
 {
     public sealed class Coroutine : YieldInstruction
     {
-        enum Wait { Frame, Seconds, Realtime, EndOfFrame, Condition, Child }
+        enum Wait { Frame, Seconds, EndOfFrame, Condition, Child }
 
         static readonly List<Coroutine> s_Running = new List<Coroutine>();
 
@@ -60,7 +60,6 @@ namespace UnityEngine
                 switch (m_Routine.Current)
                 {
                     case WaitForSeconds w: m_Wait = Wait.Seconds; m_Until = Time.time + w.m_Seconds; return;
-                    case WaitForSecondsRealtime w: m_Wait = Wait.Realtime; m_Until = Time.realtimeSinceStartup + w.m_Seconds; return;
                     case WaitForEndOfFrame _: m_Wait = Wait.EndOfFrame; return;
                     case Coroutine co:
                         if (co.m_Done) continue;
@@ -91,7 +90,6 @@ namespace UnityEngine
             switch (m_Wait)
             {
                 case Wait.Seconds: return Time.time >= m_Until - 1e-5f;
-                case Wait.Realtime: return Time.realtimeSinceStartup >= m_Until - 1e-5f;
                 case Wait.Condition: return m_Condition();
                 case Wait.Child: return m_Child.m_Done;
                 default: return true;

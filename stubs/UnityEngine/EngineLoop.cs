@@ -174,7 +174,6 @@ namespace UnityEngine
                 if (!go.m_Asset && !go.m_KeepOnLoad) Lifecycle.Destroy(go);
             }
             Application.loadedLevelName = name;
-            Time.LevelLoaded();
             SceneBuilder?.Invoke(name);
             if (op != null) op.m_Done = true;
         }

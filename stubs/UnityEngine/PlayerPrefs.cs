@@ -7,32 +7,24 @@ namespace UnityEngine
 {
     public static class PlayerPrefs
     {
-        static Dictionary<string, object> s_Values;
+        static Dictionary<string, string> s_Values;
         static string FilePath => Path.Combine(Application.persistentDataPath, "playerprefs.json");
 
-        static Dictionary<string, object> Values
+        static Dictionary<string, string> Values
         {
             get
             {
                 if (s_Values == null)
                     s_Values = File.Exists(FilePath)
-                        ? JsonConvert.DeserializeObject<Dictionary<string, object>>(File.ReadAllText(FilePath)) ?? new Dictionary<string, object>()
-                        : new Dictionary<string, object>();
+                        ? JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(FilePath)) ?? new Dictionary<string, string>()
+                        : new Dictionary<string, string>();
                 return s_Values;
             }
         }
 
         public static void SetString(string key, string value) { Values[key] = value; Save(); }
-        public static void SetInt(string key, int value) { Values[key] = (long)value; Save(); }
-        public static void SetFloat(string key, float value) { Values[key] = (double)value; Save(); }
         public static string GetString(string key) => GetString(key, "");
-        public static string GetString(string key, string defaultValue) => Values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
-        public static int GetInt(string key) => GetInt(key, 0);
-        public static int GetInt(string key, int defaultValue) => Values.TryGetValue(key, out var v) && v is long l ? (int)l : defaultValue;
-        public static float GetFloat(string key) => GetFloat(key, 0f);
-        public static float GetFloat(string key, float defaultValue) => Values.TryGetValue(key, out var v) && v is double d ? (float)d : defaultValue;
-        public static bool HasKey(string key) => Values.ContainsKey(key);
-        public static void DeleteKey(string key) { Values.Remove(key); Save(); }
+        public static string GetString(string key, string defaultValue) => Values.TryGetValue(key, out var v) ? v : defaultValue;
         public static void DeleteAll() { Values.Clear(); Save(); }
         public static void Save() => File.WriteAllText(FilePath, JsonConvert.SerializeObject(Values));
     }

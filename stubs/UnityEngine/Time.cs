@@ -8,12 +8,8 @@ namespace UnityEngine
         public static float time => (float)s_Time;
         public static float unscaledTime => (float)s_Unscaled;
         public static float realtimeSinceStartup => (float)s_Unscaled;
-        public static float timeSinceLevelLoad => time - s_LevelLoadTime;
         public static int frameCount { get; private set; }
         public static float timeScale { get; set; } = 1f;
-        public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float smoothDeltaTime => deltaTime;
-        static float s_LevelLoadTime;
         static double s_Time, s_Unscaled;
 
         internal static void Advance(float delta)
@@ -25,11 +21,9 @@ namespace UnityEngine
             s_Time += (double)delta * timeScale;
         }
 
-        internal static void LevelLoaded() { s_LevelLoadTime = time; }
-
         internal static void Reset()
         {
-            deltaTime = unscaledDeltaTime = s_LevelLoadTime = 0f;
+            deltaTime = unscaledDeltaTime = 0f;
             s_Time = s_Unscaled = 0d;
             frameCount = 0;
             timeScale = 1f;

@@ -95,13 +95,9 @@ namespace UnityEngine
         public bool isDone => m_Done;
         public override bool keepWaiting => !m_Done;
         public float progress => m_Done ? 1f : 0f;
-        public float uploadProgress => m_Done ? 1f : 0f;
-        public int bytesDownloaded => m_Done ? m_Bytes.Length : 0;
         public string error => m_Done ? m_Error : null;
         public byte[] bytes => m_Done ? m_Bytes : new byte[0];
-        public int size => bytes.Length;
         public string text => m_Done ? Encoding.UTF8.GetString(m_Bytes) : "";
-        public Dictionary<string, string> responseHeaders => m_ResponseHeaders;
         public AssetBundle assetBundle
         {
             get
@@ -111,8 +107,5 @@ namespace UnityEngine
             }
         }
         public void Dispose() { }
-
-        public static string EscapeURL(string s) => Uri.EscapeDataString(s);
-        public static string UnEscapeURL(string s) => Uri.UnescapeDataString(s);
     }
 }
