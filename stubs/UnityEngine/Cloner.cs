@@ -14,7 +14,7 @@ namespace UnityEngine
     {
         const BindingFlags Flags = BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-        internal static Object Clone(Object original, Transform parent, bool worldSpace, (Vector3 pos, Quaternion rot)? pose)
+        internal static Object Clone(Object original, (Vector3 pos, Quaternion rot)? pose)
         {
             if (!Object.Alive(original)) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject src = original as GameObject ?? (original as Component)?.gameObject;
@@ -31,22 +31,8 @@ namespace UnityEngine
             foreach (var (s, d) in pairs) CopyFields(s, d, map, 0);
 
             var t = clone.m_Transform;
-            if (pose.HasValue)
-            {
-                if (parent != null) t.SetParent(parent, false);
-                t.position = pose.Value.pos;
-                t.rotation = pose.Value.rot;
-            }
-            else if (parent != null)
-            {
-                if (worldSpace) { t.position = src.m_Transform.position; t.rotation = src.m_Transform.rotation; t.SetParent(parent, true); }
-                else t.SetParent(parent, false);
-            }
-            else if (src.m_Transform.m_Parent != null)
-            {
-                t.position = src.m_Transform.position;
-                t.rotation = src.m_Transform.rotation;
-            }
+            if (pose.HasValue) { t.position = pose.Value.pos; t.rotation = pose.Value.rot; }
+            else if (src.m_Transform.m_Parent != null) { t.position = src.m_Transform.position; t.rotation = src.m_Transform.rotation; }
             foreach (var (_, d) in pairs) EngineLoop.Track(d);
             clone.m_ActiveSelf = src.m_ActiveSelf;
             Lifecycle.Activate(clone);

@@ -150,7 +150,6 @@ namespace UnityEngine
         }
 
         internal static void ScheduleDestroy(Object obj, float delay) => s_Destroys.Add((obj, Time.time + delay));
-        internal static void DestroyNow(Object obj) => Lifecycle.Destroy(obj);
 
         internal static void RequestScene(string name, AsyncOperation op)
         {

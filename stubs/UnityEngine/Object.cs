@@ -27,16 +27,9 @@ namespace UnityEngine
         }
         public static bool operator !=(Object a, Object b) => !(a == b);
 
-        public static Object Instantiate(Object original) => Cloner.Clone(original, null, false, null);
-        public static Object Instantiate(Object original, Transform parent) => Cloner.Clone(original, parent, false, null);
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) => Cloner.Clone(original, parent, instantiateInWorldSpace, null);
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Cloner.Clone(original, null, false, (position, rotation));
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) => Cloner.Clone(original, parent, false, (position, rotation));
+        public static Object Instantiate(Object original) => Cloner.Clone(original, null);
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Cloner.Clone(original, (position, rotation));
         public static T Instantiate<T>(T original) where T : Object => (T)Instantiate((Object)original);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Instantiate((Object)original, parent);
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)Instantiate((Object)original, parent, worldPositionStays);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Instantiate((Object)original, position, rotation);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Instantiate((Object)original, position, rotation, parent);
 
         public static void Destroy(Object obj) => Destroy(obj, 0f);
         public static void Destroy(Object obj, float t)
@@ -45,8 +38,6 @@ namespace UnityEngine
             if (obj is Transform) { Debug.LogError("Destroying the transform component is not allowed."); return; }
             EngineLoop.ScheduleDestroy(obj, t);
         }
-        public static void DestroyImmediate(Object obj) { if (Alive(obj)) EngineLoop.DestroyNow(obj); }
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) => DestroyImmediate(obj);
 
         public static void DontDestroyOnLoad(Object target)
         {
@@ -74,14 +65,9 @@ namespace UnityEngine
         // on it, a component of such a prefab, or any other Object type made with its parameterless constructor.
         internal static Object CreatePlaceholder(Type type, string name)
         {
-            if (type == null || type == typeof(Object) || type == typeof(GameObject) || type.IsAbstract || type.IsInterface)
-            {
-                if (type != null && type != typeof(Object) && type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type)) return null;
-                var prefab = GameObject.CreateAsset(name);
-                return type == null || type == typeof(Object) || type == typeof(GameObject) ? prefab : (Object)prefab.GetComponent(type);
-            }
+            if (type == null || type == typeof(Object) || type == typeof(GameObject)) return GameObject.CreateAsset(name);
             if (typeof(Component).IsAssignableFrom(type)) return GameObject.CreateAsset(name).GetComponent(type);
-            if (!typeof(Object).IsAssignableFrom(type)) return null;
+            if (type.IsAbstract || !typeof(Object).IsAssignableFrom(type)) return null;
             var o = (Object)Activator.CreateInstance(type, true);
             o.name = name;
             return o;
