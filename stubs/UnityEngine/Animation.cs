@@ -4,11 +4,7 @@ namespace UnityEngine
 {
     public class Animation : Behaviour
     {
-        AnimationClip m_Clip;
-        public AnimationClip clip { get => m_Clip; set => m_Clip = value; }
         public bool isPlaying => false;
         public bool Play() => isActiveAndEnabled;
-        public bool Play(string animation) => Play();
-        public void Stop() { }
     }
 }

@@ -39,7 +39,7 @@ namespace UnityEngine
         public void CrossFade(string stateName, float transitionDuration, int layer) => Play(stateName, layer);
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) =>
-            new AnimatorStateInfo(m_States.TryGetValue(layerIndex, out var s) ? s : null, m_Speed);
+            new AnimatorStateInfo(m_States.TryGetValue(layerIndex, out var s) ? s : null);
         public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex) => new AnimatorClipInfo[0];
     }
 }

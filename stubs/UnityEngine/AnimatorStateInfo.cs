@@ -4,15 +4,11 @@ namespace UnityEngine
     public struct AnimatorStateInfo
     {
         readonly string m_Name;
-        readonly float m_Speed;
 
-        internal AnimatorStateInfo(string name, float speed) { m_Name = name; m_Speed = speed; }
+        internal AnimatorStateInfo(string name) { m_Name = name; }
 
         // The short name, or the full path "Layer.State" whose last part is the short name.
         public bool IsName(string name) =>
             m_Name != null && name != null && (name == m_Name || name.EndsWith("." + m_Name) || m_Name.EndsWith("." + name));
-        public float speed => m_Speed;
-        public float normalizedTime => 0f;
-        public float length => 0f;
     }
 }

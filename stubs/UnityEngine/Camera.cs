@@ -4,7 +4,7 @@ namespace UnityEngine
 {
     public class Camera : Behaviour
     {
-        float m_FieldOfView = 60f, m_OrthographicSize = 5f, m_NearClipPlane = 0.3f, m_FarClipPlane = 1000f;
+        float m_FieldOfView = 60f, m_OrthographicSize = 5f;
         float? m_Aspect;
         bool m_Orthographic;
         RenderTexture m_TargetTexture;
@@ -23,8 +23,6 @@ namespace UnityEngine
         public float fieldOfView { get => m_FieldOfView; set => m_FieldOfView = value; }
         public float orthographicSize { get => m_OrthographicSize; set => m_OrthographicSize = value; }
         public bool orthographic { get => m_Orthographic; set => m_Orthographic = value; }
-        public float nearClipPlane { get => m_NearClipPlane; set => m_NearClipPlane = value; }
-        public float farClipPlane { get => m_FarClipPlane; set => m_FarClipPlane = value; }
         public RenderTexture targetTexture { get => m_TargetTexture; set => m_TargetTexture = value; }
         public int pixelWidth => m_TargetTexture != null ? m_TargetTexture.width : Screen.width;
         public int pixelHeight => m_TargetTexture != null ? m_TargetTexture.height : Screen.height;
@@ -56,7 +54,7 @@ namespace UnityEngine
         {
             if (m_Orthographic)
             {
-                Vector3 o = ScreenToWorldPoint(new Vector3(position.x, position.y, m_NearClipPlane));
+                Vector3 o = ScreenToWorldPoint(new Vector3(position.x, position.y, 0f));
                 return new Ray(o, transform.forward);
             }
             Vector3 p = ScreenToWorldPoint(new Vector3(position.x, position.y, 1f));

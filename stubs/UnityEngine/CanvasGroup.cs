@@ -5,11 +5,9 @@ namespace UnityEngine
     public class CanvasGroup : Behaviour
     {
         float m_Alpha = 1f;
-        bool m_Interactable = true, m_BlocksRaycasts = true, m_IgnoreParentGroups;
+        bool m_Interactable = true;
 
         public float alpha { get => m_Alpha; set => m_Alpha = Mathf.Clamp01(value); }
         public bool interactable { get => m_Interactable; set => m_Interactable = value; }
-        public bool blocksRaycasts { get => m_BlocksRaycasts; set => m_BlocksRaycasts = value; }
-        public bool ignoreParentGroups { get => m_IgnoreParentGroups; set => m_IgnoreParentGroups = value; }
     }
 }

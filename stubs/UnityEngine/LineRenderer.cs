@@ -10,6 +10,5 @@ namespace UnityEngine
             if (index >= m_Positions.Length) System.Array.Resize(ref m_Positions, index + 1);
             m_Positions[index] = position;
         }
-        public Vector3 GetPosition(int index) => m_Positions[index];
     }
 }

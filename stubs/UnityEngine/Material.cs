@@ -20,14 +20,12 @@ namespace UnityEngine
 
         public Shader shader { get => m_Shader ?? (m_Shader = new Shader()); set => m_Shader = value; }
         public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
-        public Texture mainTexture { get => GetTexture("_MainTex"); set => SetTexture("_MainTex", value); }
+        public Texture mainTexture { get => m_Props.TryGetValue("_MainTex", out var v) ? v as Texture : null; set => SetTexture("_MainTex", value); }
 
         public bool HasProperty(string propertyName) => m_Props.ContainsKey(propertyName);
         public void SetColor(string propertyName, Color value) => m_Props[propertyName] = value;
         public Color GetColor(string propertyName) => m_Props.TryGetValue(propertyName, out var v) && v is Color c ? c : default;
         public void SetFloat(string propertyName, float value) => m_Props[propertyName] = value;
-        public float GetFloat(string propertyName) => m_Props.TryGetValue(propertyName, out var v) && v is float f ? f : 0f;
         public void SetTexture(string propertyName, Texture value) => m_Props[propertyName] = value;
-        public Texture GetTexture(string propertyName) => m_Props.TryGetValue(propertyName, out var v) ? v as Texture : null;
     }
 }

@@ -6,11 +6,7 @@ namespace UnityEngine
     {
         public struct Particle
         {
-            public Vector3 position;
             public float rotation;
-            public Color32 startColor;
-            public float startSize;
-            public float remainingLifetime;
         }
 
         Color m_StartColor = Color.white;
@@ -20,13 +16,7 @@ namespace UnityEngine
 
         public Color startColor { get => m_StartColor; set => m_StartColor = value; }
         public float startRotation { get => m_StartRotation; set => m_StartRotation = value; }
-        public bool isPlaying => m_Playing;
-        public int particleCount => m_Particles.Length;
-
         public void Play() => m_Playing = true;
-        public void Play(bool withChildren) => m_Playing = true;
-        public void Stop() => m_Playing = false;
-        public void Stop(bool withChildren) => m_Playing = false;
 
         public int GetParticles(Particle[] particles)
         {

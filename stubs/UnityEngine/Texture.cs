@@ -3,8 +3,8 @@ namespace UnityEngine
 {
     public class Texture : Object
     {
-        int m_Width = 1, m_Height = 1;
-        public virtual int width { get => m_Width; set => m_Width = value; }
-        public virtual int height { get => m_Height; set => m_Height = value; }
+        internal int m_Width = 1, m_Height = 1;
+        public int width => m_Width;
+        public int height => m_Height;
     }
 }

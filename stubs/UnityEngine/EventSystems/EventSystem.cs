@@ -23,9 +23,6 @@ namespace UnityEngine.EventSystems
             set => s_Current = value;
         }
 
-        public GameObject currentSelectedGameObject { get; private set; }
-        public void SetSelectedGameObject(GameObject selected) => currentSelectedGameObject = selected;
-
         public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults) => raycastResults.Clear();
 
         protected override void OnEnable() { base.OnEnable(); s_Current = this; }

@@ -10,12 +10,7 @@ namespace UnityEngine.UI
         [System.Serializable]
         public class OptionData
         {
-            public OptionData() { }
-            public OptionData(string text) { this.text = text; }
-            public OptionData(Sprite image) { this.image = image; }
-            public OptionData(string text, Sprite image) { this.text = text; this.image = image; }
             public string text { get; set; }
-            public Sprite image { get; set; }
         }
         public class DropdownEvent : UnityEvent<int> { }
 
@@ -38,7 +33,6 @@ namespace UnityEngine.UI
         }
 
         public void AddOptions(List<OptionData> options) => m_Options.AddRange(options);
-        public void AddOptions(List<string> options) { foreach (var s in options) m_Options.Add(new OptionData(s)); }
         public void ClearOptions() { m_Options.Clear(); m_Value = 0; }
     }
 }

@@ -18,12 +18,5 @@ namespace UnityEngine.UI
             if (!useAlpha) targetColor.a = m_Color.a;
             m_Color = targetColor;
         }
-        public virtual void CrossFadeColor(Color targetColor, float duration, bool ignoreTimeScale, bool useAlpha, bool useRGB)
-        {
-            Color c = m_Color;
-            if (useRGB) { c.r = targetColor.r; c.g = targetColor.g; c.b = targetColor.b; }
-            if (useAlpha) c.a = targetColor.a;
-            m_Color = c;
-        }
     }
 }

@@ -1,7 +1,7 @@
 // Stands in for Unity's UnityEngine.UI.Image: keeps its sprite, type and fill; nothing is drawn.
 namespace UnityEngine.UI
 {
-    public class Image : MaskableGraphic, ICanvasRaycastFilter
+    public class Image : Graphic, ICanvasRaycastFilter
     {
         public enum Type { Simple, Sliced, Tiled, Filled }
 

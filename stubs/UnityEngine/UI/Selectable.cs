@@ -11,23 +11,17 @@ namespace UnityEngine.UI
         bool m_Interactable = true;
         Transition m_Transition = Transition.ColorTint;
         SpriteState m_SpriteState;
-        Graphic m_TargetGraphic;
 
         public bool interactable { get => m_Interactable; set => m_Interactable = value; }
         public Transition transition { get => m_Transition; set => m_Transition = value; }
         public SpriteState spriteState { get => m_SpriteState; set => m_SpriteState = value; }
-        public Graphic targetGraphic { get => m_TargetGraphic; set => m_TargetGraphic = value; }
 
         public virtual bool IsInteractable()
         {
             if (!m_Interactable) return false;
             for (var t = transform; t != null; t = t.parent)
                 foreach (var g in t.gameObject.GetComponents<CanvasGroup>())
-                {
-                    if (!g.enabled) continue;
-                    if (!g.interactable) return false;
-                    if (g.ignoreParentGroups) return true;
-                }
+                    if (g.enabled && !g.interactable) return false;
             return true;
         }
     }

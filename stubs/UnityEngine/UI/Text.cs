@@ -1,23 +1,22 @@
 // Stands in for Unity's UnityEngine.UI.Text: keeps its string; its size is estimated from the characters.
 namespace UnityEngine.UI
 {
-    public class Text : MaskableGraphic
+    public class Text : Graphic
     {
         string m_Text = "";
-        int m_FontSize = 14;
+        const int FontSize = 14;
         bool m_BestFit;
         TextGenerator m_LayoutGenerator;
 
         public virtual string text { get => m_Text; set => m_Text = value ?? ""; }
-        public int fontSize { get => m_FontSize; set => m_FontSize = value; }
         public bool resizeTextForBestFit { get => m_BestFit; set => m_BestFit = value; }
 
         string[] Lines => m_Text.Split('\n');
         public virtual float preferredWidth
         {
-            get { int n = 0; foreach (var l in Lines) if (l.Length > n) n = l.Length; return n * m_FontSize * 0.5f; }
+            get { int n = 0; foreach (var l in Lines) if (l.Length > n) n = l.Length; return n * FontSize * 0.5f; }
         }
-        public virtual float preferredHeight => Lines.Length * m_FontSize;
+        public virtual float preferredHeight => Lines.Length * FontSize;
 
         public TextGenerator cachedTextGeneratorForLayout
         {
