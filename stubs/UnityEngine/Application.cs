@@ -19,7 +19,7 @@ namespace UnityEngine
 
         public static RuntimePlatform platform => RuntimePlatform.Android;
         public static bool isEditor => false;
-        public static string version { get; set; } = "1.0";
+        public static string version => "1.0";
         public static string dataPath => Folder("data");
         public static string persistentDataPath => Folder("persistent");
         public static string temporaryCachePath => Folder("cache");

@@ -10,14 +10,9 @@ namespace UnityEngine
         static string Key(string url, Hash128 hash) => url + "#" + hash;
 
         public static long maximumAvailableDiskSpace { get; set; } = long.MaxValue;
-        public static long spaceOccupied { get { long n = 0; lock (s_Cache) foreach (var b in s_Cache.Values) n += b.Length; return n; } }
-        public static bool enabled { get; set; } = true;
-        public static bool ready => true;
 
         public static bool IsVersionCached(string url, Hash128 hash) { lock (s_Cache) return s_Cache.ContainsKey(Key(url, hash)); }
         public static bool MarkAsUsed(string url, Hash128 hash) => IsVersionCached(url, hash);
-        public static bool ClearCache() { lock (s_Cache) s_Cache.Clear(); return true; }
-        public static bool CleanCache() => ClearCache();
 
         internal static byte[] Get(string url, Hash128 hash) { lock (s_Cache) return s_Cache.TryGetValue(Key(url, hash), out var b) ? b : null; }
         internal static void Put(string url, Hash128 hash, byte[] bytes) { lock (s_Cache) s_Cache[Key(url, hash)] = bytes; }

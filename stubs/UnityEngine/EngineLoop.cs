@@ -159,11 +159,7 @@ namespace UnityEngine
 
         static void LoadPendingScene()
         {
-            if (s_PendingScene == null || (s_PendingOp != null && !s_PendingOp.allowSceneActivation))
-            {
-                if (s_PendingOp != null) s_PendingOp.m_Progress = 0.9f;
-                return;
-            }
+            if (s_PendingScene == null) return;
             string name = s_PendingScene;
             var op = s_PendingOp;
             s_PendingScene = null; s_PendingOp = null;

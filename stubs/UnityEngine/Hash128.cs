@@ -9,8 +9,6 @@ namespace UnityEngine
         readonly string m_Hex;
         Hash128(string hex) { m_Hex = hex; }
 
-        public bool isValid => !string.IsNullOrEmpty(m_Hex) && m_Hex.Trim('0').Length > 0;
-
         public static Hash128 Parse(string hashString)
         {
             var sb = new System.Text.StringBuilder(32);
