@@ -13,7 +13,6 @@ namespace UnityEngine
 
         internal MonoBehaviour m_Owner;
         internal IEnumerator m_Routine;
-        internal string m_MethodName;
         internal bool m_Done, m_Stopped;
         Wait m_Wait;
         float m_Until;

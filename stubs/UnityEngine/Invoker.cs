@@ -14,9 +14,6 @@ namespace UnityEngine
         internal static void Cancel(MonoBehaviour owner, string method) =>
             s_Entries.RemoveAll(e => ReferenceEquals(e.owner, owner) && (method == null || e.method == method));
 
-        internal static bool IsInvoking(MonoBehaviour owner, string method) =>
-            s_Entries.Exists(e => ReferenceEquals(e.owner, owner) && (method == null || e.method == method));
-
         internal static void Clear() { s_Entries.Clear(); }
 
         internal static void Run()
@@ -26,7 +23,7 @@ namespace UnityEngine
                 if (!Object.Alive(e.owner)) { s_Entries.Remove(e); continue; }
                 if (Time.time < e.due || !e.owner.gameObject.activeInHierarchy) continue;
                 if (e.repeat > 0f) e.due += e.repeat; else s_Entries.Remove(e);
-                Lifecycle.Call(e.owner, Lifecycle.FindMethod(e.owner.GetType(), e.method, null));
+                Lifecycle.Call(e.owner, Lifecycle.Find(e.owner.GetType(), e.method));
             }
         }
     }

@@ -11,7 +11,7 @@ namespace UnityEngine
     {
         internal sealed class Messages
         {
-            public MethodInfo Awake, OnEnable, OnDisable, Start, Update, LateUpdate, OnDestroy, OnApplicationQuit, OnApplicationPause;
+            public MethodInfo Awake, OnEnable, OnDisable, Start, Update, LateUpdate, OnDestroy, OnApplicationQuit;
         }
 
         static readonly Dictionary<Type, Messages> s_Cache = new Dictionary<Type, Messages>();
@@ -25,26 +25,17 @@ namespace UnityEngine
                     Awake = Find(type, "Awake"), OnEnable = Find(type, "OnEnable"), OnDisable = Find(type, "OnDisable"),
                     Start = Find(type, "Start"), Update = Find(type, "Update"), LateUpdate = Find(type, "LateUpdate"),
                     OnDestroy = Find(type, "OnDestroy"), OnApplicationQuit = Find(type, "OnApplicationQuit"),
-                    OnApplicationPause = FindMethod(type, "OnApplicationPause", true),
                 };
             return m;
         }
 
-        static MethodInfo Find(Type type, string name)
+        internal static MethodInfo Find(Type type, string name)
         {
             for (var t = type; t != null && t != typeof(Object); t = t.BaseType)
             {
                 var m = t.GetMethod(name, Flags, null, Type.EmptyTypes, null);
                 if (m != null) return m;
             }
-            return null;
-        }
-
-        internal static MethodInfo FindMethod(Type type, string name, object arg)
-        {
-            for (var t = type; t != null && t != typeof(Object); t = t.BaseType)
-                foreach (var m in t.GetMethods(Flags))
-                    if (m.Name == name && m.GetParameters().Length <= 1 && (arg == null || m.GetParameters().Length == 1)) return m;
             return null;
         }
 
@@ -77,7 +68,7 @@ namespace UnityEngine
         internal static void Sleep(Component c)
         {
             if (!(c is Behaviour b)) return;
-            if (b is MonoBehaviour mb) Coroutine.StopWhere(r => r.m_Owner == mb);
+            if (b is MonoBehaviour mb) Coroutine.StopWhere(r => ReferenceEquals(r.m_Owner, mb));
             if (!b.m_OnEnableCalled) return;
             b.m_OnEnableCalled = false;
             Call(b, Of(b.GetType()).OnDisable);
@@ -164,7 +155,7 @@ namespace UnityEngine
 
         static void DestroyComponentCallbacks(Behaviour b)
         {
-            if (b is MonoBehaviour mb) { Coroutine.StopWhere(r => r.m_Owner == mb); Invoker.Cancel(mb, null); }
+            if (b is MonoBehaviour mb) { Coroutine.StopWhere(r => ReferenceEquals(r.m_Owner, mb)); Invoker.Cancel(mb, null); }
             b.m_Awoken = false;
             Call(b, Of(b.GetType()).OnDestroy);
         }
