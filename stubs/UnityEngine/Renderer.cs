@@ -6,7 +6,8 @@ namespace UnityEngine
 {
     public class Renderer : Component
     {
-        bool m_Enabled = true, m_ReceiveShadows = true, m_OwnMaterial;
+        bool m_Enabled = true, m_ReceiveShadows = true;
+        [System.NonSerialized] bool m_OwnMaterial;
         Material m_Material;
         ShadowCastingMode m_ShadowCastingMode = ShadowCastingMode.On;
 

@@ -25,7 +25,7 @@ namespace UnityEngine.EventSystems
 
         public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults) => raycastResults.Clear();
 
-        protected override void OnEnable() { base.OnEnable(); s_Current = this; }
-        protected override void OnDisable() { if (s_Current == this) s_Current = null; base.OnDisable(); }
+        void OnEnable() => s_Current = this;
+        void OnDisable() { if (s_Current == this) s_Current = null; }
     }
 }
