@@ -1,5 +1,7 @@
 // Stands in for Unity's UnityEngine.GameObject: components, activity, tags, Find.
-// A blank placeholder (a prefab loaded from a bundle or Resources, and its clones) grows what is looked up on it.
+// A blank placeholder (a prefab loaded from a bundle or Resources, and its clones) grows what is looked up on it:
+// GetComponent adds the missing component; GetComponentInChildren adds a missing engine component (Text, Animator…:
+// the art a real prefab would hold) but not a game script, which the game adds itself where it wants one.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -92,7 +94,7 @@ namespace UnityEngine
                 var c = go.GetComponentNoGrow(type);
                 if (c != null) return c;
             }
-            return Grow(type);
+            return type.Assembly == typeof(GameObject).Assembly ? Grow(type) : null;
         }
         public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
         public T[] GetComponentsInChildren<T>(bool includeInactive) =>
