@@ -5,7 +5,6 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         float m_FieldOfView = 60f, m_OrthographicSize = 5f;
-        float? m_Aspect;
         bool m_Orthographic;
         RenderTexture m_TargetTexture;
 
@@ -26,7 +25,7 @@ namespace UnityEngine
         public RenderTexture targetTexture { get => m_TargetTexture; set => m_TargetTexture = value; }
         public int pixelWidth => m_TargetTexture != null ? m_TargetTexture.width : Screen.width;
         public int pixelHeight => m_TargetTexture != null ? m_TargetTexture.height : Screen.height;
-        public float aspect { get => m_Aspect ?? (pixelHeight == 0 ? 1f : (float)pixelWidth / pixelHeight); set => m_Aspect = value; }
+        public float aspect => pixelHeight == 0 ? 1f : (float)pixelWidth / pixelHeight;
 
         // Half the view's height and width at distance z in front of the camera.
         Vector2 HalfExtents(float z)
