@@ -34,7 +34,7 @@ public class ComResourceEntry : ComponentBase {
             ModelEnergy energy = GameUser.inst.property.getEnergy(_resourceType);
             int nextSec = energy.getNextSec();
             if(!energy.isFull()&&nextSec>0){
-                timerTxt.GetComponent<Text>().text = VALRARIX.UtilDateTime.convertSToString(nextSec);
+                timerTxt.GetComponent<Text>().text = UtilDateTime.convertSToString(nextSec);
             }else{
                 timerTxt.GetComponent<Text>().text = string.Empty;
             }
@@ -46,7 +46,7 @@ public class ComResourceEntry : ComponentBase {
             if (beanList.Count > 0)
             {
                 int val = beanList[0].getEnterChance();
-                timerTxt.GetComponent<Text>().text = VALRARIX.UtilDateTime.convertSToString(beanList[0].leftSecToClose());
+                timerTxt.GetComponent<Text>().text = UtilDateTime.convertSToString(beanList[0].leftSecToClose());
             }
             else
             {

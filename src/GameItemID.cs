@@ -1,0 +1,4 @@
+public enum GameItemID
+{
+	GEMS = IDToType.ID_GEMS,
+}

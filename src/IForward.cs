@@ -1,0 +1,6 @@
+/// <summary>
+/// A view that opens on the Forward layer (popups above the normal views).
+/// </summary>
+public interface IForward
+{
+}

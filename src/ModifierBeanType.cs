@@ -1,0 +1,5 @@
+public enum ModifierBeanType
+{
+	MON_ATTACK = 1,
+	MON_DEFENSE = 2,
+}

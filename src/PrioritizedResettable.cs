@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public interface PrioritizedResettable
+{
+	Dictionary<ResetPriority, VoidReset> PrioritizedResetFunctions();
+}

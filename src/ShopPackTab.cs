@@ -1,0 +1,4 @@
+public enum ShopPackTab
+{
+	PERMANENT = 4,
+}

@@ -1,0 +1,4 @@
+namespace sellaria.bestiaSpell
+{
+	public delegate void BundleReadyCallback(string name, UnityEngine.Object asset);
+}
