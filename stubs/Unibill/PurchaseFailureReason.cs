@@ -1,0 +1,12 @@
+// Stand-in for Unibill's PurchaseFailureReason.
+namespace Unibill
+{
+    public enum PurchaseFailureReason
+    {
+        UserCancelled,
+        PaymentDeclined,
+        BillingUnavailable,
+        ProductUnavailable,
+        Unknown,
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for Unibill's PurchaseType (the store kind of a product).
+public enum PurchaseType
+{
+    Consumable,
+    NonConsumable,
+    Subscription,
+}
