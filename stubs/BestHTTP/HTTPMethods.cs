@@ -1,0 +1,9 @@
+// Stand-in for BestHTTP's HTTPMethods.
+namespace BestHTTP
+{
+    public enum HTTPMethods
+    {
+        Get,
+        Post,
+    }
+}
