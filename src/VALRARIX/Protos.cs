@@ -167,6 +167,23 @@ namespace VALRARIX {
   [global::System.Serializable, pro::ProtoContract(Name=@"BeanItem")]
   public class BeanItem : pro::IExtensible {
     public BeanItem() {}
+    #region Nested type: Id
+    [pro::ProtoContract(Name=@"Id")]
+    public enum Id {
+      [pro::ProtoEnum(Name=@"STAMINA", Value=1)]
+      STAMINA = 1,
+      [pro::ProtoEnum(Name=@"GOLD", Value=2)]
+      GOLD = 2,
+      [pro::ProtoEnum(Name=@"EXPEDTION_KEY", Value=6)]
+      EXPEDTION_KEY = 6,
+      [pro::ProtoEnum(Name=@"TOWER_COIN", Value=18)]
+      TOWER_COIN = 18,
+      [pro::ProtoEnum(Name=@"GEMS", Value=19)]
+      GEMS = 19,
+      [pro::ProtoEnum(Name=@"DUNGEON_KEY", Value=30)]
+      DUNGEON_KEY = 30
+    }
+    #endregion
     private int _id;
     [pro::ProtoMember(1, IsRequired = true, Name=@"id", DataFormat = pro::DataFormat.TwosComplement)]
     public int id {

@@ -1,0 +1,39 @@
+#pragma warning disable 1591, 0612, 3021
+#region Designer generated code
+
+using pro = global::ProtoBuf;
+namespace VALRARIX {
+  [global::System.Serializable, pro::ProtoContract(Name=@"BeanBundleItem")]
+  public class BeanBundleItem : pro::IExtensible {
+    public BeanBundleItem() {}
+    private int _id;
+    [pro::ProtoMember(1, IsRequired = true, Name=@"id", DataFormat = pro::DataFormat.TwosComplement)]
+    public int id {
+      get { return _id; }
+      set { _id = value; }
+    }
+    private int _count;
+    [pro::ProtoMember(2, IsRequired = true, Name=@"count", DataFormat = pro::DataFormat.TwosComplement)]
+    public int count {
+      get { return _count; }
+      set { _count = value; }
+    }
+    private int _starLow;
+    [pro::ProtoMember(3, IsRequired = true, Name=@"starLow", DataFormat = pro::DataFormat.TwosComplement)]
+    public int starLow {
+      get { return _starLow; }
+      set { _starLow = value; }
+    }
+    private int _starHigh;
+    [pro::ProtoMember(4, IsRequired = true, Name=@"starHigh", DataFormat = pro::DataFormat.TwosComplement)]
+    public int starHigh {
+      get { return _starHigh; }
+      set { _starHigh = value; }
+    }
+    private pro::IExtension extensionObject;
+	  pro::IExtension pro::IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return pro::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}
+
+#endregion Designer generated code

@@ -1,0 +1,22 @@
+#pragma warning disable 1591, 0612, 3021
+#region Designer generated code
+
+using pro = global::ProtoBuf;
+namespace VALRARIX {
+  [global::System.Serializable, pro::ProtoContract(Name=@"MessageGetTransferToken")]
+  public class MessageGetTransferToken : pro::IExtensible {
+    public MessageGetTransferToken() {}
+    private string _localToken;
+    [pro::ProtoMember(1, IsRequired = false, Name=@"localToken", DataFormat = pro::DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public string localToken {
+      get { return _localToken; }
+      set { _localToken = value; }
+    }
+    private pro::IExtension extensionObject;
+	  pro::IExtension pro::IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return pro::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}
+
+#endregion Designer generated code

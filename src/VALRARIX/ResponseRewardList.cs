@@ -1,0 +1,21 @@
+#pragma warning disable 1591, 0612, 3021
+#region Designer generated code
+
+using pro = global::ProtoBuf;
+using stcg = System.Collections.Generic;
+namespace VALRARIX {
+  [global::System.Serializable, pro::ProtoContract(Name=@"ResponseRewardList")]
+  public class ResponseRewardList : pro::IExtensible {
+    public ResponseRewardList() {}
+    private readonly stcg::List<BeanItem> _rewards = new stcg::List<BeanItem>();
+    [pro::ProtoMember(1, Name=@"rewards", DataFormat = pro::DataFormat.Default)]
+    public stcg::List<BeanItem> rewards {
+      get { return _rewards; }
+    }
+    private pro::IExtension extensionObject;
+	  pro::IExtension pro::IExtensible.GetExtensionObject(bool createIfMissing)
+		{ return pro::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}
+
+#endregion Designer generated code
