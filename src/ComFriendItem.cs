@@ -217,7 +217,7 @@ public class ComFriendItem : ComponentBase {
     /// gives 0.
     /// </summary>
     int lastLoginDays() {
-        int hours = (int)((RpcProxy.inst.getServerTimeMS() - beanFriend.userSnapshot.lastLoginTime) / 3600000);
+        int hours = (int)((RpcProxy.inst.getServerTimeMS() - (long)beanFriend.userSnapshot.lastLoginTime) / 3600000);
         return hours / 24;
     }
 }

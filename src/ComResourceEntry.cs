@@ -34,7 +34,7 @@ public class ComResourceEntry : ComponentBase {
             ModelEnergy energy = GameUser.inst.property.getEnergy(_resourceType);
             int nextSec = energy.getNextSec();
             if(!energy.isFull()&&nextSec>0){
-                timerTxt.GetComponent<Text>().text = VALRARIX.UtilDateTime.convertSToString(nextSec);
+                timerTxt.GetComponent<Text>().text = UtilDateTime.convertSToString(nextSec);
             }else{
                 timerTxt.GetComponent<Text>().text = string.Empty;
             }
@@ -42,11 +42,11 @@ public class ComResourceEntry : ComponentBase {
         //活动地下城开放
         else if (_resourceType == 30)
         {
-            List<VALRARIX.BeanDungeon> beanList = GameUser.inst.modelDungeon.getOpenDungeons();
+            List<BeanDungeon> beanList = GameUser.inst.modelDungeon.getOpenDungeons();
             if (beanList.Count > 0)
             {
                 int val = beanList[0].getEnterChance();
-                timerTxt.GetComponent<Text>().text = VALRARIX.UtilDateTime.convertSToString(beanList[0].leftSecToClose());
+                timerTxt.GetComponent<Text>().text = UtilDateTime.convertSToString(beanList[0].leftSecToClose());
             }
             else
             {

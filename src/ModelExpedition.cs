@@ -56,7 +56,7 @@ public class ModelExpedition{
 			opponent.playerName = "testnpc1";
 			var testTeam = GameUser.inst.modelMonster.getTeam(1);
 			opponent.leaderId = testTeam.leaderId;
-			opponent.spirit = new BeanSpirit();
+			opponent.spirit = new VALRARIX.BeanSpirit();
 			opponent.spirit.typeId = testTeam.spiritId;
 			opponent.spirit.level = 1;
 			for(int i=0;i<testTeam.monsterIdList.Count;i++)

@@ -1,4 +1,5 @@
 using UnityEngine;
+using VALRARIX;
 using System.Collections.Generic;
 using UnityEngine.UI;
 
