@@ -14,7 +14,7 @@ public class ComVictoryRewardItem : ComponentBase
     private BeanItem _beanItem;
 
     private BeanMonsterReward _beanMonsterReward;
-    private BeanJewel _beanJewel;
+    private VALRARIX.BeanJewel _beanJewel;
     // Use this for initialization
     void Start()
     {
@@ -51,7 +51,7 @@ public class ComVictoryRewardItem : ComponentBase
         }
     }
 
-    public void setItem(BeanItem beanItem, BeanMonsterReward beanMonsterReward, BeanJewel beanJewel, bool setScale = true)
+    public void setItem(BeanItem beanItem, BeanMonsterReward beanMonsterReward, VALRARIX.BeanJewel beanJewel, bool setScale = true)
     {
         _beanItem = beanItem;
         _beanMonsterReward = beanMonsterReward;

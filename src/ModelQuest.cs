@@ -336,7 +336,7 @@ public class ModelQuest
         }
     }
 
-    public void onEarnJewel(List<BeanJewel> jewels)
+    public void onEarnJewel(List<VALRARIX.BeanJewel> jewels)
     {
         if (jewels.Count > 0)
         {

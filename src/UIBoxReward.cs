@@ -23,7 +23,7 @@ public class UIBoxReward : BaseUIBoxRewardView , IForward
 	int starIndex;
 
 	BeanItem beanItem;
-	BeanJewel beanJewel;
+	VALRARIX.BeanJewel beanJewel;
 	BeanMonsterReward beanMonsterReward;
 	Action onEnd;
 	bool storeShow;
@@ -31,7 +31,7 @@ public class UIBoxReward : BaseUIBoxRewardView , IForward
 	string cardAsset;
 
 	List< BeanMonsterReward > listMonsterReward;
-	List< BeanJewel > listMonsterJewel;
+	List< VALRARIX.BeanJewel > listMonsterJewel;
 	
 	Animator _animator;
 
@@ -185,7 +185,7 @@ public class UIBoxReward : BaseUIBoxRewardView , IForward
 		listMonsterReward.RemoveAt(0);
 	}
 
-	public void initReward(List< BeanJewel > listMonsterJewel, Action onEnd){
+	public void initReward(List< VALRARIX.BeanJewel > listMonsterJewel, Action onEnd){
 		this.onEnd = onEnd;
 		this.storeShow = true;
 		this.listMonsterJewel = listMonsterJewel;
