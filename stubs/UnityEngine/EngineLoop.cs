@@ -1,0 +1,181 @@
+// Part of the Unity stand-in: the frame loop that a host (or a test) steps on a simulated clock, playing Unity's player loop.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Threading;
+
+namespace UnityEngine
+{
+    public static class EngineLoop
+    {
+        // Simulated seconds per frame.
+        public static float FrameDelta = 1f / 30f;
+        // Called each frame after the components' Update (DOTween runs its tweens here).
+        public static event Action OnUpdate;
+        // The host builds the named scene's objects; called by scene loads after the old roots are gone.
+        public static Action<string> SceneBuilder;
+        // What Application.OpenURL was asked to open, and whether Application.Quit was called.
+        public static readonly List<string> OpenedURLs = new List<string>();
+        public static bool QuitRequested { get; internal set; }
+
+        internal static readonly List<Transform> RootList = new List<Transform>();
+        static readonly List<Behaviour> s_Behaviours = new List<Behaviour>();
+        static readonly List<(Object obj, float due)> s_Destroys = new List<(Object, float)>();
+        static readonly Queue<Action> s_Posted = new Queue<Action>();
+        static readonly object s_Lock = new object();
+        static int s_External;
+        static string s_PendingScene;
+        static AsyncOperation s_PendingOp;
+        internal static event Action Resetting;
+        internal static int MainThreadId = Environment.CurrentManagedThreadId;
+
+        // One frame: posted actions, a pending scene load, Start, Update, OnUpdate, Invoke, coroutines,
+        // LateUpdate, end-of-frame coroutines, destroys.
+        public static void Step()
+        {
+            MainThreadId = Environment.CurrentManagedThreadId;
+            WaitForExternal();
+            Time.Advance(FrameDelta);
+            while (true)
+            {
+                Action a;
+                lock (s_Lock) { if (s_Posted.Count == 0) break; a = s_Posted.Dequeue(); }
+                try { a(); } catch (Exception e) { Debug.LogException(e); }
+            }
+            LoadPendingScene();
+
+            s_Behaviours.RemoveAll(b => !Object.Alive(b));
+            var behaviours = s_Behaviours.ToArray();
+            foreach (var b in behaviours)
+                if (!b.m_Started && b.m_Awoken && b.isActiveAndEnabled) Lifecycle.RunStart(b);
+            foreach (var b in behaviours)
+            {
+                var m = Lifecycle.Of(b.GetType()).Update;
+                if (m != null && b.m_Started && b.isActiveAndEnabled) Lifecycle.Call(b, m);
+            }
+            try { OnUpdate?.Invoke(); } catch (Exception e) { Debug.LogException(e); }
+            Invoker.Run();
+            Coroutine.RunPhase(false);
+            foreach (var b in behaviours)
+            {
+                var m = Lifecycle.Of(b.GetType()).LateUpdate;
+                if (m != null && b.m_Started && b.isActiveAndEnabled) Lifecycle.Call(b, m);
+            }
+            Coroutine.RunPhase(true);
+            foreach (var d in s_Destroys.ToArray())
+                if (d.due <= Time.time)
+                {
+                    s_Destroys.Remove(d);
+                    Lifecycle.Destroy(d.obj);
+                }
+        }
+
+        // Steps frames until that much unscaled simulated time has passed.
+        public static void Run(float seconds)
+        {
+            int frames = (int)Math.Ceiling(seconds / FrameDelta - 1e-4);
+            for (int i = 0; i < frames; i++) Step();
+        }
+
+        // Steps frames until done() (checked before each frame); false when maxSeconds passed first.
+        public static bool RunUntil(Func<bool> done, float maxSeconds)
+        {
+            for (float t = 0f; !done(); t += FrameDelta)
+            {
+                if (t >= maxSeconds - 1e-4f) return false;
+                Step();
+            }
+            return true;
+        }
+
+        // Thread-safe: runs the action on the main loop at the start of the next Step.
+        public static void Post(Action action)
+        {
+            lock (s_Lock) s_Posted.Enqueue(action);
+        }
+
+        // Thread-safe: an outside operation (an HTTP request) is in flight; Step first waits (at most 30 s real time)
+        // until none is, so a request completes within one simulated frame.
+        public static void BeginExternal() { lock (s_Lock) s_External++; }
+        public static void EndExternal() { lock (s_Lock) { s_External--; Monitor.PulseAll(s_Lock); } }
+
+        static void WaitForExternal()
+        {
+            var sw = Stopwatch.StartNew();
+            lock (s_Lock)
+                while (s_External > 0)
+                {
+                    int left = 30000 - (int)sw.ElapsedMilliseconds;
+                    if (left <= 0) break;
+                    Monitor.Wait(s_Lock, left);
+                }
+        }
+
+        // For tests: destroys every object and forgets coroutines, invokes, posted actions, the scene and the clock.
+        public static void Reset()
+        {
+            MainThreadId = Environment.CurrentManagedThreadId;
+            Resetting?.Invoke();
+            foreach (var t in RootList.ToArray()) Lifecycle.Destroy(t.m_GameObject);
+            RootList.Clear(); s_Behaviours.Clear(); s_Destroys.Clear();
+            lock (s_Lock) s_Posted.Clear();
+            Coroutine.Clear();
+            Invoker.Clear();
+            s_PendingScene = null; s_PendingOp = null;
+            Application.loadedLevelName = "";
+            OpenedURLs.Clear();
+            QuitRequested = false;
+            Time.Reset();
+            Random.InitState(0);
+        }
+
+        internal static void Register(GameObject go) => RootList.Add(go.m_Transform);
+        internal static void Unregister(GameObject go) => RootList.Remove(go.m_Transform);
+        internal static void Track(Component c) { if (c is Behaviour b) s_Behaviours.Add(b); }
+        internal static void Reparented(Transform t)
+        {
+            if (t.m_Parent != null) RootList.Remove(t);
+            else if (!RootList.Contains(t)) RootList.Add(t);
+        }
+
+        // The live objects of the scene (not prefab assets), in hierarchy order.
+        internal static IEnumerable<GameObject> SceneObjects()
+        {
+            foreach (var root in RootList.ToArray())
+            {
+                var go = root.m_GameObject;
+                if (go.m_Asset || !Object.Alive(go)) continue;
+                foreach (var g in go.SelfAndDescendants(true)) if (Object.Alive(g)) yield return g;
+            }
+        }
+
+        internal static void ScheduleDestroy(Object obj, float delay) => s_Destroys.Add((obj, Time.time + delay));
+        internal static void DestroyNow(Object obj) => Lifecycle.Destroy(obj);
+
+        internal static void RequestScene(string name, AsyncOperation op)
+        {
+            s_PendingScene = name;
+            s_PendingOp = op;
+        }
+
+        static void LoadPendingScene()
+        {
+            if (s_PendingScene == null || (s_PendingOp != null && !s_PendingOp.allowSceneActivation))
+            {
+                if (s_PendingOp != null) s_PendingOp.m_Progress = 0.9f;
+                return;
+            }
+            string name = s_PendingScene;
+            var op = s_PendingOp;
+            s_PendingScene = null; s_PendingOp = null;
+            foreach (var root in RootList.ToArray())
+            {
+                var go = root.m_GameObject;
+                if (!go.m_Asset && !go.m_KeepOnLoad) Lifecycle.Destroy(go);
+            }
+            Application.loadedLevelName = name;
+            SceneBuilder?.Invoke(name);
+            if (op != null) op.m_Done = true;
+        }
+    }
+}
