@@ -1,0 +1,8 @@
+// Stands in for Unity's UnityEngine.EventSystems.BaseEventData: the data an event carries.
+namespace UnityEngine.EventSystems
+{
+    public class BaseEventData
+    {
+        public BaseEventData(EventSystem eventSystem) { }
+    }
+}
