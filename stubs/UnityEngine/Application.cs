@@ -19,16 +19,12 @@ namespace UnityEngine
 
         public static RuntimePlatform platform => RuntimePlatform.Android;
         public static bool isEditor => false;
-        public static bool isPlaying => true;
-        public static bool isMobilePlatform => true;
-        public static string version { get; set; } = "1.0";
-        public static string productName => "Game";
+        public static string version => "1.0";
         public static string dataPath => Folder("data");
         public static string persistentDataPath => Folder("persistent");
         public static string temporaryCachePath => Folder("cache");
         public static string streamingAssetsPath => Folder("streaming");
         public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
         public static string loadedLevelName { get; internal set; } = "";
 
         public static event LogCallback logMessageReceived;
@@ -36,6 +32,11 @@ namespace UnityEngine
         {
             var handlers = logMessageReceived;
             if (handlers == null) return;
+            if (Environment.CurrentManagedThreadId != EngineLoop.MainThreadId)
+            {
+                EngineLoop.Post(() => RaiseLog(condition, stackTrace, type));
+                return;
+            }
             try { handlers(condition, stackTrace, type); }
             catch (Exception e) { Console.Error.WriteLine("[logMessageReceived] " + e); }
         }

@@ -1,6 +1,7 @@
 // Part of the Unity stand-in: Object.Instantiate. A GameObject is cloned with its children and components;
 // the components' serialized fields are copied (the engine's own fields all, the game's public and [SerializeField] ones,
 // as Unity serializes them), and references to objects inside the original point at the clone's objects.
+#pragma warning disable SYSLIB0050
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,7 +14,7 @@ namespace UnityEngine
     {
         const BindingFlags Flags = BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-        internal static Object Clone(Object original, Transform parent, bool worldSpace, (Vector3 pos, Quaternion rot)? pose)
+        internal static Object Clone(Object original, (Vector3 pos, Quaternion rot)? pose)
         {
             if (!Object.Alive(original)) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject src = original as GameObject ?? (original as Component)?.gameObject;
@@ -30,22 +31,8 @@ namespace UnityEngine
             foreach (var (s, d) in pairs) CopyFields(s, d, map, 0);
 
             var t = clone.m_Transform;
-            if (pose.HasValue)
-            {
-                if (parent != null) t.SetParent(parent, false);
-                t.position = pose.Value.pos;
-                t.rotation = pose.Value.rot;
-            }
-            else if (parent != null)
-            {
-                if (worldSpace) { t.position = src.m_Transform.position; t.rotation = src.m_Transform.rotation; t.SetParent(parent, true); }
-                else t.SetParent(parent, false);
-            }
-            else if (src.m_Transform.m_Parent != null)
-            {
-                t.position = src.m_Transform.position;
-                t.rotation = src.m_Transform.rotation;
-            }
+            if (pose.HasValue) { t.position = pose.Value.pos; t.rotation = pose.Value.rot; }
+            else if (src.m_Transform.m_Parent != null) { t.position = src.m_Transform.position; t.rotation = src.m_Transform.rotation; }
             foreach (var (_, d) in pairs) EngineLoop.Track(d);
             clone.m_ActiveSelf = src.m_ActiveSelf;
             Lifecycle.Activate(clone);
@@ -87,7 +74,7 @@ namespace UnityEngine
                 bool engine = t.Assembly == typeof(Object).Assembly;
                 foreach (var f in t.GetFields(Flags))
                 {
-                    if (f.IsNotSerialized || f.IsInitOnly || f.IsLiteral) continue;
+                    if ((f.Attributes & FieldAttributes.NotSerialized) != 0 || f.IsInitOnly || f.IsLiteral) continue;
                     if (!engine && !f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) continue;
                     if (TryCopy(f.GetValue(src), f.FieldType, map, depth, out var v)) f.SetValue(dst, v);
                 }
@@ -98,7 +85,7 @@ namespace UnityEngine
             t.IsValueType || t == typeof(string) || typeof(Object).IsAssignableFrom(t) ||
             (t.IsArray && t.GetArrayRank() == 1 && Copyable(t.GetElementType())) ||
             (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) && Copyable(t.GetGenericArguments()[0])) ||
-            (t.IsClass && t.IsSerializable && !t.IsGenericType && !typeof(Delegate).IsAssignableFrom(t) && t.Assembly != typeof(object).Assembly);
+            (t.IsClass && (t.Attributes & TypeAttributes.Serializable) != 0 && !t.IsGenericType && !typeof(Delegate).IsAssignableFrom(t) && t.Assembly != typeof(object).Assembly);
 
         static bool TryCopy(object value, Type declared, Dictionary<object, object> map, int depth, out object result)
         {

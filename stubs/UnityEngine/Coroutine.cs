@@ -7,13 +7,12 @@ namespace UnityEngine
 {
     public sealed class Coroutine : YieldInstruction
     {
-        enum Wait { Frame, Seconds, Realtime, EndOfFrame, Condition, Child }
+        enum Wait { Frame, Seconds, EndOfFrame, Condition, Child }
 
         static readonly List<Coroutine> s_Running = new List<Coroutine>();
 
         internal MonoBehaviour m_Owner;
         internal IEnumerator m_Routine;
-        internal string m_MethodName;
         internal bool m_Done, m_Stopped;
         Wait m_Wait;
         float m_Until;
@@ -60,7 +59,6 @@ namespace UnityEngine
                 switch (m_Routine.Current)
                 {
                     case WaitForSeconds w: m_Wait = Wait.Seconds; m_Until = Time.time + w.m_Seconds; return;
-                    case WaitForSecondsRealtime w: m_Wait = Wait.Realtime; m_Until = Time.realtimeSinceStartup + w.m_Seconds; return;
                     case WaitForEndOfFrame _: m_Wait = Wait.EndOfFrame; return;
                     case Coroutine co:
                         if (co.m_Done) continue;
@@ -90,8 +88,7 @@ namespace UnityEngine
             if (m_Wait == Wait.EndOfFrame || Time.frameCount <= m_YieldFrame) return false;
             switch (m_Wait)
             {
-                case Wait.Seconds: return Time.time >= m_Until;
-                case Wait.Realtime: return Time.realtimeSinceStartup >= m_Until;
+                case Wait.Seconds: return Time.time >= m_Until - 1e-5f;
                 case Wait.Condition: return m_Condition();
                 case Wait.Child: return m_Child.m_Done;
                 default: return true;
