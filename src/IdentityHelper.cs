@@ -120,7 +120,7 @@ public class IdentityHelper
     {
         // With no platform this returns without changing state or calling back, so the caller's
         // callback never fires.
-        if (platformID == NetworkId.none) return;
+        if (platformID == NetworkId.unknown) return;
 
         _secStart = Time.realtimeSinceStartup;
         logInState = LogInState.connectingGameServer;

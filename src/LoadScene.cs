@@ -165,7 +165,7 @@ public class LoadScene : MonoBehaviour
             yield return false;
         }
         FirstLoginHelper.helper = new IdentityHelper();
-        FirstLoginHelper.helper.LogInPlatform(Platform.IOS ? NetworkId.APPLE : NetworkId.GOOGLE);
+        FirstLoginHelper.helper.LogInPlatform(Platform.IOS ? NetworkId.gameCenter : NetworkId.googlePlus, null, false);
         Logger.ReleaseMsg("Start First Time Login");
         yield return true;
     }

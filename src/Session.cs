@@ -1,0 +1,55 @@
+using UnityEngine;
+
+/// <summary>
+/// What this run of the game knows about its player: the saved credentials and settings (kept in
+/// preferences through CacheData) and what the last login answered.
+/// </summary>
+public static class Session {
+    private static Credentials _credentials;
+    private static UserSettings _userSettings;
+
+    public static Credentials credentials {
+        get {
+            if (_credentials == null) {
+                // Unreadable saved data gives null; a fresh instance then takes its place.
+                _credentials = Credentials.Load() ?? new Credentials();
+            }
+            return _credentials;
+        }
+    }
+
+    public static UserSettings userSettings {
+        get {
+            if (_userSettings == null) {
+                _userSettings = UserSettings.Load() ?? new UserSettings();
+            }
+            return _userSettings;
+        }
+    }
+
+    public static string clientIP;
+    public static string clientCountry;
+    public static string announcementsMd5;
+    public static string announcementsUrl;
+    // True once the main menu has been shown in this run.
+    public static bool visitedHome;
+
+    /// <summary>
+    /// Starts again from the loading scene with the user dropped, so it logs in anew with the
+    /// saved credentials and lands on the main menu.
+    /// </summary>
+    public static void ReloadGame() {
+        GameUser.inst.reset();
+        visitedHome = false;
+        GameData.getInst().sceneName = GameConfig.SCENE_gameMainMenu;
+        Application.LoadLevel(GameConfig.SCENE_gameSwitch);
+    }
+
+    /// <summary>
+    /// Goes through the loading scene again (bundles, texts, tables) keeping the loaded user, back
+    /// to the current scene.
+    /// </summary>
+    public static void ReLoadWithSameData() {
+        Application.LoadLevel(GameConfig.SCENE_gameSwitch);
+    }
+}
