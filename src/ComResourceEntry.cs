@@ -42,7 +42,7 @@ public class ComResourceEntry : ComponentBase {
         //活动地下城开放
         else if (_resourceType == 30)
         {
-            List<VALRARIX.BeanDungeon> beanList = GameUser.inst.modelDungeon.getOpenDungeons();
+            List<BeanDungeon> beanList = GameUser.inst.modelDungeon.getOpenDungeons();
             if (beanList.Count > 0)
             {
                 int val = beanList[0].getEnterChance();
