@@ -6,18 +6,6 @@ namespace VALRARIX {
   [global::System.Serializable, pro::ProtoContract(Name=@"BeanBuffer")]
   public class BeanBuffer : pro::IExtensible {
     public BeanBuffer() {}
-    private int _id;
-    [pro::ProtoMember(1, IsRequired = true, Name=@"id", DataFormat = pro::DataFormat.TwosComplement)]
-    public int id {
-      get { return _id; }
-      set { _id = value; }
-    }
-    private ulong _endTime;
-    [pro::ProtoMember(2, IsRequired = true, Name=@"endTime", DataFormat = pro::DataFormat.TwosComplement)]
-    public ulong endTime {
-      get { return _endTime; }
-      set { _endTime = value; }
-    }
     private pro::IExtension extensionObject;
 	  pro::IExtension pro::IExtensible.GetExtensionObject(bool createIfMissing)
 		{ return pro::Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

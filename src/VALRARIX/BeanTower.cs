@@ -6,14 +6,8 @@ namespace VALRARIX {
   [global::System.Serializable, pro::ProtoContract(Name=@"BeanTower")]
   public class BeanTower : pro::IExtensible {
     public BeanTower() {}
-    private int _id;
-    [pro::ProtoMember(1, IsRequired = true, Name=@"id", DataFormat = pro::DataFormat.TwosComplement)]
-    public int id {
-      get { return _id; }
-      set { _id = value; }
-    }
     private int _level;
-    [pro::ProtoMember(2, IsRequired = true, Name=@"level", DataFormat = pro::DataFormat.TwosComplement)]
+    [pro::ProtoMember(1, IsRequired = true, Name=@"level", DataFormat = pro::DataFormat.TwosComplement)]
     public int level {
       get { return _level; }
       set { _level = value; }
