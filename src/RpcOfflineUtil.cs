@@ -89,7 +89,8 @@ public static class RpcOfflineUtil
 			for (int i = 0; i < count; i++)
 			{
 				VALRARIX.BeanJewel jewel = new VALRARIX.BeanJewel();
-				jewel.typeId = id;
+				jewel.id		= BeanJewel.getNextJewelId();
+				jewel.typeId	= id;
 				reward.jewelRewards.Add(jewel);
 			}
 		}
