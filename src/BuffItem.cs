@@ -51,6 +51,7 @@ public class BuffItem
         /// <summary>
         /// NONE is last, so an unset BUFF_TYPE field holds DOT, not NONE.
         /// </summary>
-        NONE
+        NONE,
+        DD_CHANGE_DIR = DOT, DMG = DOT
     }
 }

@@ -84,7 +84,7 @@ public class ComGameButton : ComponentBase {
 	/// Takes a pooled instance; onClick is set only when given, so a reused button may keep its
 	/// previous handler.
 	/// </summary>
-	public static ComGameButton createButton(BTN_SKIN skin,string label,EventTriggerListener.VoidDelegate onClick=null) {
+	public static ComGameButton createButton(BTN_SKIN skin,string label,EventTriggerListenerCore<GameObject>.VoidDelegate onClick=null) {
 		GameObject obj = GameObjectPool.Instance.Retrieve("ComGameButton", null, null);
 		ComGameButton btn = obj.GetComponent<ComGameButton>();
 		btn.changeSkin(skin);

@@ -11,7 +11,7 @@ public class ComMonsterCard : ComponentBase {
 	/// Tier 3 and 2 get their own colour; any other value, including 0 or negatives, falls back to
 	/// the tier 1 colour.
 	/// </summary>
-	public static Color getTierColor(int tier, float alpha) {
+	public static Color getTierColor(int tier, float alpha = 1f) {
 		if( tier == 3 ) {
 			Color color = TIER_3;
 			color.a = alpha;

@@ -60,7 +60,7 @@ public class ComMonsterRank : ComMonsterDetailBase
 			}
 			else
 			{
-				UIInfoPanel.show("error", "Can not RankUP");
+				UIInfoPanel.show("error", "Can not RankUP", LangManager.inst.getText("BTN_OK"));
 			}
 		}
 		else if (go == combineBtn.gameObject)

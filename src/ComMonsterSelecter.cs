@@ -85,9 +85,9 @@ public class ComMonsterSelecter : ComMonsterDetailBase {
 			int action = (comInfo as ComMonsterMerge).getAction(bean.id);
 			if (action < 0) {
 				if (targetBean.canCombine()) {
-					UIInfoPanel.show("error", "Can not combine, should be same star");
+					UIInfoPanel.show("error", "Can not combine, should be same star", LangManager.inst.getText("BTN_OK"));
 				} else {
-					UIInfoPanel.show("error", "Can not transcend, should be 6*");
+					UIInfoPanel.show("error", "Can not transcend, should be 6*", LangManager.inst.getText("BTN_OK"));
 				}
 				return;
 			}

@@ -188,7 +188,7 @@ public class ComShopItem:ComponentBase {
 	/// These overloads wrap flat item lists into a single BeanReward so all paths share the
 	/// animation below.
 	/// </summary>
-	public static void tempRewardAnim(List<PB.PropertyItemBean> rewards, GameObject flySource, System.Action onEnd){
+	public static void tempRewardAnim(List<PB.PropertyItemBean> rewards, GameObject flySource, System.Action onEnd = null){
 		List<VALRARIX.BeanItem> items = new List<VALRARIX.BeanItem>();
 		foreach(PB.PropertyItemBean p in rewards){
 			VALRARIX.BeanItem pp = new VALRARIX.BeanItem();
@@ -199,7 +199,7 @@ public class ComShopItem:ComponentBase {
 		tempRewardAnim(items, flySource, onEnd);
 	}
 
-	public static void tempRewardAnim(List<VALRARIX.BeanItem> rewards, GameObject flySource, System.Action onEnd){
+	public static void tempRewardAnim(List<VALRARIX.BeanItem> rewards, GameObject flySource, System.Action onEnd = null){
 		List<VALRARIX.BeanReward> beanRewards = new List<VALRARIX.BeanReward>();
 		VALRARIX.BeanReward beanReward = new VALRARIX.BeanReward();
 		beanRewards.Add(beanReward);
@@ -211,7 +211,7 @@ public class ComShopItem:ComponentBase {
 	/// Items fly from flySource; a reward box opens only for monsters or jewels, otherwise onEnd
 	/// runs at once.
 	/// </summary>
-	public static void tempRewardAnim(List<VALRARIX.BeanReward> rewards, GameObject flySource, System.Action onEnd, int itemID = -1){
+	public static void tempRewardAnim(List<VALRARIX.BeanReward> rewards, GameObject flySource, System.Action onEnd = null, int itemID = -1){
 		ViewMgr.createFlyItem(rewards, flySource);
 		List<VALRARIX.BeanMonsterReward> monsterRewards = new List<VALRARIX.BeanMonsterReward>();
 		List<VALRARIX.BeanJewel> jewelRewards = new List<VALRARIX.BeanJewel>();

@@ -38,6 +38,6 @@ public class ComTutorialArrow : ComponentBase
     /// </summary>
     void Start()
     {
-        ComTip.setPosition(_target, base.gameObject, _parent, _position);
+        ComTip.setPosition(_target, base.gameObject, _parent, _position, 0);
     }
 }

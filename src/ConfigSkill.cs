@@ -17,13 +17,15 @@ public class ConfigSkill
 		HEAL,
 		HEAL_BY_DPH,
 		DUMMY,
+		PHYSICAL = DMG,
 	}
 
 	public enum SKILL_TYPE
 	{
 		BULLET,
 		TRAP,
-		SUMMON
+		SUMMON,
+		NORMAL = BULLET
 	}
 
 	private PropertySpecials _propertyWeapon;

@@ -510,7 +510,7 @@ public class GameCore:MonoBehaviour
         {
             BeanMonster bean1 = new BeanMonster();
             //没有皮肤属性信息
-            bean1.initWithLevel(-1, 3024, src.bean.level, src.bean.evolLevel, src.bean.power, src.bean.star, 0, ratio);
+            bean1.initWithLevel(-1, 3024, src.bean.level, src.bean.evolLevel, src.bean.power, src.bean.star, 0, ratio, 0f, 1f, 1f);
             gameMonster = new GameMonster(bean1, src.team, 0, 0, this);
             summonRate = 1f;
         }

@@ -8,6 +8,7 @@ using VALRARIX;
 public class GameData {
 
     private static GameData _inst;
+    public const int TEAM_TYPE_CAMPAIGN = 1, TEAM_TYPE_PVP = 2, TEAM_TYPE_DUNGEON = 3, TEAM_TYPE_TEAM = 4, TEAM_TYPE_TOWER = 5;
 
     public string sceneName = GameConfig.SCENE_gameMainMenu;
     /// <summary>

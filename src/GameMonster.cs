@@ -1957,13 +1957,15 @@ public class GameMonster
 	{
 		NONE,
 		SUMMON,
-		SHADOW
+		SHADOW,
+		MONSTER = NONE
 	}
 
 	public enum TEAM
 	{
 		ROLE,
-		MONSTER
+		MONSTER,
+		PLAYER = ROLE, MY = ROLE
 	}
 
 	public enum COMBO_TYPE

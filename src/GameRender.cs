@@ -16,6 +16,7 @@ public class GameRender
 	public const int EFFECT_REMOVE_N_BUFF = 20;
 	public const int EFFECT_REMOVE_P_BUFF = 21;
 	public const int EFFECT_DEAD = 22;
+	public static class MATERIAL_TYPE { public const int DEAD = EFFECT_DEAD; }
 
 	private GameMonster _gameMonster;
 

@@ -4,6 +4,7 @@ using UnityEngine;
 
 public class GameVersion {
     public const int version = 14;
+    public static int CurrentVersion { get { return version; } }
     public static int serverMinVersion = -1;
 
     //ServerData
@@ -22,6 +23,9 @@ public class GameVersion {
     };
 
     public const string S3_URL = "http://cdn.game.example/";
+    public const string BUNDLE_URL = S3_URL;
+    public const string PLATFORM_EDIATOR = ResManager.PLATFORM_EDIATOR;
+    public static int updateTime = 3;
     public const int ServerEditor = 1;
 
 

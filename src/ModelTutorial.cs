@@ -10,6 +10,7 @@ public class ModelTutorial {
 
 	public const uint Mask_no_victory = 1;
 	public const uint Mask_no_die = 2;
+	public static class Condition { public const int RECRUIT = TutorialStep.Step_shop; }
 
 	/// <summary>
 	/// Sentinel placed in _nextNPC to request the hide animation; it must not equal any real npc

@@ -242,7 +242,7 @@ public class PassiveSkill
             {
                 DamageInfo damageInfo = GameFormula.getDamage(gameMonster.go, shootTarget, skillInfo);
                 gameMonster.shootBullet(skillInfo.getConfigSkill(), gameMonster.go.GetComponent<GameActorRef>().center,
-                    shootTarget.GetComponent<GameActorRef>().center, shootTarget.GetComponent<GameActorData>().gameMonster, damageInfo);
+                    shootTarget.GetComponent<GameActorRef>().center, shootTarget.GetComponent<GameActorData>().gameMonster, damageInfo, 0f, 0f);
             }
             else
             {

@@ -8,8 +8,8 @@ public class TrapAdjust : MonoBehaviour
 {
     public enum SOFT_DEAD { NONE, COLOR, FLASH, MOVE_DOWN};
     public enum POSITION { defaultPos, centerA, shootPointA};
-    public enum START_POSTION_TYPE { DEFAULT, RANDOM_IN_STARTDIS };
-    public enum MULTI_POINT_TYPE {DEFAULT, TYPE1, TYPE2};
+    public enum START_POSTION_TYPE { DEFAULT, RANDOM_IN_STARTDIS, SET = DEFAULT };
+    public enum MULTI_POINT_TYPE {DEFAULT, TYPE1, TYPE2, NONE = DEFAULT};
     public enum MOVE_TYPE { RANDOM, QUINOX, QUINOX2 };
     public float startDis;
     public POSITION position;

@@ -35,8 +35,7 @@ public class TutorialMiniQuest : TutorialScript
         addStepAction(scriptName + 3, false);
         condition(matchLastStep());
         triggerGameEvent((int)EventId.OPEN_POPUP, typeof(UINormalQuest).FullName);
-        // isPop is set on both quest dialogues, unlike the other tutorials here.
-        executor(npcSay("npc_quest", "TUTORIAL_MINI_UNLOCK_QUEST_DAILY", true, isPop:true));
+        executor(npcSay("npc_quest", "TUTORIAL_MINI_UNLOCK_QUEST_DAILY", true));
         executor(clearArrow());
 
         addStepAction(scriptName + 4, false);
@@ -50,7 +49,7 @@ public class TutorialMiniQuest : TutorialScript
         condition(matchLastStep());
         // Only a press of the achievement tab moves on; the next dialogue describes that tab.
         triggerGameEvent((int)EventId.BTN_PRESSED, BtnName.QUEST.TAB_ACHIEVEMENT);
-        executor(npcSay("npc_quest", "TUTORIAL_MINI_UNLOCK_QUEST_ACHIEVEMENT", true, isPop: true));
+        executor(npcSay("npc_quest", "TUTORIAL_MINI_UNLOCK_QUEST_ACHIEVEMENT", true));
 
         addStepAction(scriptName + "end", false);
         condition(matchLastStep());

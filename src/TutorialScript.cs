@@ -13,6 +13,7 @@ public class TutorialScript
 {
 
 	private const int ID_TEST_MONSTER = 100000;
+	protected const string FORCE_NAN = "nan";
 
 	protected int step;
 	protected TutorialStep currentStep;
@@ -201,7 +202,7 @@ public class TutorialScript
 				&& gameBattleStatus.missionBean != null
 				&& gameBattleStatus.missionBean.mapID == map
 				&& gameBattleStatus.missionBean.id == mission
-				&& (state == -999 || GameUser.inst.modelCampaign.getMissionState(map, mission) == state);
+				&& (state == -999 || GameUser.inst.modelCampaign.getMissionState(map, mission, 1) == state);
 		};
 		return returnFunc;
 	}
@@ -402,7 +403,7 @@ public class TutorialScript
 	}
 
 	//强制指向游戏物体
-	protected System.Action forceButton(string key, bool reset = true, bool showDefaultArrow = false)
+	protected System.Action forceButton(string key = null, bool reset = true, bool showDefaultArrow = false)
 	{
 		System.Action returnFunc = () =>
 		{
@@ -695,7 +696,7 @@ public class TutorialScript
 	}
 
 	//商店是否容许点击
-	public System.Action showShop(bool enableUp, int off)
+	public System.Action showShop(bool enableUp, int off = 0)
 	{
 		System.Action returnFunc = () =>
 		{
@@ -755,7 +756,7 @@ public class TutorialScript
 	}
 
 
-	public System.Action setMonsterExpandSize(int typeId, GameMonster.TEAM team, float size)
+	public System.Action setMonsterExpandSize(int typeId, GameMonster.TEAM team, float size = 1f)
 	{
 		System.Action returnFunc = () =>
 		{

@@ -16,6 +16,7 @@ public class TutorialStep
     public const int Step_shop = 5;
     public const int Step_battle2 = 6;
     public const int Step_allDone = 6;
+    public const int UNLOCK_MISSION = Step_battle1, WAIT_IAP = Step_shop;
 
     /// <summary>
     /// Mini tutorial steps are single bits, each double the one before, so several can be stored
@@ -40,6 +41,7 @@ public class TutorialStep
     public const int Step_mini_spirit_872 = 65536;
     public const int Step_mini_spirit_873 = 131072;
     public const int Step_mini_spirit_874 = 262144;
+    public const int UNLOCK_MONSTER_BTN = Step_mini_monster_upgrade, BATTLE_TO_INSTANCE = Step_mini_dungeon;
 
 
     /// <summary>
@@ -90,7 +92,7 @@ public class TutorialStep
     /// Each trigger that is added also registers a listener count for its event id with the
     /// tutorial model.
     /// </summary>
-    public void addTrigger(int id, string param)
+    public void addTrigger(int id, string param = null)
     {
         _triggerList.Add(new TutorialTrigger(id, param));
         GameUser.inst.modelTutorial.addListenerCount(id);

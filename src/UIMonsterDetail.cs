@@ -735,11 +735,11 @@ public class UIMonsterDetail : BaseUIMonsterDetailView, IBackground, IUniqueLaye
     	}
     	_selectedJewel = ViewMgr.addComponentToContainer<ComJewelEntity>(mSelectedJewel);
 
-    	_hp = ViewMgr.addComponentToContainer<ComPropertyText>(mPropertyContainer1);
-    	_atk = ViewMgr.addComponentToContainer<ComPropertyText>(mPropertyContainer2);
-    	_hit = ViewMgr.addComponentToContainer<ComPropertyText>(mPropertyContainer3);
-    	_def = ViewMgr.addComponentToContainer<ComPropertyText>(mPropertyContainer4);
-    	_critical = ViewMgr.addComponentToContainer<ComPropertyText>(mPropertyContainer5);
+    	_hp = ViewMgr.addComponentToContainer<ComPropertyText>(mPropertyContainer1.transform);
+    	_atk = ViewMgr.addComponentToContainer<ComPropertyText>(mPropertyContainer2.transform);
+    	_hit = ViewMgr.addComponentToContainer<ComPropertyText>(mPropertyContainer3.transform);
+    	_def = ViewMgr.addComponentToContainer<ComPropertyText>(mPropertyContainer4.transform);
+    	_critical = ViewMgr.addComponentToContainer<ComPropertyText>(mPropertyContainer5.transform);
 
     	ViewMgr.setButtonLabel(mUnequipBtn.button, LangManager.inst.getText("NORMAL_MONSTER_JEWEL_UNEQUIP_BTN"));
 

@@ -206,7 +206,7 @@ public class UINormalBattleLeftTop : BaseUINormalBattleLeftTopView {
                 skillRender.hintText.GetComponent<Text>().text = LangManager.inst.getText("SKILL_NAME_SPIRIT_" + gameSpirit.spiritBean.id);
 
                 string iconName = "";
-                iconName = gameSpirit.spiritBean.id;
+                iconName = IconMgr.getIconNameByID(gameSpirit.spiritBean.id);
 
                 IconMgr.setIconInImage(skillRender.icon.GetComponent<Image>(), iconName);
             }

@@ -1048,7 +1048,7 @@ public class UINormalBlockBottom : BaseUINormalBlockBottomView
 
             if (item.rate > 0.4f || target.isDead)
             {
-                target.gameEffect.createEffect("buff_Skill", target);
+                target.gameEffect.createEffect("buff_Skill", null, target);
                 skillEffectItems.RemoveAt(i);
                 PoolHandle.inst.Despawn(item.uiEffect);
             }

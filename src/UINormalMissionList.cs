@@ -16,7 +16,7 @@ public class UINormalMissionList : BaseUINormalMissionListView
 #region implement AnimationView
     override protected void OnAppearEffect(System.Action effectEndCallBack)
     {
-       _topbar.show();
+       _topbar.show(0.3f);
         Vector3 pos = mLeftContainer.transform.localPosition;
         // Offsets the left panel by 1300 to the left and tweens it back to where it was, so the
         // layout position is kept as the resting point.
@@ -41,7 +41,7 @@ public class UINormalMissionList : BaseUINormalMissionListView
         // The top bar is hidden only after the panels have finished sliding out, so it stays up
         // during the exit animation.
         RpcProxyDelegator.getInst().delayCall(0.5f, 
-            () => { _topbar.hide(); }
+            () => { _topbar.hide(0.3f); }
             );
         Vector3 pos = mLeftContainer.transform.localPosition;
         Tweener ttt = mLeftContainer.transform.DOLocalMoveX(pos.x - 1300f, 0.3f).SetDelay(0.2f);

@@ -147,7 +147,7 @@ public class UINormalMonsterList : BaseUINormalMonsterListView, IBackground, IPo
         base.OnClosed();
 
         // Saves the team whenever the view closes, including on the visit-mode back path.
-        GameUser.inst.modelMonster.saveTeam();
+        GameUser.inst.modelMonster.saveTeam(-1);
     }
 
     protected override void OnButtonClick(GameObject go) {

@@ -17,7 +17,7 @@ public class UIPopupPVPSwitchBattle : BaseUIPopupPVPSwitchBattleView, IBackgroun
     {
         base.OnOpened();
         // The component is added with a null container.
-        _demos = ViewMgr.addComponentToContainer<ComPVPPreBattle>(null, null);
+        _demos = ViewMgr.addComponentToContainer<ComPVPPreBattle>((Transform)null, null);
 
         mNameTxt.text = GameUser.inst.playerName;
         mMadelNum.text = GameUser.inst.modelLeaderBoard.score.ToString();

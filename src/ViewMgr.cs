@@ -219,7 +219,7 @@ public static class ViewMgr
 	/// </summary>
 	public static T Open<T>(System.Action openedCallBack = null, bool showAppearEffect = true) where T : ViewBase
 	{
-		if(root == null)
+		if(ViewMgr.root == null)
 			return null;
 
 		View view;
@@ -560,7 +560,7 @@ public static class ViewMgr
 		EventTriggerListener.Get(button.gameObject).enabled=enabled;
 	}
 
-	public static void showNormalTip(string title, string desc, GameObject target, int position) {
+	public static void showNormalTip(string title, string desc, GameObject target, int position = ComTip.POS_UP) {
 		ComTip.initTip(mTagTip, target, title, desc, position);
 	}
 
