@@ -150,7 +150,6 @@ namespace UnityEngine
         }
 
         internal static void ScheduleDestroy(Object obj, float delay) => s_Destroys.Add((obj, Time.time + delay));
-        internal static void DestroyNow(Object obj) => Lifecycle.Destroy(obj);
 
         internal static void RequestScene(string name, AsyncOperation op)
         {
@@ -160,11 +159,7 @@ namespace UnityEngine
 
         static void LoadPendingScene()
         {
-            if (s_PendingScene == null || (s_PendingOp != null && !s_PendingOp.allowSceneActivation))
-            {
-                if (s_PendingOp != null) s_PendingOp.m_Progress = 0.9f;
-                return;
-            }
+            if (s_PendingScene == null) return;
             string name = s_PendingScene;
             var op = s_PendingOp;
             s_PendingScene = null; s_PendingOp = null;

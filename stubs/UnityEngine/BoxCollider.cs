@@ -1,0 +1,5 @@
+// Stands in for Unity's UnityEngine.BoxCollider.
+namespace UnityEngine
+{
+    public class BoxCollider : Collider { }
+}
