@@ -1,3 +1,4 @@
+// In its own folder: the build matches file names case-insensitively, and ItemID.cs holds the ItemID enum.
 public static class ItemId
 {
 	public const int GOLD = IDToType.ID_GOLD;
