@@ -14,6 +14,19 @@ public static class Unibiller
 
     private static readonly AppleExtensions _apple = new AppleExtensions();
 
+    static Unibiller()
+    {
+        // A test's EngineLoop.Reset destroys the game's billers, so their listeners go too.
+        UnityEngine.EngineLoop.Resetting += () =>
+        {
+            onBillerReady = null;
+            onPurchaseCompleteEvent = null;
+            onPurchaseFailed = null;
+            onPurchaseDeferred = null;
+            onTransactionsRestored = null;
+        };
+    }
+
     public static PurchasableItem[] AllPurchasableItems
     {
         get { return new PurchasableItem[0]; }
