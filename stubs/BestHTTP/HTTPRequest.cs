@@ -15,16 +15,15 @@ namespace BestHTTP
         private readonly Dictionary<string, string> _headers = new Dictionary<string, string>();
 
         public Uri Uri { get; private set; }
-        public HTTPMethods MethodType { get; private set; }
+        private readonly HTTPMethods _method;
         public OnRequestFinishedDelegate Callback { get; set; }
         public HTTPRequestStates State { get; private set; }
         public byte[] RawData { get; set; }
-        public HTTPResponse Response { get; private set; }
 
         public HTTPRequest(Uri uri, HTTPMethods methodType, OnRequestFinishedDelegate callback)
         {
             Uri = uri;
-            MethodType = methodType;
+            _method = methodType;
             Callback = callback;
         }
 
@@ -42,7 +41,7 @@ namespace BestHTTP
         public HTTPRequest Send()
         {
             State = HTTPRequestStates.Processing;
-            var message = new HttpRequestMessage(MethodType == HTTPMethods.Post ? HttpMethod.Post : HttpMethod.Get, Target(Uri));
+            var message = new HttpRequestMessage(_method == HTTPMethods.Post ? HttpMethod.Post : HttpMethod.Get, Target(Uri));
             if (RawData != null) message.Content = new ByteArrayContent(RawData);
             foreach (var h in _headers)
             {
@@ -80,15 +79,13 @@ namespace BestHTTP
         private void Finish(HTTPRequestStates state, HTTPResponse response)
         {
             State = state;
-            Response = response;
             if (Callback != null) Callback(this, response);
         }
 
-        internal static Uri Target(Uri uri)
+        // GAME_SERVER_URL takes the request, keeping its path and query (the same rule as WWW's).
+        private static Uri Target(Uri uri)
         {
-            string server = Environment.GetEnvironmentVariable("GAME_SERVER_URL");
-            if (string.IsNullOrEmpty(server)) return uri;
-            return new Uri(server.TrimEnd('/') + uri.PathAndQuery);
+            return new Uri(WWW.Redirect(uri.AbsoluteUri));
         }
     }
 }
