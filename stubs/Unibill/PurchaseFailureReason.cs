@@ -5,8 +5,5 @@ namespace Unibill
     {
         UserCancelled,
         PaymentDeclined,
-        BillingUnavailable,
-        ProductUnavailable,
-        Unknown,
     }
 }

@@ -3,5 +3,4 @@ public enum PurchaseType
 {
     Consumable,
     NonConsumable,
-    Subscription,
 }

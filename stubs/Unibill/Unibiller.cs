@@ -37,11 +37,6 @@ public static class Unibiller
         if (onBillerReady != null) onBillerReady(UnibillState.SUCCESS);
     }
 
-    public static int GetPurchaseCount(string productId)
-    {
-        return 0;
-    }
-
     public static void initiatePurchase(string productId, string developerPayload = "")
     {
         if (onPurchaseFailed != null) onPurchaseFailed(new PurchasableItem(productId), PurchaseFailureReason.PaymentDeclined);
