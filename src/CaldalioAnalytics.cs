@@ -338,7 +338,7 @@ public class CaldalioAnalytics : MonoBehaviorSingleton<CaldalioAnalytics>
         TrackCustomEvent(eventName, eventData);
     }
     
-    public void TrackItemCountUpdated(ItemPurpose purpose, int currencyType, int currencyDelta, int currencyResult, string itemId, int itemDelta, int itemResult)
+    public void TrackItemCountUpdated(ItemPurpose purpose, int currencyType, int currencyDelta, int currencyResult, string itemId = null, int itemDelta = 0, int itemResult = 0)
     {
         // Only currency types 19, 2 and 18 are recorded, the same three TrackUserLevelup reports.
         // Every other type returns without queuing.

@@ -7,6 +7,7 @@ public class ConfigSocial {
     private PropertyModelSocial _property;
     private Dictionary<string, ConfigSocialPlatform> _configSocialPlatformMap =
         new Dictionary<string, ConfigSocialPlatform>();
+    public List<BeanSocialPlatform> socialPlatformList = new List<BeanSocialPlatform>();
 
     public ConfigSocial(PropertyModelSocial property) {
         this._property = property;
@@ -24,6 +25,7 @@ public class ConfigSocial {
         for (int i = 0; i < _property.propertyModelSocialPlatformList.Count; i++) {
             ConfigSocialPlatform platform = new ConfigSocialPlatform(_property.propertyModelSocialPlatformList[i]);
             _configSocialPlatformMap.Add(platform.platform, platform);
+            socialPlatformList.Add(new BeanSocialPlatform { platform = platform.platform == "FB" ? NetworkId.facebook : NetworkId.unknown, friendRewards = platform.friendRewards });
         }
     }
 
