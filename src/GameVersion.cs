@@ -24,7 +24,7 @@ public class GameVersion {
 
     public const string S3_URL = "http://cdn.game.example/";
     public const string BUNDLE_URL = S3_URL;
-    public const string PLATFORM_EDIATOR = ResManager.PLATFORM_EDIATOR;
+    public const string PLATFORM_EDIATOR = "e_";
     public static int updateTime = 3;
     public const int ServerEditor = 1;
 
