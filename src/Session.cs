@@ -42,7 +42,7 @@ public static class Session {
         GameUser.inst.reset();
         visitedHome = false;
         GameData.getInst().sceneName = GameConfig.SCENE_gameMainMenu;
-        Application.LoadLevel(GameConfig.SCENE_gameSwitch);
+        LoadSwitchScene();
     }
 
     /// <summary>
@@ -50,6 +50,12 @@ public static class Session {
     /// to the current scene.
     /// </summary>
     public static void ReLoadWithSameData() {
+        LoadSwitchScene();
+    }
+
+    private static void LoadSwitchScene() {
+        // A pause left on (timeScale 0) would stall the next scene, as in Helper.changeScene.
+        Time.timeScale = 1.0f;
         Application.LoadLevel(GameConfig.SCENE_gameSwitch);
     }
 }
