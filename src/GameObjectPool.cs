@@ -25,6 +25,10 @@ public class GameObjectPool : MonoBehaviorSingleton<GameObjectPool>
 		if (go == null)
 		{
 			go = AllPrefabs.inst.instantiateGameObject(prefabName);
+			if (go == null)
+			{
+				return null;
+			}
 			_prefabOf[go] = prefabName;
 		}
 		go.transform.SetParent(parent, false);

@@ -93,6 +93,10 @@ public class PoolHandle : MonoBehaviour
 		if (go == null)
 		{
 			go = AllPrefabs.inst.instantiateGameObject(assetName);
+			if (go == null)
+			{
+				return null;
+			}
 			_prefabOf[go] = assetName;
 		}
 		go.transform.SetParent(null, false);
