@@ -8,6 +8,6 @@ namespace UnityEngine
         public static bool GetMouseButton(int button) => false;
         public static bool GetMouseButtonDown(int button) => false;
         public static bool GetMouseButtonUp(int button) => false;
-        public static Touch GetTouch(int index) => new Touch { fingerId = index };
+        public static Touch GetTouch(int index) => new Touch();
     }
 }
