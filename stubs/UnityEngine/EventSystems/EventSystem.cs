@@ -23,12 +23,9 @@ namespace UnityEngine.EventSystems
             set => s_Current = value;
         }
 
-        public GameObject currentSelectedGameObject { get; private set; }
-        public void SetSelectedGameObject(GameObject selected) => currentSelectedGameObject = selected;
-
         public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults) => raycastResults.Clear();
 
-        protected override void OnEnable() { base.OnEnable(); s_Current = this; }
-        protected override void OnDisable() { if (s_Current == this) s_Current = null; base.OnDisable(); }
+        void OnEnable() => s_Current = this;
+        void OnDisable() { if (s_Current == this) s_Current = null; }
     }
 }
