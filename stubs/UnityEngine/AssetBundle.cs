@@ -98,6 +98,7 @@ namespace UnityEngine
                     : typeof(GameObject);
             }
             o = made == typeof(TextAsset) ? new TextAsset(m_Entries[key]) { name = assetName } : CreatePlaceholder(made ?? typeof(GameObject), assetName);
+            if (o is RuntimeAnimatorController rac) rac.m_BaseClips = System.Text.Encoding.UTF8.GetString(m_Entries[key]).Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries).Select(n => new AnimationClip { name = n }).ToArray();
             m_Loaded[(key, type)] = o;
             return o;
         }
