@@ -1,0 +1,9 @@
+// Stand-in for Unibill's PurchaseFailureReason.
+namespace Unibill
+{
+    public enum PurchaseFailureReason
+    {
+        UserCancelled,
+        PaymentDeclined,
+    }
+}

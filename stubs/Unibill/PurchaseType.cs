@@ -1,0 +1,6 @@
+// Stand-in for Unibill's PurchaseType (the store kind of a product).
+public enum PurchaseType
+{
+    Consumable,
+    NonConsumable,
+}
