@@ -19,7 +19,7 @@ namespace Host
             EngineLoop.RunUntil(() => Application.loadedLevelName != "" && Application.loadedLevelName != Scenes.First, 60f);
             EngineLoop.Run(2f);
             Console.WriteLine("Scene " + Application.loadedLevelName + ". " + Help);
-            string line;
+            string line, scene = Application.loadedLevelName;
             while (!EngineLoop.QuitRequested && (line = Console.ReadLine()) != null)
             {
                 var parts = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
@@ -39,6 +39,7 @@ namespace Host
                         break;
                     default: Console.WriteLine(Help); break;
                 }
+                if (scene != Application.loadedLevelName) Console.WriteLine("Scene " + (scene = Application.loadedLevelName));
             }
             return 0;
         }
