@@ -1,0 +1,120 @@
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using Newtonsoft.Json;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using VALRARIX;
+using Xunit;
+
+// The engine is one for the process (EngineLoop.Reset destroys every object), so no two tests run at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Pending (belongs in tests/Game.Tests/): compiles once src/ModelCampaign.cs builds (BeanMapStar.id is the
+// string key "difficulty-map-mission"); passes once the tables have the spell id 0 that monsters' aura/skillEx1
+// name and config/hash.bytes lists a "bullet" bundle (BattleAssetCache reads it).
+
+// The battle's end (GameCore → UI: revive offer, result screens, end command) and the map scenes' root
+// scripts, in the scenes host/ builds. The tables, texts and bundles come from the stand-in CDN the way the
+// game loads them; the player is stubs/GameServer/user.json.
+[Collection("Engine")]
+public class BattleTests : System.IDisposable
+{
+	class Runner : MonoBehaviour { }
+
+	readonly GameServer.StandInServer _server;
+
+	public BattleTests()
+	{
+		EngineLoop.Reset();
+		var probe = new TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		_server = new GameServer.StandInServer(port);
+		_server.Start();
+		System.Environment.SetEnvironmentVariable("GAME_SERVER_URL", _server.Url);
+
+		if (!ResManager.instance.isLoadDone)
+		{
+			var runner = new GameObject("runner").AddComponent<Runner>();
+			runner.StartCoroutine(ResManager.instance.loadMainfest());
+			runner.StartCoroutine(ResManager.instance.loadBundles(null));
+			Assert.True(EngineLoop.RunUntil(() => ResManager.instance.isLoadDone, 60));
+		}
+		LangManager.inst.load(LangConfig.LangType.l_en);
+		GamePropertyPool.inst.LoadPropertyData();
+		string userFile = Path.Combine(System.AppContext.BaseDirectory, "../../../../../stubs/GameServer/user.json");
+		GameUser.inst.reset();
+		GameUser.inst.init(JsonConvert.DeserializeObject<BeanUser>(File.ReadAllText(userFile)));
+		RpcProxy.inst.initServer("session-1", _server.Url + GameServer.StandInServer.RpcPath);
+		Host.Scenes.Install();
+	}
+
+	public void Dispose()
+	{
+		EngineLoop.Reset();
+		System.Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
+		_server.Stop();
+	}
+
+	static void Load(string scene)
+	{
+		Application.LoadLevel(scene);
+		EngineLoop.Step();
+	}
+
+	int Count(RpcType type) => System.Array.FindAll(_server.ReceivedRpcTypes, t => t == (int)type).Length;
+
+	[Fact]
+	public void LostCampaignBattleOffersReviveAndGivingUpEndsItOnce()
+	{
+		GameData.getInst().createBattleStatus(-1);
+		GameData.getInst().battleStatus.setBattle(1, 1);
+		Load(GameConfig.SCENE_gameRunning);
+		EngineLoop.Run(1f);
+		int ends = Count(RpcType.EndBattle);
+
+		// The team falls: a campaign battle may be revived, so the end waits for the player's choice.
+		GameCore.inst.setGameOver(false);
+		Assert.True(EngineLoop.RunUntil(() => ViewMgr.Exist<UIRevive>(), 30));
+		EngineLoop.Run(1f);
+		Assert.Equal(ends, Count(RpcType.EndBattle));
+		Assert.False(ViewMgr.Exist<UIBattleResultDefeat>());
+
+		// Giving up opens the defeat screen, and the battle's end goes out once.
+		GameObject cancel = ViewMgr.Get<UIRevive>().transform.Find("cancelBtn").gameObject;
+		ExecuteEvents.Execute(cancel, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+		Assert.True(EngineLoop.RunUntil(() => Count(RpcType.EndBattle) > ends, 10));
+		EngineLoop.Run(1f);
+		Assert.True(ViewMgr.Exist<UIBattleResultDefeat>());
+		Assert.Equal(ends + 1, Count(RpcType.EndBattle));
+	}
+
+	[Fact]
+	public void WonCampaignBattleShowsVictoryKeepsItsStarsAndEndsItOnce()
+	{
+		GameData.getInst().createBattleStatus(-1);
+		GameData.getInst().battleStatus.setBattle(1, 1);
+		Load(GameConfig.SCENE_gameRunning);
+		EngineLoop.Run(1f);
+		int ends = Count(RpcType.EndBattle);
+
+		// The whole team of three stands at the end: three stars.
+		GameCore.inst.setGameOver(true);
+		Assert.True(EngineLoop.RunUntil(() => ViewMgr.Exist<UIBattleResultVictoryPVE>(), 30));
+		Assert.True(EngineLoop.RunUntil(() => Count(RpcType.EndBattle) > ends, 10));
+		EngineLoop.Run(1f);
+		Assert.Equal(3, GameData.getInst().battleStatus.pveStar);
+		Assert.Equal(3, GameUser.inst.modelCampaign.getMissionStar(1, 1, GameBattleStatus.getCampaignDifficult()));
+		Assert.Equal(ends + 1, Count(RpcType.EndBattle));
+	}
+
+	[Fact]
+	public void WorldMapSceneOpensTheWorldMap()
+	{
+		Load(GameConfig.SCENE_gameWorldMap);
+		EngineLoop.Run(0.5f);
+		Assert.True(ViewMgr.Exist<UINormalWorldMap>());
+	}
+}
