@@ -6,9 +6,10 @@ namespace VALRARIX {
   [global::System.Serializable, pro::ProtoContract(Name=@"BeanMapStar")]
   public class BeanMapStar : pro::IExtensible {
     public BeanMapStar() {}
-    private int _id;
-    [pro::ProtoMember(1, IsRequired = true, Name=@"id", DataFormat = pro::DataFormat.TwosComplement)]
-    public int id {
+    private string _id = "";
+    [pro::ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = pro::DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue("")]
+    public string id {
       get { return _id; }
       set { _id = value; }
     }

@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
 
+[Collection("Engine")]
 public class UiEventTests
 {
 	static bool Tap(GameObject go) =>
