@@ -62,4 +62,19 @@ public class LibraryTests
         }
         Assert.True(seen.Count > 30);
     }
+
+    [Fact]
+    public void PanelOpenEffectScalesInThenCallsBack()
+    {
+        EngineLoop.Reset();
+        EngineTests.UIRoot();
+        bool opened = false;
+        var panel = ViewMgr.Open<UIConfirmPanel>(() => opened = true);
+        EngineLoop.Run(0.15f);
+        Assert.False(opened);
+        Assert.InRange(panel.transform.localScale.x, 0.9f, 1.2f);
+        EngineLoop.Run(0.2f);
+        Assert.True(opened);
+        Assert.Equal(1f, panel.transform.localScale.x, 3);
+    }
 }

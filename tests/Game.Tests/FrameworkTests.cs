@@ -1,0 +1,63 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// The framework classes (ViewMgr's helpers, the pool, the scroll list) as the game's views use them.
+[Collection("Engine")]
+public class FrameworkTests
+{
+    [Fact]
+    public void OpenBuildsAPlaceholderViewUnderItsLayerWithItsWidgets()
+    {
+        EngineLoop.Reset();
+        var ui = EngineTests.UIRoot();
+        var panel = ViewMgr.Open<UIConfirmPanel>(null, false);
+
+        Assert.Same(ui.transform.Find("Forward"), panel.transform.parent);
+        Assert.Equal("UIConfirmPanel", panel.name);
+        Assert.True(ui.transform.Find("Forward/Mask").gameObject.activeSelf);
+        Assert.Equal("Title", GameObject.Find("UI/Forward/UIConfirmPanel/titleTxt").GetComponent<Text>().text);
+        panel.setHandler("Buy?", "Costs 5 gems", "OK");
+        Assert.Equal("Buy?", ui.transform.Find("Forward/UIConfirmPanel/titleTxt").GetComponent<Text>().text);
+    }
+
+    [Fact]
+    public void ClosedPoolableViewComesBackFromThePool()
+    {
+        EngineLoop.Reset();
+        var ui = EngineTests.UIRoot();
+        var first = ViewMgr.Open<UIMailBox>(null, false).gameObject;
+        ViewMgr.Close<UIMailBox>(null, false);
+        Assert.False(first.activeSelf);
+
+        var again = ViewMgr.Open<UIMailBox>(null, false);
+        Assert.Same(first, again.gameObject);
+        Assert.True(first.activeSelf);
+        Assert.Same(ui.transform.Find("Normal"), first.transform.parent);
+    }
+
+    class Cells : IScrollDelegate
+    {
+        public int count, asked;
+        public int CellCount => count;
+        public Component CellForIndex(int index, Component reuse, Transform container) { asked++; return reuse ?? ScrollView.CreateCell<Text>("ComMailItem", container); }
+        public float CellSizeAt(int index) => 110f;
+    }
+
+    [Fact]
+    public void ScrollViewAsksItsDelegateForCellCountCells()
+    {
+        EngineLoop.Reset();
+        var list = new GameObject("list", typeof(RectTransform)).AddComponent<ScrollView>();
+        var cells = new Cells { count = 3 };
+        list.scrollDelegate = cells;
+        Assert.Equal(3, cells.asked);
+        Assert.Equal(3, list.content.childCount);
+        Assert.Equal(220f, list.getCellDatumAt(2).minPosition);
+
+        cells.count = 1;
+        list.RefreshCells();
+        EngineLoop.Step();
+        Assert.Equal(1, list.content.childCount);
+    }
+}
