@@ -1,0 +1,56 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using GameServer;
+using UnityEngine;
+using Xunit;
+
+// The shipped tables and texts, as the game reads them from the data and lang bundles at boot (gameSwitch, through
+// ResManager from the server stand-in's CDN), up to the login screen.
+[Collection("Engine")]
+public class TablesTests : IDisposable
+{
+    readonly StandInServer _server;
+
+    public TablesTests()
+    {
+        EngineLoop.Reset();
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        _server = new StandInServer(port);
+        _server.Start();
+        Environment.SetEnvironmentVariable("GAME_SERVER_URL", _server.Url);
+        Session.credentials.Reset();
+        GameUser.inst.reset();
+        Host.Scenes.LoadFirst();
+        Assert.True(EngineLoop.RunUntil(() => GameObject.Find("UI/Normal/UILogIn") != null, 30f));
+    }
+
+    public void Dispose()
+    {
+        EngineLoop.Reset();
+        Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
+        _server.Stop();
+    }
+
+    [Fact]
+    public void MonsterConfigHasTheAttackItsAttributesGive()
+    {
+        var beanData = GamePropertyPool.inst.beanData;
+        ConfigMonster monster = beanData.configMonsterMap[3002];
+        Assert.Equal(1, monster.tier);
+        Assert.Equal("fighter", monster.monsterType);
+        // Attack 40 at level 1 and 200 at level 40; a 3-star monster gets +40%.
+        Assert.Equal(40, beanData.getMonsterDynamicProperty(monster.id, 1, monster.tier, 0).attack);
+        Assert.Equal(280, beanData.getMonsterDynamicProperty(monster.id, 40, 3, 0).attack);
+    }
+
+    [Fact]
+    public void TextsFormatTheirArgumentsAndMarkMissingKeys()
+    {
+        Assert.Equal("Unlocks at level 12", LangManager.inst.getText("FARM_LOCK_DESC", 12));
+        Assert.Equal("TID.NO_SUCH_TEXT", LangManager.inst.getText("NO_SUCH_TEXT"));
+    }
+}
