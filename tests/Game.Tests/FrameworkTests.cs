@@ -22,6 +22,22 @@ public class FrameworkTests
     }
 
     [Fact]
+    public void ConfirmTapRunsTheCallbackAndClosesThePanelAndItsMask()
+    {
+        EngineLoop.Reset();
+        var ui = EngineTests.UIRoot();
+        bool confirmed = false;
+        ViewMgr.Open<UIConfirmPanel>(null, false).setHandler("Buy?", "Costs 5 gems", "OK", () => confirmed = true);
+
+        Assert.True(Host.Program.Tap("UI/Forward/UIConfirmPanel/container/confirmBtn"));
+        Assert.True(confirmed);
+        EngineLoop.Run(0.1f);
+        Assert.Null(ViewMgr.Get<UIConfirmPanel>());
+        Assert.Equal(1, ui.transform.Find("Forward").childCount);
+        Assert.False(ui.transform.Find("Forward/Mask").gameObject.activeSelf);
+    }
+
+    [Fact]
     public void ClosedPoolableViewComesBackFromThePool()
     {
         EngineLoop.Reset();

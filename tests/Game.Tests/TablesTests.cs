@@ -48,9 +48,30 @@ public class TablesTests : IDisposable
     }
 
     [Fact]
+    public void PowerLevelAddsItsRateAndAMissingPowerRowThrows()
+    {
+        var beanData = GamePropertyPool.inst.beanData;
+        // Power 2 reads the rate row 12 (+10%) on top of the 3-star +40%.
+        Assert.Equal(300, beanData.getMonsterDynamicProperty(3002, 40, 3, 2).attack);
+        Assert.Equal("no level for power:9", Assert.Throws<Exception>(() => beanData.getMonsterDynamicProperty(3002, 40, 3, 9)).Message);
+    }
+
+    [Fact]
     public void TextsFormatTheirArgumentsAndMarkMissingKeys()
     {
         Assert.Equal("Unlocks at level 12", LangManager.inst.getText("FARM_LOCK_DESC", 12));
         Assert.Equal("TID.NO_SUCH_TEXT", LangManager.inst.getText("NO_SUCH_TEXT"));
+    }
+
+    [Fact]
+    public void ChineseTextsFallBackToEnglishWhereTheyHaveNone()
+    {
+        LangManager.inst.load(LangConfig.LangType.l_zh);
+        try
+        {
+            Assert.Equal("确定", LangManager.inst.getText("BTN_OK"));
+            Assert.Equal("Veteran", LangManager.inst.getText("ACHIEVEMENT_TITLE_1"));
+        }
+        finally { LangManager.inst.load(LangConfig.LangType.l_en); }
     }
 }
