@@ -38,7 +38,7 @@ public class AllPrefabs
 	}
 
 	/// <summary>
-	/// A new instance of the prefab, named after it (without "(Clone)").
+	/// A new instance of the prefab, named as Instantiate names it ("<prefab>(Clone)"): GameActorRef.Awake reads the key up to "(".
 	/// </summary>
 	public GameObject instantiateGameObject(string assetName)
 	{
@@ -48,9 +48,7 @@ public class AllPrefabs
 			Debug.LogWarning("AllPrefabs: no prefab " + assetName);
 			return null;
 		}
-		GameObject go = Object.Instantiate(prefab) as GameObject;
-		go.name = assetName;
-		return go;
+		return Object.Instantiate(prefab) as GameObject;
 	}
 
 	public GameObject instantiateGameObject(string assetName, Vector3 position)

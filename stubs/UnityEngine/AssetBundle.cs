@@ -1,5 +1,6 @@
 // Stands in for Unity's UnityEngine.AssetBundle: a bundle's bytes are a zip archive. Its assets are the entries, named
-// assets/<bundle>/<entry> in lower case; a TextAsset gives an entry's bytes, any other type a blank placeholder named after it.
+// assets/<bundle>/<entry> in lower case; a TextAsset gives an entry's bytes, any other type a blank placeholder named after
+// the entry's file (its case kept, as an asset keeps its name).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -12,6 +13,7 @@ namespace UnityEngine
     {
         static readonly string[] s_TextExtensions = { ".txt", ".bytes", ".json", ".xml", ".csv", ".tmx", ".tsx", ".html", ".htm", ".yaml", ".fnt" };
         readonly Dictionary<string, byte[]> m_Entries = new Dictionary<string, byte[]>();
+        readonly Dictionary<string, string> m_Names = new Dictionary<string, string>();
         readonly Dictionary<(string, Type), Object> m_Loaded = new Dictionary<(string, Type), Object>();
         readonly string m_Prefix;
 
@@ -35,6 +37,7 @@ namespace UnityEngine
                     var ms = new MemoryStream();
                     s.CopyTo(ms);
                     bundle.m_Entries[e.FullName.Replace('\\', '/').ToLowerInvariant()] = ms.ToArray();
+                    bundle.m_Names[e.FullName.Replace('\\', '/').ToLowerInvariant()] = Path.GetFileNameWithoutExtension(e.Name);
                 }
             }
             catch (Exception)
@@ -86,7 +89,7 @@ namespace UnityEngine
             string key = Entry(name);
             if (key == null) return null;
             if (m_Loaded.TryGetValue((key, type), out var o) && Alive(o)) return o;
-            string assetName = Path.GetFileNameWithoutExtension(key);
+            string assetName = m_Names[key];
             Type made = type;
             if (type == typeof(Object))
             {

@@ -68,8 +68,29 @@ namespace UnityEngine
             foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
                 foreach (var t in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
                     if (t != null && !t.IsAbstract && GetComponentNoGrow(t) == null) AddComponent(t);
+            if (m_Placeholder) FillFields(c);
             Lifecycle.Added(c);
             return c;
+        }
+
+        // A game script added to a placeholder gets its empty inspector fields (public or [SerializeField], of type
+        // GameObject or a concrete Component) wired to placeholder children named after the fields.
+        static int s_FillDepth;
+        void FillFields(Component c)
+        {
+            if (s_FillDepth > 8) return;
+            s_FillDepth++;
+            try
+            {
+                for (var t = c.GetType(); t != null && t.Assembly != typeof(GameObject).Assembly; t = t.BaseType)
+                    foreach (var f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                    {
+                        if (f.IsInitOnly || f.IsNotSerialized || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || f.GetValue(c) != null) continue;
+                        if (f.FieldType == typeof(GameObject)) f.SetValue(c, m_Transform.Find(f.Name).gameObject);
+                        else if (typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract) f.SetValue(c, m_Transform.Find(f.Name).gameObject.GetComponent(f.FieldType));
+                    }
+            }
+            finally { s_FillDepth--; }
         }
 
         internal Component GetComponentNoGrow(Type type)

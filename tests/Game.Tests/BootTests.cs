@@ -12,7 +12,7 @@ using Xunit;
 [Collection("Engine")]
 public class BootTests : IDisposable
 {
-    const string ConfirmButton = "UI/Normal/UILogIn/bg/content/btnConfirm";
+    const string ConfirmButton = "UI/Normal/UILogIn(Clone)/bg/content/btnConfirm";
     readonly StandInServer _server;
 
     public BootTests()
@@ -47,18 +47,24 @@ public class BootTests : IDisposable
         Assert.True(GamePropertyPool.inst.beanData.configMonsterMap.ContainsKey(3002));
     }
 
-    [Fact(Skip = "the main menu's widgets on blank placeholder prefabs: being mended")]
+    [Fact]
     public void FirstRunLogsInAndOpensTheMainMenu()
     {
         BootToLogIn();
         Assert.True(Host.Program.Tap(ConfirmButton));
-        Assert.True(EngineLoop.RunUntil(() => GameObject.Find("UI/Normal/UIMainScene") != null, 30f));
+        Assert.True(EngineLoop.RunUntil(() => GameObject.Find("UI/Normal/UIMainScene(Clone)") != null, 30f));
+        EngineLoop.Run(0.5f);
 
         Assert.Equal(GameConfig.SCENE_gameMainMenu, Application.loadedLevelName);
         Assert.Equal(new[] { (int)VALRARIX.RpcType.GetServerTime, (int)VALRARIX.RpcType.GetCurrentUser }, _server.ReceivedRpcTypes.Take(2));
         Assert.True(RpcProxy.inst.getServerTimeMS() > 0);
         Assert.Equal(5, GameUser.inst.property.level);
         Assert.True(Session.credentials.HasCaldalioCredentials());
+        // The main menu shows the player of stubs/GameServer/user.json: level, then energy, gold and gems.
+        Assert.Equal("Lv.5", GameObject.Find("UI/Normal/UIMainScene(Clone)/ComPlayerLevel(Clone)/levelTxt").GetComponent<Text>().text);
+        var resources = GameObject.Find("UI/Normal/UIMainScene(Clone)/ComTopResource(Clone)/resourceContainer").GetComponentsInChildren<Text>();
+        Assert.Equal(new[] { "50", "12500", "320" }, resources.Where(t => t.name == "numberTxt").Select(t => t.text));
+        Assert.Null(GameObject.Find("UI/Forward/UIInfoPanel(Clone)"));
     }
 
     [Fact]
@@ -67,10 +73,10 @@ public class BootTests : IDisposable
         _server.LoginErrorCode = AccountData.ERROR_CODE_USER_BANNED;
         BootToLogIn();
         Host.Program.Tap(ConfirmButton);
-        Assert.True(EngineLoop.RunUntil(() => GameObject.Find("UI/Forward/UIInfoPanel") != null, 10f));
+        Assert.True(EngineLoop.RunUntil(() => GameObject.Find("UI/Forward/UIInfoPanel(Clone)") != null, 10f));
 
-        Assert.Equal("Sign-in failed", GameObject.Find("UI/Forward/UIInfoPanel/titleTxt").GetComponent<Text>().text);
-        Assert.Equal("This account has been banned.", GameObject.Find("UI/Forward/UIInfoPanel/infoTxt").GetComponent<Text>().text);
+        Assert.Equal("Sign-in failed", GameObject.Find("UI/Forward/UIInfoPanel(Clone)/titleTxt").GetComponent<Text>().text);
+        Assert.Equal("This account has been banned.", GameObject.Find("UI/Forward/UIInfoPanel(Clone)/infoTxt").GetComponent<Text>().text);
         Assert.Empty(_server.ReceivedRpcTypes);
         Assert.False(GameUser.inst.isInited());
     }
