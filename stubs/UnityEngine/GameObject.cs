@@ -1,7 +1,8 @@
 // Stands in for Unity's UnityEngine.GameObject: components, activity, tags, Find.
 // A blank placeholder (a prefab loaded from a bundle or Resources, and its clones) grows what is looked up on it:
 // GetComponent adds the missing component; GetComponentInChildren adds a missing engine component (Text, Animator…:
-// the art a real prefab would hold) but not a game script, which the game adds itself where it wants one.
+// the art a real prefab would hold) but not a game script, which the game adds itself where it wants one; a game script
+// added to a placeholder finds its inspector fields wired to placeholder children named after them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
