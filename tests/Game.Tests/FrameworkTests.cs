@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -14,11 +15,11 @@ public class FrameworkTests
         var panel = ViewMgr.Open<UIConfirmPanel>(null, false);
 
         Assert.Same(ui.transform.Find("Forward"), panel.transform.parent);
-        Assert.Equal("UIConfirmPanel", panel.name);
+        Assert.Equal("UIConfirmPanel(Clone)", panel.name);
         Assert.True(ui.transform.Find("Forward/Mask").gameObject.activeSelf);
-        Assert.Equal("Title", GameObject.Find("UI/Forward/UIConfirmPanel/titleTxt").GetComponent<Text>().text);
+        Assert.Equal("Title", GameObject.Find("UI/Forward/UIConfirmPanel(Clone)/titleTxt").GetComponent<Text>().text);
         panel.setHandler("Buy?", "Costs 5 gems", "OK");
-        Assert.Equal("Buy?", ui.transform.Find("Forward/UIConfirmPanel/titleTxt").GetComponent<Text>().text);
+        Assert.Equal("Buy?", ui.transform.Find("Forward/UIConfirmPanel(Clone)/titleTxt").GetComponent<Text>().text);
     }
 
     [Fact]
@@ -29,7 +30,7 @@ public class FrameworkTests
         bool confirmed = false;
         ViewMgr.Open<UIConfirmPanel>(null, false).setHandler("Buy?", "Costs 5 gems", "OK", () => confirmed = true);
 
-        Assert.True(Host.Program.Tap("UI/Forward/UIConfirmPanel/container/confirmBtn"));
+        Assert.True(Host.Program.Tap("UI/Forward/UIConfirmPanel(Clone)/container/confirmBtn"));
         Assert.True(confirmed);
         EngineLoop.Run(0.1f);
         Assert.Null(ViewMgr.Get<UIConfirmPanel>());
@@ -52,26 +53,18 @@ public class FrameworkTests
         Assert.Same(ui.transform.Find("Normal"), first.transform.parent);
     }
 
-    class Cells : IScrollDelegate
-    {
-        public int count, asked;
-        public int CellCount => count;
-        public Component CellForIndex(int index, Component reuse, Transform container) { asked++; return reuse ?? ScrollView.CreateCell<Text>("ComMailItem", container); }
-        public float CellSizeAt(int index) => 110f;
-    }
-
     [Fact]
     public void ScrollViewAsksItsDelegateForCellCountCells()
     {
         EngineLoop.Reset();
         var list = new GameObject("list", typeof(RectTransform)).AddComponent<ScrollView>();
-        var cells = new Cells { count = 3 };
-        list.scrollDelegate = cells;
-        Assert.Equal(3, cells.asked);
+        var rows = new List<List<BeanMonster>> { new List<BeanMonster>(), new List<BeanMonster>(), new List<BeanMonster>() };
+        list.scrollDelegate = new ModelListScrollDelegate<List<BeanMonster>, ComMonsterGroupInList>(rows, 200f, list);
         Assert.Equal(3, list.content.childCount);
-        Assert.Equal(220f, list.getCellDatumAt(2).minPosition);
+        Assert.Same(list, list.ComponentForIndex<ComMonsterGroupInList>(2).AttachedData);
+        Assert.Equal(400f, list.getCellDatumAt(2).minPosition);
 
-        cells.count = 1;
+        rows.RemoveRange(1, 2);
         list.RefreshCells();
         EngineLoop.Step();
         Assert.Equal(1, list.content.childCount);

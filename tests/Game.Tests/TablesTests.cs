@@ -25,7 +25,7 @@ public class TablesTests : IDisposable
         Session.credentials.Reset();
         GameUser.inst.reset();
         Host.Scenes.LoadFirst();
-        Assert.True(EngineLoop.RunUntil(() => GameObject.Find("UI/Normal/UILogIn") != null, 30f));
+        Assert.True(EngineLoop.RunUntil(() => GameObject.Find("UI/Normal/UILogIn(Clone)") != null, 30f));
     }
 
     public void Dispose()
