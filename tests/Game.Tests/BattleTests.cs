@@ -10,10 +10,6 @@ using Xunit;
 // The engine is one for the process (EngineLoop.Reset destroys every object), so no two tests run at once.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Pending (belongs in tests/Game.Tests/): compiles once src/ModelCampaign.cs builds (BeanMapStar.id is the
-// string key "difficulty-map-mission"); passes once the tables have the spell id 0 that monsters' aura/skillEx1
-// name and config/hash.bytes lists a "bullet" bundle (BattleAssetCache reads it).
-
 // The battle's end (GameCore → UI: revive offer, result screens, end command) and the map scenes' root
 // scripts, in the scenes host/ builds. The tables, texts and bundles come from the stand-in CDN the way the
 // game loads them; the player is stubs/GameServer/user.json.
