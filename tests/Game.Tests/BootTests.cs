@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using GameServer;
 using UnityEngine;
 using UnityEngine.UI;
@@ -12,36 +10,16 @@ using Xunit;
 [Collection("Engine")]
 public class BootTests : IDisposable
 {
-    const string ConfirmButton = "UI/Normal/UILogIn(Clone)/bg/content/btnConfirm";
-    readonly StandInServer _server;
+    const string ConfirmButton = TestGame.ConfirmButton;
+    readonly TestGame _game = new TestGame();
+    StandInServer _server => _game.Server;
 
-    public BootTests()
-    {
-        EngineLoop.Reset();
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        _server = new StandInServer(port);
-        _server.Start();
-        Environment.SetEnvironmentVariable("GAME_SERVER_URL", _server.Url);
-        // A fresh player: nothing saved on the device, no user loaded.
-        Session.credentials.Reset();
-        GameUser.inst.reset();
-    }
-
-    public void Dispose()
-    {
-        EngineLoop.Reset();
-        Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
-        _server.Stop();
-    }
+    public void Dispose() => _game.Dispose();
 
     // gameSwitch loads the CDN's bundles, the texts and the tables, then goes to the first run's login.
-    static void BootToLogIn()
+    void BootToLogIn()
     {
-        Host.Scenes.LoadFirst();
-        Assert.True(EngineLoop.RunUntil(() => GameObject.Find(ConfirmButton) != null, 30f));
+        _game.BootToLogIn();
         Assert.True(ResManager.instance.isLoadDone);
         Assert.Equal("Play now", GameObject.Find(ConfirmButton + "/Text").GetComponent<Text>().text);
         Assert.True(GamePropertyPool.inst.beanData.configMonsterMap.ContainsKey(3002));
