@@ -35,6 +35,21 @@ public class UINormalQuest : BaseUINormalQuestView, IBackground, IPoolable, IUni
         base.OnCreated();
     }
 
+    // The first open: the top bar's back button, the two tabs (data 1 daily quests, 2 achievements), the first tab shown.
+    protected override void OnStarted()
+    {
+        base.OnStarted();
+        _topbar = ViewMgr.addComponentToContainer<ComMonsterTopBar>(this.transform);
+        EventTriggerListener.Get(_topbar.backBtn.gameObject).onClick = this.OnButtonClick;
+        _tabs = new List<GameObject> { mTabQuest.gameObject, mTabAchievement.gameObject };
+        for (int i = 0; i < _tabs.Count; i++)
+        {
+            _tabs[i].GetComponent<ComTabButton>().data = i + 1;
+        }
+        this.onTabClick(_tabs[0]);
+        this.flushHint();
+    }
+
     /// <summary>
     /// The first open goes through the base start path. On later opens (Started already true) the
     /// current tab is rebuilt with forceRefresh, because quest state may have changed while the
@@ -60,6 +75,10 @@ public class UINormalQuest : BaseUINormalQuestView, IBackground, IPoolable, IUni
             }
             ViewMgr.Close<UINormalQuest>(null, true);
             return;
+        }
+        if (this._tabs.Contains(go))
+        {
+            this.onTabClick(go);
         }
        
     }
