@@ -28,6 +28,26 @@ public class UINormalSocial : BaseUINormalSocialView, IBackground, IPoolable, IU
 	protected override void OnCreated() {
 		base.OnCreated();
 	}
+
+	// The first open: the top bar's back button, the four tabs (data 1 to 4), request changes followed, the first tab shown.
+	protected override void OnStarted() {
+		base.OnStarted();
+		_topbar = ViewMgr.addComponentToContainer<ComMonsterTopBar>(transform);
+		EventTriggerListener.Get(_topbar.backBtn.gameObject).onClick = this.OnButtonClick;
+		tabFacebook = addTab(1);
+		tabSocialMedia = addTab(2);
+		tabInGame = addTab(3);
+		tabSearch = addTab(4);
+		GameUser.inst.modelSocial.SocialRequestChanged += SocialRequestChanged;
+		onTabClick(tabFacebook);
+	}
+
+	private ComTabButton addTab(int data) {
+		ComTabButton tab = ViewMgr.addComponentToContainer<ComTabButton>("ComTabButton", mTabContainer);
+		tab.data = data;
+		EventTriggerListener.Get(tab.tabButton).onClick = (go) => onTabClick(tab);
+		return tab;
+	}
 	
 	void OnDestroy() {
 		// Unsubscribing here stops the model from calling into a destroyed view.

@@ -33,4 +33,43 @@ public class SocialTests
         Assert.True(GameUser.inst.modelQuest.dailyQuestList[0].isRewarded());
         Assert.Equal(12800, GameUser.inst.property.getCount((int)ItemID.GOLD));
     }
+
+    // A tap on a widget that has no unique path (the tabs are all "ComTabButton(Clone)").
+    static void Click(GameObject go)
+    {
+        var data = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+        UnityEngine.EventSystems.ExecuteEvents.Execute(go, data, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
+    }
+
+    static void ClickTab(string view, int index)
+    {
+        Click(GameObject.Find(view).transform.GetChild(index).GetComponent<ComTabButton>().tabButton);
+        EngineLoop.Run(0.2f);
+    }
+
+    // Friends opens on the Facebook tab (not signed in: its login panel); the in-game tab lists user.json's friend,
+    // "send to all" sends ActionOnFriends once a gift interval; the search tab asks for recommendations (SearchOrRecommendFriends).
+    [Fact]
+    public void FriendsSendAGiftAndAskForRecommendations()
+    {
+        using var game = new TestGame();
+        game.BootToMainMenu();
+        TestGame.Tap(Menu + "socialBtn");
+        EngineLoop.Run(0.2f);
+        const string Panels = "UI/Normal/UINormalSocial(Clone)/contents/container/";
+        Assert.NotNull(GameObject.Find(Panels + "ComSocialFacebook/loginPanel"));
+        ClickTab("UI/Normal/UINormalSocial(Clone)/contents/tabContainer", 2);
+        Dump();
+        Assert.Null(GameObject.Find(Panels + "ComSocialFacebook"));
+        Assert.Equal("1/30", TextAt(Panels + "ComSocialInGame/friendsNumberText"));
+        TestGame.Tap(Panels + "ComSocialInGame/sendAllButton");
+        EngineLoop.Run(0.2f);
+        TestGame.Tap(Panels + "ComSocialInGame/sendAllButton"); // within the gift interval: nothing goes out
+        EngineLoop.Run(0.2f);
+        Assert.Single(game.Server.ReceivedRpcTypes, (int)RpcType.ActionOnFriends);
+        ClickTab("UI/Normal/UINormalSocial(Clone)/contents/tabContainer", 3);
+        Dump();
+        Assert.Contains((int)RpcType.SearchOrRecommendFriends, game.Server.ReceivedRpcTypes);
+        Assert.Equal(0, GameUser.inst.modelSocial.getRecommendatedFriends().Count);
+    }
 }
