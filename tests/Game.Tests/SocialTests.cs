@@ -72,4 +72,42 @@ public class SocialTests
         Assert.Contains((int)RpcType.SearchOrRecommendFriends, game.Server.ReceivedRpcTypes);
         Assert.Equal(0, GameUser.inst.modelSocial.getRecommendatedFriends().Count);
     }
+
+    // Options: the music toggle writes Session.userSettings (saved) and mutes AudioManager's music; choosing 简体中文
+    // switches LangManager and reloads the session: the main menu comes back with the Chinese texts.
+    [Fact]
+    public void SettingsMuteTheMusicAndSwitchTheLanguage()
+    {
+        using var game = new TestGame();
+        try
+        {
+            game.BootToMainMenu();
+            TestGame.Tap(Menu + "settingBtn");
+            EngineLoop.Run(0.2f);
+            ClickTab("UI/Forward/UIPopupSettingPanel(Clone)/content/tabContainer", 1);
+            const string Options = "UI/Forward/UIPopupSettingPanel(Clone)/content/contentContainer/ComSettingPanelOptions(Clone)/";
+            // The panel's prefab is a blank placeholder: its script, which the real prefab carries, is there once asked for.
+            GameObject.Find(Options.TrimEnd('/')).GetComponent<ComSettingPanelOptions>();
+            EngineLoop.Run(0.1f);
+            TestGame.Tap(Options + "musicToggle");
+            Assert.False(Session.userSettings.musicOn);
+            Assert.False(UserSettings.Load().musicOn);
+            Assert.True(GameObject.Find("AudioManager").GetComponents<AudioSource>()[0].mute);
+
+            GameObject.Find(Options + "languageDropdown").GetComponent<Dropdown>().value = 1;
+            Assert.Equal(LangConfig.LangType.l_zh, UserSettings.Load().language);
+            Assert.Equal("选项", LangManager.inst.getText("SETTING_TAB_OPTIONS"));
+            Assert.True(EngineLoop.RunUntil(() => GameObject.Find(TestGame.MainScene) != null, 30f));
+            EngineLoop.Run(0.5f);
+            Dump();
+            Assert.Equal("战斗", TextAt(Menu + "battleBtn/Text"));
+        }
+        finally
+        {
+            Session.userSettings.musicOn = true;
+            Session.userSettings.language = LangConfig.LangType.l_en;
+            Session.userSettings.Save();
+            LangManager.inst.load(LangConfig.LangType.l_en);
+        }
+    }
 }
