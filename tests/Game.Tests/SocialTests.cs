@@ -11,7 +11,6 @@ public class SocialTests
 {
     const string Menu = TestGame.MainScene + "/ComMainMenuButton(Clone)/";
     static string TextAt(string path) => GameObject.Find(path).GetComponent<Text>().text;
-    static void Dump() => System.IO.File.AppendAllText("/tmp/social/show.txt", Host.Program.Show() + "\n=====\n");
 
     // user.json's daily quest 401 (3 campaign battles, counter 103 at 3) is done: its row offers the claim, the
     // claim sends FinishQuest and pays the quest's 300 gold.
@@ -22,28 +21,21 @@ public class SocialTests
         game.BootToMainMenu();
         TestGame.Tap(Menu + "questBtn");
         EngineLoop.Run(0.2f);
-        Dump();
         const string Row = "UI/Normal/UINormalQuest(Clone)/contents/rightContainer/entryMask/entryContainer/ComQuestItem(Clone)";
         Assert.Equal("Fight 3 battles", TextAt(Row + "/targetTxt"));
         Assert.Equal("0/2", TextAt("UI/Normal/UINormalQuest(Clone)/contents/rightContainer/statusContainer/progressTxt"));
         TestGame.Tap(Row + "/collectBtn");
         EngineLoop.Run(0.5f);
-        Dump();
         Assert.Contains((int)RpcType.FinishQuest, game.Server.ReceivedRpcTypes);
         Assert.True(GameUser.inst.modelQuest.dailyQuestList[0].isRewarded());
         Assert.Equal(12800, GameUser.inst.property.getCount((int)ItemID.GOLD));
     }
 
-    // A tap on a widget that has no unique path (the tabs are all "ComTabButton(Clone)").
-    static void Click(GameObject go)
+    // A tap on a tab, which has no unique path (the tabs are all "ComTabButton(Clone)").
+    static void ClickTab(string container, int index)
     {
-        var data = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
-        UnityEngine.EventSystems.ExecuteEvents.Execute(go, data, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
-    }
-
-    static void ClickTab(string view, int index)
-    {
-        Click(GameObject.Find(view).transform.GetChild(index).GetComponent<ComTabButton>().tabButton);
+        var tab = GameObject.Find(container).transform.GetChild(index).GetComponent<ComTabButton>().tabButton;
+        UnityEngine.EventSystems.ExecuteEvents.Execute(tab, new UnityEngine.EventSystems.PointerEventData(null), UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
         EngineLoop.Run(0.2f);
     }
 
@@ -59,7 +51,6 @@ public class SocialTests
         const string Panels = "UI/Normal/UINormalSocial(Clone)/contents/container/";
         Assert.NotNull(GameObject.Find(Panels + "ComSocialFacebook/loginPanel"));
         ClickTab("UI/Normal/UINormalSocial(Clone)/contents/tabContainer", 2);
-        Dump();
         Assert.Null(GameObject.Find(Panels + "ComSocialFacebook"));
         Assert.Equal("1/30", TextAt(Panels + "ComSocialInGame/friendsNumberText"));
         TestGame.Tap(Panels + "ComSocialInGame/sendAllButton");
@@ -68,7 +59,6 @@ public class SocialTests
         EngineLoop.Run(0.2f);
         Assert.Single(game.Server.ReceivedRpcTypes, (int)RpcType.ActionOnFriends);
         ClickTab("UI/Normal/UINormalSocial(Clone)/contents/tabContainer", 3);
-        Dump();
         Assert.Contains((int)RpcType.SearchOrRecommendFriends, game.Server.ReceivedRpcTypes);
         Assert.Equal(0, GameUser.inst.modelSocial.getRecommendatedFriends().Count);
     }
@@ -99,7 +89,6 @@ public class SocialTests
             Assert.Equal("选项", LangManager.inst.getText("SETTING_TAB_OPTIONS"));
             Assert.True(EngineLoop.RunUntil(() => GameObject.Find(TestGame.MainScene) != null, 30f));
             EngineLoop.Run(0.5f);
-            Dump();
             Assert.Equal("战斗", TextAt(Menu + "battleBtn/Text"));
         }
         finally
@@ -109,5 +98,45 @@ public class SocialTests
             Session.userSettings.Save();
             LangManager.inst.load(LangConfig.LangType.l_en);
         }
+    }
+
+    // A player who hasn't seen the friends tutorial (user.json's mini steps without Step_mini_social): when the
+    // main menu opens, its first step shows the NPC's words and saves the step (SaveTutorial); a tap moves on to the
+    // arrow at the Friends button.
+    [Fact]
+    public void TutorialFirstStepShowsSavesAndATapAdvancesIt()
+    {
+        using var game = new TestGame();
+        game.BootToMainMenu();
+        try
+        {
+            var user = Newtonsoft.Json.JsonConvert.DeserializeObject<BeanUser>(System.IO.File.ReadAllText(FindUp("stubs/GameServer/user.json")));
+            user.miniTutorialStep &= ~TutorialStep.Step_mini_social;
+            GameUser.inst.reset();
+            GameUser.inst.init(user);
+            Helper.changeScene("gameMainMenu", true, false);
+            Assert.True(EngineLoop.RunUntil(() => GameUser.inst.modelTutorial.currentStepId == "miniSocial1", 30f));
+            EngineLoop.Run(0.5f);
+            Assert.Equal("Friends are open! Add friends and send them gifts.", TextAt("UI/Tip/ComTutorialNPC(Clone)/txtNPC"));
+            Assert.Contains((int)RpcType.SaveTutorial, game.Server.ReceivedRpcTypes);
+            Assert.True(GameUser.inst.modelTutorial.isStepDone(TutorialStep.Step_mini_social, true));
+            // The tap: UITutorial.Update dispatches this on a release (the stand-in's Input reports none).
+            GameEventListener.inst.dispatchEvent(GameEvent.ON_CLOSE_TUTORIAL_CLICK);
+            EngineLoop.Run(0.5f);
+            Assert.Equal("miniSocial2", GameUser.inst.modelTutorial.currentStepId);
+            Assert.NotNull(GameObject.Find("UI/Tip/ComArrow(Clone)/arrowDown"));
+        }
+        finally
+        {
+            // GameUser.reset keeps the model until the next login: its forced button would block the next test's taps.
+            GameUser.inst.modelTutorial.forceButtion(null, true);
+        }
+    }
+
+    static string FindUp(string relative)
+    {
+        for (var d = new System.IO.DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
+            if (System.IO.File.Exists(System.IO.Path.Combine(d.FullName, relative))) return System.IO.Path.Combine(d.FullName, relative);
+        throw new System.IO.FileNotFoundException(relative);
     }
 }
