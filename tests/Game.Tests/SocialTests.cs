@@ -13,7 +13,7 @@ public class SocialTests
     static string TextAt(string path) => GameObject.Find(path).GetComponent<Text>().text;
 
     // user.json's daily quest 401 (3 campaign battles, counter 103 at 3) is done: its row offers the claim, the
-    // claim sends FinishQuest and pays the quest's 300 gold.
+    // claim sends FinishQuest and pays the quest's 300 gold; the achievement tab lists the achievements instead.
     [Fact]
     public void QuestsListTheDailyQuestsAndClaimingOneSendsFinishQuest()
     {
@@ -29,6 +29,11 @@ public class SocialTests
         Assert.Contains((int)RpcType.FinishQuest, game.Server.ReceivedRpcTypes);
         Assert.True(GameUser.inst.modelQuest.dailyQuestList[0].isRewarded());
         Assert.Equal(12800, GameUser.inst.property.getCount((int)ItemID.GOLD));
+        TestGame.Tap("UI/Normal/UINormalQuest(Clone)/contents/rightContainer/tabContainer/tabAchievement");
+        // Achievements: one row a group; "Veteran" (5 campaign battles) shares the daily quest's counter.
+        Assert.Equal("Veteran", TextAt(Row + "/targetTxt"));
+        Assert.Equal("3/5", TextAt(Row + "/progressTxt"));
+        Assert.Null(GameObject.Find("UI/Normal/UINormalQuest(Clone)/contents/rightContainer/statusContainer"));
     }
 
     // A tap on a tab, which has no unique path (the tabs are all "ComTabButton(Clone)").
