@@ -12,6 +12,7 @@ public class PoolHandle : MonoBehaviour
 
 	private readonly Dictionary<string, List<GameObject>> _despawned = new Dictionary<string, List<GameObject>>();
 	private readonly Dictionary<GameObject, string> _prefabOf = new Dictionary<GameObject, string>();
+	private readonly Dictionary<GameObject, int> _madeWith = new Dictionary<GameObject, int>();
 	private readonly Dictionary<string, Material> _materials = new Dictionary<string, Material>();
 
 	public static PoolHandle inst
@@ -98,6 +99,17 @@ public class PoolHandle : MonoBehaviour
 				return null;
 			}
 			_prefabOf[go] = assetName;
+			_madeWith[go] = go.GetComponents<Component>().Length;
+		}
+		else
+		{
+			// The game adds its scripts again on every spawn (GameBullet, GameTrap), so a reused
+			// instance drops those added since it was made.
+			Component[] added = go.GetComponents<Component>();
+			for (int i = _madeWith[go]; i < added.Length; i++)
+			{
+				DestroyImmediate(added[i]);
+			}
 		}
 		go.transform.SetParent(null, false);
 		go.SetActive(true);

@@ -22,7 +22,7 @@ namespace GameServer
         readonly HttpListener m_Listener = new HttpListener();
         readonly string m_Bundles;
         readonly string m_UserFile;
-        readonly List<int> m_RpcTypes = new List<int>();
+        readonly List<RpcRequest> m_Requests = new List<RpcRequest>();
 
         // The gs_error_code the login answers (null: "0", success), e.g. "2" for a banned user.
         public string LoginErrorCode { get; set; }
@@ -38,8 +38,9 @@ namespace GameServer
             m_Listener.Prefixes.Add(Url + "/");
         }
 
-        // The RpcType of every request received so far, in order.
-        public int[] ReceivedRpcTypes { get { lock (m_RpcTypes) return m_RpcTypes.ToArray(); } }
+        // Every request received so far (its rpcType and data, the command's message), in order.
+        public RpcRequest[] ReceivedRequests { get { lock (m_Requests) return m_Requests.ToArray(); } }
+        public int[] ReceivedRpcTypes => ReceivedRequests.Select(r => r.rpcType).ToArray();
 
         static string FindRepoRoot()
         {
@@ -141,7 +142,7 @@ namespace GameServer
             var answer = new RpcResponseBatch { erroCode = 0, token = batch.token ?? "" };
             foreach (var request in batch.requestList)
             {
-                lock (m_RpcTypes) m_RpcTypes.Add(request.rpcType);
+                lock (m_Requests) m_Requests.Add(request);
                 object reply = null;
                 switch ((RpcType)request.rpcType)
                 {

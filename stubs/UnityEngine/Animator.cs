@@ -1,5 +1,7 @@
 // Stands in for Unity's UnityEngine.Animator: keeps its parameters, layer weights and the state last played
-// on each layer (Play/CrossFade), so GetCurrentAnimatorStateInfo(layer).IsName answers; nothing animates.
+// on each layer (Play/CrossFade), so GetCurrentAnimatorStateInfo(layer).IsName answers; each frame, after the
+// scripts' Update, layer 0 takes the first transition of its controller (RuntimeAnimatorController) whose
+// condition holds from its current state. Nothing animates.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -37,6 +39,22 @@ namespace UnityEngine
         public void Play(string stateName, int layer, float normalizedTime) => m_States[layer < 0 ? 0 : layer] = stateName;
         public void CrossFade(string stateName, float transitionDuration) => Play(stateName);
         public void CrossFade(string stateName, float transitionDuration, int layer) => Play(stateName, layer);
+
+        void Update()
+        {
+            var transitions = m_Controller != null ? m_Controller.transitions : null;
+            if (transitions == null || transitions.Length == 0) return;
+            if (!m_States.TryGetValue(0, out var state)) m_States[0] = state = transitions[0].from;
+            foreach (var t in transitions)
+            {
+                if (t.from != state) continue;
+                bool trigger = t.value && m_Triggers.Contains(t.param);
+                if (!trigger && GetBool(t.param) != t.value) continue;
+                if (trigger) m_Triggers.Remove(t.param);
+                m_States[0] = t.to;
+                return;
+            }
+        }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) =>
             new AnimatorStateInfo(m_States.TryGetValue(layerIndex, out var s) ? s : null);

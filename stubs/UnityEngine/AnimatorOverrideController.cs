@@ -1,5 +1,5 @@
 // Stands in for Unity's UnityEngine.AnimatorOverrideController: a controller that swaps the clips of another,
-// one pair per clip of the base controller.
+// one pair per clip of the base controller; the states and transitions stay the base controller's.
 namespace UnityEngine
 {
     public class AnimatorOverrideController : RuntimeAnimatorController
@@ -36,6 +36,8 @@ namespace UnityEngine
                         if (p != null && m_Clips[i].originalClip == p.originalClip) m_Clips[i].overrideClip = p.overrideClip;
             }
         }
+
+        internal override (string from, string to, string param, bool value)[] transitions => m_Controller != null ? m_Controller.transitions : base.transitions;
 
         public override AnimationClip[] animationClips
         {

@@ -1,6 +1,8 @@
 // Stands in for Unity's UnityEngine.AssetBundle: a bundle's bytes are a zip archive. Its assets are the entries, named
 // assets/<bundle>/<entry> in lower case; a TextAsset gives an entry's bytes, any other type a blank placeholder named after
-// the entry's file (its case kept, as an asset keeps its name).
+// the entry's file (its case kept, as an asset keeps its name). A prefab entry's text, when it has any, gives the inspector
+// values a real prefab holds, a line each: "Component.field: value" adds that game script (by its type name) to the
+// placeholder with the field set (an enum by its name); its clones keep it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -101,7 +103,16 @@ namespace UnityEngine
                     : typeof(GameObject);
             }
             o = made == typeof(TextAsset) ? new TextAsset(m_Entries[key]) { name = assetName } : CreatePlaceholder(made ?? typeof(GameObject), assetName);
-            if (o is RuntimeAnimatorController rac) rac.m_BaseClips = System.Text.Encoding.UTF8.GetString(m_Entries[key]).Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries).Select(n => new AnimationClip { name = n }).ToArray();
+            if (o is RuntimeAnimatorController rac) rac.Read(System.Text.Encoding.UTF8.GetString(m_Entries[key]));
+            if (o is GameObject go) foreach (var line in System.Text.Encoding.UTF8.GetString(m_Entries[key]).Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries))
+                {
+                    int dot = line.IndexOf('.'), colon = line.IndexOf(':');
+                    Type t = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(line.Substring(0, dot))).First(x => x != null);
+                    var c = go.GetComponent(t);
+                    var f = t.GetField(line.Substring(dot + 1, colon - dot - 1).Trim());
+                    string v = line.Substring(colon + 1).Trim();
+                    f.SetValue(c, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, v) : Convert.ChangeType(v, f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+                }
             m_Loaded[(key, type)] = o;
             return o;
         }

@@ -39,6 +39,12 @@ namespace UnityEngine
             EngineLoop.ScheduleDestroy(obj, t);
         }
 
+        public static void DestroyImmediate(Object obj)
+        {
+            if (obj is Transform) { Debug.LogError("Destroying the transform component is not allowed."); return; }
+            Lifecycle.Destroy(obj);
+        }
+
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;

@@ -50,6 +50,7 @@ public class BattleTests : System.IDisposable
 	public void Dispose()
 	{
 		EngineLoop.Reset();
+		Session.credentials.Reset();
 		System.Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
 		_server.Stop();
 	}
@@ -104,6 +105,28 @@ public class BattleTests : System.IDisposable
 		Assert.Equal(3, GameData.getInst().battleStatus.pveStar);
 		Assert.Equal(3, GameUser.inst.modelCampaign.getMissionStar(1, 1, GameBattleStatus.getCampaignDifficult()));
 		Assert.Equal(ends + 1, Count(RpcType.EndBattle));
+	}
+
+	[Fact]
+	public void CampaignBattleStartedByBattleHelperIsFoughtToItsEndAndSendsTheMissionAndStars()
+	{
+		GameData.getInst().createBattleStatus(-1);
+		GameData.getInst().battleStatus.setBattle(1, 1);
+		// A signed-in player: the loading scene goes on to the battle only with a saved login.
+		Session.credentials.SaveCaldalioAndClearNetworkCredentials("1", "local-token-1");
+		BattleHelper.startPVEBattle(1, 1, GameBattleStatus.getCampaignDifficult());
+
+		// Nobody steps in: the teams walk up (once their Animator is in MOVE), fight both waves of mission 1
+		// on the engine's clock, and GameCore ends the battle.
+		Assert.True(EngineLoop.RunUntil(() => Count(RpcType.EndBattle) > 0, 60));
+		Assert.True(GameCore.inst.isGameOver());
+		RpcRequest request = System.Array.Find(_server.ReceivedRequests, r => r.rpcType == (int)RpcType.EndBattle);
+		var end = ProtoBuf.Serializer.Deserialize<MessageEndBattle>(new MemoryStream(request.data));
+		Assert.Equal((1, 1), (end.mapId, end.missionId));
+		Assert.Equal((2, 1), (end.monsterKilled, end.bossKilled));
+		// Mission 1's waves are weak: the whole team stands at the end, three stars.
+		Assert.True(GameData.getInst().battleStatus.isBattleWin);
+		Assert.Equal(3, end.star);
 	}
 
 	[Fact]
