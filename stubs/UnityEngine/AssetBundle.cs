@@ -104,17 +104,22 @@ namespace UnityEngine
             }
             o = made == typeof(TextAsset) ? new TextAsset(m_Entries[key]) { name = assetName } : CreatePlaceholder(made ?? typeof(GameObject), assetName);
             if (o is RuntimeAnimatorController rac) rac.Read(System.Text.Encoding.UTF8.GetString(m_Entries[key]));
-            if (o is GameObject go) foreach (var line in System.Text.Encoding.UTF8.GetString(m_Entries[key]).Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries))
-                {
-                    int dot = line.IndexOf('.'), colon = line.IndexOf(':');
-                    Type t = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(line.Substring(0, dot))).First(x => x != null);
-                    var c = go.GetComponent(t);
-                    var f = t.GetField(line.Substring(dot + 1, colon - dot - 1).Trim());
-                    string v = line.Substring(colon + 1).Trim();
-                    f.SetValue(c, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, v) : Convert.ChangeType(v, f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
-                }
+            if (o is GameObject go) SetInspectorValues(go, System.Text.Encoding.UTF8.GetString(m_Entries[key]), key);
             m_Loaded[(key, type)] = o;
             return o;
+        }
+
+        static void SetInspectorValues(GameObject go, string text, string key)
+        {
+            foreach (var line in text.Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries))
+            {
+                int colon = line.IndexOf(':'), dot = colon > 0 ? line.LastIndexOf('.', colon) : -1;
+                Type t = dot > 0 ? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(line.Substring(0, dot))).FirstOrDefault(x => x != null) : null;
+                var f = t?.GetField(line.Substring(dot + 1, colon - dot - 1).Trim());
+                if (f == null) { Debug.LogError("Unknown inspector value in " + key + ": " + line); continue; }
+                string v = line.Substring(colon + 1).Trim();
+                f.SetValue(go.GetComponent(t), f.FieldType.IsEnum ? Enum.Parse(f.FieldType, v) : Convert.ChangeType(v, f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+            }
         }
 
         public void Unload(bool unloadAllLoadedObjects)
