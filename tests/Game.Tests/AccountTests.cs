@@ -1,24 +1,188 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Web;
+using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
-// The player's account kept on the device (src/CacheData.cs with Credentials). Session, the sign-in through
-// IdentityHelper, Biller and the announcements popup wait on the battle types to join the build.
+// The player's account: credentials kept through Session (CacheData), the sign-in through IdentityHelper, Biller,
+// and the announcements popup. Requests go to an HttpListener on 127.0.0.1 (GAME_SERVER_URL) that records each
+// one and answers with _answer (path, body) or else an empty 200.
 [Collection("Engine")]
-public class AccountTests
+public class AccountTests : IDisposable
 {
-    [Fact]
-    public void SavedCredentialsComeBackFromCacheData()
+    readonly HttpListener _listener = new HttpListener();
+    readonly List<(string path, string body)> _requests = new List<(string, string)>();
+    Func<string, string> _answer = path => "";
+
+    public AccountTests()
     {
-        var credentials = CacheData<Credentials>.Load();
-        credentials.SaveCurrentNetworkCredentials(NetworkId.local, "device-1", "device-1");
-        credentials.SaveCaldalioAndClearNetworkCredentials("uid-7", "token-7");
+        EngineLoop.Reset();
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        _listener.Prefixes.Add(url + "/");
+        _listener.Start();
+        new Thread(Serve) { IsBackground = true }.Start();
+        Environment.SetEnvironmentVariable("GAME_SERVER_URL", url);
+        Session.credentials.Reset();
+    }
+
+    void Serve()
+    {
+        while (_listener.IsListening)
+        {
+            HttpListenerContext ctx;
+            try { ctx = _listener.GetContext(); } catch { return; }
+            string path = ctx.Request.Url.AbsolutePath;
+            string body = new StreamReader(ctx.Request.InputStream, Encoding.Latin1).ReadToEnd();
+            lock (_requests) _requests.Add((path, body));
+            byte[] answer = Encoding.UTF8.GetBytes(_answer(path));
+            ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+            ctx.Response.Close();
+        }
+    }
+
+    public void Dispose()
+    {
+        _listener.Close();
+        Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
+        Session.credentials.Reset();
+        GameUser.inst.reset();
+        RpcProxy.inst.resetWhenError();
+        EngineLoop.Reset();
+    }
+
+    [Fact]
+    public void CredentialsSavedThroughSessionComeBackFromCacheData()
+    {
+        Session.credentials.SaveCurrentNetworkCredentials(NetworkId.local, "device-1", "device-1");
+        Session.credentials.SaveCaldalioAndClearNetworkCredentials("uid-7", "token-7");
 
         Credentials back = CacheData<Credentials>.Load();
-        Assert.NotSame(credentials, back);
+        Assert.NotSame(Session.credentials, back);
         Assert.Equal("uid-7", back.caldalioUid);
         Assert.Equal("token-7", back.caldalioToken);
         Assert.False(back.HasNetworkCredentials());
 
-        back.Reset();
+        Session.credentials.Reset();
         Assert.False(CacheData<Credentials>.Load().HasCaldalioCredentials());
+    }
+
+    // The "Play now" sign-in (UILogIn): the device's own account, the login form, the uid and token of the answer.
+    [Fact]
+    public void LocalSignInPostsTheFormAndKeepsTheAnsweredUidAndToken()
+    {
+        _answer = path => path.EndsWith("/g/main/")
+            ? "{\"gs_error_code\":\"0\",\"gs_uid\":\"42\",\"gs_local_token\":\"tok-42\",\"gs_rpc_url\":\"http://127.0.0.1/rpc\",\"gs_rpc_session_id\":\"s-42\",\"gs_firstplay\":\"false\"}"
+            : "";
+        new IdentityHelper().LogInPlatform(NetworkId.local, ok => { }, true);
+        Assert.True(EngineLoop.RunUntil(() => Session.credentials.HasCaldalioCredentials(), 5f));
+
+        var form = HttpUtility.ParseQueryString(_requests[0].body);
+        Assert.Equal(((int)NetworkId.local).ToString(), form[IdentityHelper.FORM_FIELD_PLATFORM_ID]);
+        Assert.Equal(SystemInfo.deviceUniqueIdentifier, form[IdentityHelper.FORM_FIELD_PLATFORM_UID]);
+        Assert.Equal(SystemInfo.deviceUniqueIdentifier, form[IdentityHelper.FORM_FIELD_PLATFORM_TOKEN]);
+        Assert.Equal("true", form[IdentityHelper.FORM_FIELD_AUTO_CREATE]);
+        Assert.Equal("42", Session.credentials.caldalioUid);
+        Assert.Equal("tok-42", Session.credentials.caldalioToken);
+        Assert.False(Session.credentials.HasNetworkCredentials());
+        // The answer's RPC session carries the user's first commands.
+        Assert.True(EngineLoop.RunUntil(() => _requests.Count > 1, 2f));
+        Assert.Equal("/rpc", _requests[1].path);
+    }
+
+    [Fact]
+    public void PurchaseThroughBillerEndsUnpaid()
+    {
+        LoadPlayer();
+        Biller.Instance.Initialise();
+        string failed = null;
+        bool paid = false;
+        Biller.Instance.Purchase("gems_100", () => paid = true, reason => failed = reason);
+        EngineLoop.Run(3f);
+
+        Assert.Equal("PaymentDeclined", failed);
+        Assert.False(paid);
+        Assert.Empty(_requests);
+    }
+
+    [Fact]
+    public void AnnouncementsFromTheServerShowInThePlayersLanguage()
+    {
+        _answer = path => "[{\"startTime\":\"2026-12-01\",\"languages\":{"
+            + "\"en_US\":{\"title\":\"Winter event\",\"body\":\"Snow\"},"
+            + "\"zh_TW\":{\"title\":\"冬季活動\",\"body\":\"雪\"}}}]";
+        var language = Session.userSettings.language;
+        Session.userSettings.language = LangConfig.LangType.l_zhtw;
+        try
+        {
+            UIRoot();
+            // The list row as its prefab holds it, waiting in the pool.
+            var row = new GameObject("ComNewsItem");
+            var item = row.AddComponent<ComNewsItem>();
+            item.newsTitle = new GameObject("title").AddComponent<Text>();
+            item.newsText = new GameObject("text").AddComponent<Text>();
+            item.newsDate = new GameObject("date").AddComponent<Text>();
+            MonoBehaviorSingleton<GameObjectPool>.Instance.Store(row);
+
+            var loader = MonoBehaviorSingleton<AnnouncementsLoader>.Instance;
+            loader.CheckAndLoadAnnouncements("md5-1", "http://cdn.example/announcements.json");
+            loader.ShowAnnouncementsAfterLoaded();
+            Assert.True(EngineLoop.RunUntil(() => item.newsTitle.text == "冬季活動", 5f));
+
+            Assert.Equal("/announcements.json", Assert.Single(_requests).path);
+            Assert.Equal("雪", item.newsText.text);
+            Assert.Equal("2026-12-01", item.newsDate.text);
+            Assert.NotNull(GameObject.Find("UI/Forward/UIPopupAnnouncements"));
+        }
+        finally { Session.userSettings.language = language; }
+    }
+
+    class Runner : MonoBehaviour { }
+
+    // The tables as the game loads them (bundles from the stand-in CDN, once a run), then the player
+    // stubs/GameServer/user.json, as the login's GetCurrentUser gives it.
+    internal static void LoadPlayer()
+    {
+        if (!ResManager.instance.isLoadDone)
+        {
+            string url = Environment.GetEnvironmentVariable("GAME_SERVER_URL");
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var server = new GameServer.StandInServer(((IPEndPoint)probe.LocalEndpoint).Port);
+            probe.Stop();
+            server.Start();
+            Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
+            var runner = new GameObject("runner").AddComponent<Runner>();
+            runner.StartCoroutine(ResManager.instance.loadMainfest());
+            runner.StartCoroutine(ResManager.instance.loadBundles(null));
+            Assert.True(EngineLoop.RunUntil(() => ResManager.instance.isLoadDone, 60));
+            UnityEngine.Object.Destroy(runner.gameObject);
+            server.Stop();
+            Environment.SetEnvironmentVariable("GAME_SERVER_URL", url);
+        }
+        GamePropertyPool.inst.LoadPropertyData();
+        string user = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "../../../../../stubs/GameServer/user.json"));
+        GameUser.inst.reset();
+        GameUser.inst.init(Newtonsoft.Json.JsonConvert.DeserializeObject<VALRARIX.BeanUser>(user));
+    }
+
+    // The UI root ViewMgr finds in a scene (built as the host's scenes build it).
+    static void UIRoot()
+    {
+        var root = new GameObject("UI", typeof(RectTransform));
+        root.AddComponent<Canvas>().worldCamera = new GameObject("Camera").AddComponent<Camera>();
+        foreach (var path in new[] { "Normal", "Forward", "Forward/Mask", "Loading", "Block", "Block/Mask", "Tip", "Fly" })
+        {
+            var go = new GameObject(path.Substring(path.LastIndexOf('/') + 1), typeof(RectTransform));
+            go.transform.SetParent(root.transform.Find(path.Contains("/") ? path.Substring(0, path.IndexOf('/')) : "") ?? root.transform, false);
+        }
     }
 }
