@@ -124,23 +124,16 @@ public class AccountTests : IDisposable
         try
         {
             UIRoot();
-            // The list row as its prefab holds it, waiting in the pool.
-            var row = new GameObject("ComNewsItem");
-            var item = row.AddComponent<ComNewsItem>();
-            item.newsTitle = new GameObject("title").AddComponent<Text>();
-            item.newsText = new GameObject("text").AddComponent<Text>();
-            item.newsDate = new GameObject("date").AddComponent<Text>();
-            MonoBehaviorSingleton<GameObjectPool>.Instance.Store(row);
-
             var loader = MonoBehaviorSingleton<AnnouncementsLoader>.Instance;
             loader.CheckAndLoadAnnouncements("md5-1", "http://cdn.example/announcements.json");
             loader.ShowAnnouncementsAfterLoaded();
-            Assert.True(EngineLoop.RunUntil(() => item.newsTitle.text == "冬季活動", 5f));
+            Assert.True(EngineLoop.RunUntil(() => ViewMgr.Exist<UIPopupAnnouncements>(), 5f));
 
             Assert.Equal("/announcements.json", Assert.Single(_requests).path);
+            var item = ViewMgr.Get<UIPopupAnnouncements>().GetComponentInChildren<ComNewsItem>();
+            Assert.Equal("冬季活動", item.newsTitle.text);
             Assert.Equal("雪", item.newsText.text);
             Assert.Equal("2026-12-01", item.newsDate.text);
-            Assert.NotNull(GameObject.Find("UI/Forward/UIPopupAnnouncements"));
         }
         finally { Session.userSettings.language = language; }
     }
