@@ -168,7 +168,7 @@ public class AccountTests : IDisposable
     }
 
     // The UI root ViewMgr finds in a scene (built as the host's scenes build it).
-    static void UIRoot()
+    internal static void UIRoot()
     {
         var root = new GameObject("UI", typeof(RectTransform));
         root.AddComponent<Canvas>().worldCamera = new GameObject("Camera").AddComponent<Camera>();
