@@ -7,7 +7,6 @@ using System.Text;
 using System.Threading;
 using System.Web;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 // The player's account: credentials kept through Session (CacheData), the sign-in through IdentityHelper, Biller,
@@ -175,7 +174,7 @@ public class AccountTests : IDisposable
         foreach (var path in new[] { "Normal", "Forward", "Forward/Mask", "Loading", "Block", "Block/Mask", "Tip", "Fly" })
         {
             var go = new GameObject(path.Substring(path.LastIndexOf('/') + 1), typeof(RectTransform));
-            go.transform.SetParent(root.transform.Find(path.Contains("/") ? path.Substring(0, path.IndexOf('/')) : "") ?? root.transform, false);
+            go.transform.SetParent(root.transform.Find(path.Substring(0, Math.Max(0, path.LastIndexOf('/')))), false);
         }
     }
 }
