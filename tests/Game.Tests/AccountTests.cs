@@ -97,19 +97,22 @@ public class AccountTests : IDisposable
         Assert.Equal("/rpc", _requests[1].path);
     }
 
+    // A purchase in the shop of a player logged in the README's way (LoadScene has readied the biller).
     [Fact]
     public void PurchaseThroughBillerEndsUnpaid()
     {
-        LoadPlayer();
-        Biller.Instance.Initialise();
-        string failed = null;
-        bool paid = false;
-        Biller.Instance.Purchase("gems_100", () => paid = true, reason => failed = reason);
-        EngineLoop.Run(3f);
+        using (var game = new TestGame())
+        {
+            game.BootToMainMenu();
+            string failed = null;
+            bool paid = false;
+            Biller.Instance.Purchase("gems_100", () => paid = true, reason => failed = reason);
+            EngineLoop.Run(3f);
 
-        Assert.Equal("PaymentDeclined", failed);
-        Assert.False(paid);
-        Assert.Empty(_requests);
+            Assert.Equal("PaymentDeclined", failed);
+            Assert.False(paid);
+            Assert.DoesNotContain((int)VALRARIX.RpcType.VerifyBilling, game.Server.ReceivedRpcTypes);
+        }
     }
 
     [Fact]
@@ -135,35 +138,6 @@ public class AccountTests : IDisposable
             Assert.Equal("2026-12-01", item.newsDate.text);
         }
         finally { Session.userSettings.language = language; }
-    }
-
-    class Runner : MonoBehaviour { }
-
-    // The tables as the game loads them (bundles from the stand-in CDN, once a run), then the player
-    // stubs/GameServer/user.json, as the login's GetCurrentUser gives it.
-    internal static void LoadPlayer()
-    {
-        if (!ResManager.instance.isLoadDone)
-        {
-            string url = Environment.GetEnvironmentVariable("GAME_SERVER_URL");
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var server = new GameServer.StandInServer(((IPEndPoint)probe.LocalEndpoint).Port);
-            probe.Stop();
-            server.Start();
-            Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
-            var runner = new GameObject("runner").AddComponent<Runner>();
-            runner.StartCoroutine(ResManager.instance.loadMainfest());
-            runner.StartCoroutine(ResManager.instance.loadBundles(null));
-            Assert.True(EngineLoop.RunUntil(() => ResManager.instance.isLoadDone, 60));
-            UnityEngine.Object.Destroy(runner.gameObject);
-            server.Stop();
-            Environment.SetEnvironmentVariable("GAME_SERVER_URL", url);
-        }
-        GamePropertyPool.inst.LoadPropertyData();
-        string user = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "../../../../../stubs/GameServer/user.json"));
-        GameUser.inst.reset();
-        GameUser.inst.init(Newtonsoft.Json.JsonConvert.DeserializeObject<VALRARIX.BeanUser>(user));
     }
 
     // The UI root ViewMgr finds in a scene (built as the host's scenes build it).

@@ -19,8 +19,8 @@ public class ExistingTests : IDisposable
     [Fact]
     public void RankScreenShowsTheMonstersNameInItsTierColour()
     {
-        AccountTests.LoadPlayer();
-        AccountTests.UIRoot();
+        using var game = new TestGame();
+        game.BootToMainMenu();
         BeanMonster monster = GameUser.inst.modelMonster.getMonster(1);
         GameData.getInst().currentBeanMonster = monster;
         ViewMgr.Open<UIMonsterRank>(null, true);
