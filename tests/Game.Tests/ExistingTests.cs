@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -6,16 +5,9 @@ using Xunit;
 // Jobs whose result rests on a mend of the "existing" helper: getTierColor's default alpha (the monster screens'
 // name colours) and BUFF_TYPE.DD_CHANGE_DIR = DOT (a skill's damage over time).
 [Collection("Engine")]
-public class ExistingTests : IDisposable
+public class ExistingTests
 {
-    public ExistingTests() { EngineLoop.Reset(); }
-
-    public void Dispose()
-    {
-        GameUser.inst.reset();
-        EngineLoop.Reset();
-    }
-
+    // The rank-up screen of a monster of the player logged in the README's way.
     [Fact]
     public void RankScreenShowsTheMonstersNameInItsTierColour()
     {
