@@ -3,14 +3,17 @@ namespace DG.Tweening
 {
     public static class TweenExtensions
     {
+        // Like DOTween's safe mode, a control call on a tween not made yet (null) only warns.
         public static T Play<T>(this T t) where T : Tween
         {
+            if (t == null) { UnityEngine.Debug.LogWarning("DOTween: Play on a null tween"); return t; }
             t.playing = true;
             return t;
         }
 
         public static T Pause<T>(this T t) where T : Tween
         {
+            if (t == null) { UnityEngine.Debug.LogWarning("DOTween: Pause on a null tween"); return t; }
             t.playing = false;
             return t;
         }
