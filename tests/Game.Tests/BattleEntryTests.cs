@@ -1,0 +1,134 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using VALRARIX;
+using Xunit;
+
+// From the main menu to a battle's start, tapped the way a player would: the world map's mission to its pre-battle
+// panel; the challenge map's dungeon, tower, expedition and arena to their start command and the battle scene.
+// The battle's end is BattleTests'.
+[Collection("Engine")]
+public class BattleEntryTests
+{
+    const string Menu = TestGame.MainScene + "/ComMainMenuButton(Clone)/";
+    const string Challenge = "UI/Normal/UINormalInstanceMap(Clone)/Container/layout/";
+    const string StartBattle = "UI/Forward/UIPopupPreBattle(Clone)/contents/rightBg/battleBtn";
+
+    static string Path(Transform t) => t.parent == null ? t.name : Path(t.parent) + "/" + t.name;
+
+    static void Tap(string path)
+    {
+        TestGame.Tap(path);
+        EngineLoop.Run(1f);
+    }
+
+    // The player of stubs/GameServer/user.json (level 5) earns xp, then taps Challenge.
+    static TestGame OnTheChallengeMap(int xp)
+    {
+        var game = new TestGame();
+        game.BootToMainMenu();
+        if (xp > 0) GameUser.inst.property.addReward((int)ItemID.USER_XP, xp, ItemPurpose.PVE);
+        Tap(Menu + "pvpBtn");
+        Assert.Equal(GameConfig.SCENE_instanceMap, Application.loadedLevelName);
+        return game;
+    }
+
+    // The pre-battle panel's battle button: the start command reaches the server and the battle scene loads.
+    static GameBattleStatus Start(TestGame game, RpcType command)
+    {
+        TestGame.Tap(StartBattle);
+        Assert.True(EngineLoop.RunUntil(() => Application.loadedLevelName == GameConfig.SCENE_gameRunning, 10f));
+        Assert.Contains((int)command, game.Server.ReceivedRpcTypes);
+        return GameData.getInst().battleStatus;
+    }
+
+    [Fact]
+    public void BattleOpensTheWorldMapAndAMissionItsPreBattlePanel()
+    {
+        using var game = new TestGame();
+        game.BootToMainMenu();
+        Tap(Menu + "battleBtn");
+        Assert.Equal(GameConfig.SCENE_gameWorldMap, Application.loadedLevelName);
+        Assert.Equal("Chapter 1", GameObject.Find("UI/Normal/UINormalWorldMap(Clone)/Container/chapter1").GetComponent<Text>().text);
+
+        // Chapter 1 is open: its missions list, and the first one's battle button opens its pre-battle panel.
+        Tap("UI/Normal/UINormalWorldMap(Clone)/Container/chapter1");
+        var mission = ViewMgr.Get<UINormalMissionList>().GetComponentsInChildren<ComWorldMapMissionEntry>()[0];
+        Assert.Equal("Stage 1-1", mission.transform.Find("chapterNameTxt").GetComponent<Text>().text);
+        Tap(Path(mission.battleBtn.transform));
+        Assert.True(ViewMgr.Exist<UIPopupPreBattle>());
+        var status = GameData.getInst().battleStatus;
+        Assert.Equal((BeanBattleTeam.TEAM_PVE, 1, 1), (status.currentTeam.teamType, status.mapId, status.missionId));
+        Assert.DoesNotContain((int)RpcType.StartBattle, game.Server.ReceivedRpcTypes);
+    }
+
+    [Fact]
+    public void DungeonReadyStartsTheDaysDungeonBattle()
+    {
+        using var game = OnTheChallengeMap(6100); // level 12 opens the daily dungeon
+        Tap(Challenge + "map3");
+        // The server's weekday picks the dungeon, its first difficulty is preselected.
+        var today = GamePropertyPool.inst.beanData.configDungeonList[UtilDateTime.dayWeek(RpcProxy.inst.getServerDate()) - 1];
+        Assert.Equal(LangManager.inst.getText("DUNGEON_NAME_" + today.id + "_1"),
+            GameObject.Find("UI/Normal/UINormalDungeon(Clone)/content/rightContainer/dungeonNameTxt").GetComponent<Text>().text);
+        Tap("UI/Normal/UINormalDungeon(Clone)/content/rightContainer/readyBtn");
+
+        var status = Start(game, RpcType.StartDungeonBattle);
+        Assert.Equal((BeanBattleTeam.TEAM_DUNGEON, today.id, 1), (status.currentTeam.teamType, status.dungeonBean.dungeonId, status.dungeonBean.level));
+    }
+
+    [Fact]
+    public void TowerFloorBattleTakesATicketAndStartsTheTowerBattle()
+    {
+        using var game = OnTheChallengeMap(1000); // level 6 opens the tower
+        int tickets = GameUser.inst.property.getCount((int)ItemID.TOWER_TICKET);
+        Tap(Challenge + "map2");
+        Tap("UI/Normal/UINormalTower(Clone)/content/rightContainer/ComTowerLevel(Clone)/battleBtn");
+
+        var status = Start(game, RpcType.StartTowerBattle);
+        Assert.Equal((BeanBattleTeam.TEAM_TOWER, 300, 1, false), (status.currentTeam.teamType, status.towerId, status.towerLevel, status.isTowerRepeat));
+        Assert.Equal(tickets - 1, GameUser.inst.property.getCount((int)ItemID.TOWER_TICKET));
+    }
+
+    [Fact]
+    public void ExpeditionReadyMissionStartsTheExpeditionBattle()
+    {
+        // The challenge map's only way to the expedition: it reopens it when the player comes back from an
+        // expedition battle (its fourth entry stays disabled).
+        using var game = new TestGame();
+        game.BootToMainMenu();
+        GameData.getInst().setEnterMode(GameData.ENTER_BATTLE_MODE.EXPEDITION, 1);
+        TestGame.Tap(Menu + "pvpBtn");
+        Assert.True(EngineLoop.RunUntil(() => ViewMgr.Exist<UINormalExpedition>(), 5f));
+        // The prefab's two mission slots, which the blank placeholder lacks, before the view starts.
+        Transform slots = ViewMgr.Get<UINormalExpedition>().transform.Find("contentMask/content/missionContainer");
+        slots.Find("slot1");
+        slots.Find("slot2");
+        EngineLoop.Run(1f);
+        var missions = slots.GetComponentsInChildren<ComExpeditionMission>();
+        Assert.Equal(2, missions.Length);
+        Tap(Path(missions[0].transform));
+
+        var status = Start(game, RpcType.StartExpeditionBattle);
+        Assert.Equal((BeanBattleTeam.TEAM_EXPEDITION, 1), (status.currentTeam.teamType, status.expeditionLevel));
+        Assert.NotNull(status.pvpOpponent);
+    }
+
+    [Fact]
+    public void ArenaBattleTakesATicketAndAsksTheServerForAnOpponent()
+    {
+        using var game = new TestGame();
+        game.BootToMainMenu();
+        for (int mission = 2; mission <= 8; mission++) GameUser.inst.modelCampaign.endBattle(1, mission, 1, 3); // stage 1-8 opens the arena
+        Tap(Menu + "pvpBtn");
+        Tap(Challenge + "map1");
+        int tickets = GameUser.inst.property.getCount((int)ItemID.PVP_TICKET);
+        Tap("UI/Normal/UINormalPVP(Clone)/rightContainer/battleBtn");
+
+        // The opponent comes in the answer (ResponseNewStartPvpBattle.opponent), which the server stand-in leaves
+        // empty: the battle can't load here, so this stops at the command.
+        TestGame.Tap(StartBattle);
+        Assert.True(EngineLoop.RunUntil(() => game.Server.ReceivedRpcTypes.Contains((int)RpcType.NewStartPvpBattle), 5f));
+        Assert.Equal(tickets - 1, GameUser.inst.property.getCount((int)ItemID.PVP_TICKET));
+    }
+}
