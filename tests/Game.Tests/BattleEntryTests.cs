@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -34,12 +35,12 @@ public class BattleEntryTests
     }
 
     // The pre-battle panel's battle button: the start command reaches the server and the battle scene loads.
-    static GameBattleStatus Start(TestGame game, RpcType command)
+    static T Start<T>(TestGame game, RpcType command)
     {
         TestGame.Tap(StartBattle);
         Assert.True(EngineLoop.RunUntil(() => Application.loadedLevelName == GameConfig.SCENE_gameRunning, 10f));
-        Assert.Contains((int)command, game.Server.ReceivedRpcTypes);
-        return GameData.getInst().battleStatus;
+        RpcRequest request = game.Server.ReceivedRequests.Single(r => r.rpcType == (int)command);
+        return ProtoBuf.Serializer.Deserialize<T>(new MemoryStream(request.data));
     }
 
     [Fact]
@@ -73,7 +74,9 @@ public class BattleEntryTests
             GameObject.Find("UI/Normal/UINormalDungeon(Clone)/content/rightContainer/dungeonNameTxt").GetComponent<Text>().text);
         Tap("UI/Normal/UINormalDungeon(Clone)/content/rightContainer/readyBtn");
 
-        var status = Start(game, RpcType.StartDungeonBattle);
+        var sent = Start<MessageIntTwoId>(game, RpcType.StartDungeonBattle);
+        Assert.Equal((today.id, 1), (sent.id1, sent.id2));
+        var status = GameData.getInst().battleStatus;
         Assert.Equal((BeanBattleTeam.TEAM_DUNGEON, today.id, 1), (status.currentTeam.teamType, status.dungeonBean.dungeonId, status.dungeonBean.level));
     }
 
@@ -85,7 +88,9 @@ public class BattleEntryTests
         Tap(Challenge + "map2");
         Tap("UI/Normal/UINormalTower(Clone)/content/rightContainer/ComTowerLevel(Clone)/battleBtn");
 
-        var status = Start(game, RpcType.StartTowerBattle);
+        var sent = Start<MessageStartTowerBattle>(game, RpcType.StartTowerBattle);
+        Assert.Equal((300, 1, false), (sent.id, sent.level, sent.repeat));
+        var status = GameData.getInst().battleStatus;
         Assert.Equal((BeanBattleTeam.TEAM_TOWER, 300, 1, false), (status.currentTeam.teamType, status.towerId, status.towerLevel, status.isTowerRepeat));
         Assert.Equal(tickets - 1, GameUser.inst.property.getCount((int)ItemID.TOWER_TICKET));
     }
@@ -109,7 +114,9 @@ public class BattleEntryTests
         Assert.Equal(2, missions.Length);
         Tap(Path(missions[0].transform));
 
-        var status = Start(game, RpcType.StartExpeditionBattle);
+        var sent = Start<MessageIntTwoId>(game, RpcType.StartExpeditionBattle);
+        Assert.Equal((ConfigExpedition.ID_EXPEDITION, 1), (sent.id1, sent.id2));
+        var status = GameData.getInst().battleStatus;
         Assert.Equal((BeanBattleTeam.TEAM_EXPEDITION, 1), (status.currentTeam.teamType, status.expeditionLevel));
         Assert.NotNull(status.pvpOpponent);
     }
