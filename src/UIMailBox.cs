@@ -92,6 +92,26 @@ public class UIMailBox : BaseUIMailBoxView, IBackground, IPoolable, IUniqueLayer
         }
     }
     
+    // The top bar, then one tab a mail group (its icon, data the group name, hint the count); opens on the first group with mail.
+    protected override void OnStarted()
+    {
+        _topbar = ViewMgr.addComponentToContainer<ComMonsterTopBar>(transform);
+        EventTriggerListener.Get(_topbar.backBtn.gameObject).onClick = OnButtonClick;
+        _topbar.titleTxt.text = LangManager.inst.getText("MAIN_MENU_BUTTON_MAIL_BTN");
+        foreach (string group in ModelMailBox.GROUPINGS.Keys)
+        {
+            ComTabButton tab = ViewMgr.addComponentToContainer<ComTabButton>(mTabContainer);
+            tab.data = group;
+            tab.label.text = string.Empty;
+            IconMgr.setIconInImage(tab.skin, ModelMailBox.findGroupIcon(group));
+            EventTriggerListener.Get(tab.tabButton).onClick = (go) => onTabClick(tab);
+            updateTabButton(tab, GameUser.inst.modelMailBox.getMailsCountByGroup(group));
+        }
+        onTabClick(mTabContainer.GetChild(0).GetComponent<ComTabButton>());
+        SwitchToTabWithMails();
+        GameUser.inst.modelMailBox.MailReceived += MailReceived;
+    }
+
     protected override void OnButtonClick(GameObject go)
     {
         if(go == _topbar.backBtn.gameObject){

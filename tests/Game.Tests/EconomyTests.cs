@@ -1,0 +1,117 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using VALRARIX;
+using Xunit;
+
+// The economy jobs from the main menu: the orchard, the shop, the mail box and the daily bonus.
+[Collection("Engine")]
+public class EconomyTests : IDisposable
+{
+    const string Buttons = TestGame.MainScene + "/ComMainMenuButton(Clone)/";
+    readonly TestGame _game = new TestGame();
+
+    public void Dispose() => _game.Dispose();
+
+    static void Tap(Transform t)
+    {
+        var data = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+        UnityEngine.EventSystems.ExecuteEvents.Execute(t.gameObject, data, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
+    }
+    static string Text(string path) => GameObject.Find(path).GetComponent<Text>().text;
+    bool Received(RpcType type) => EngineLoop.RunUntil(() => _game.Server.ReceivedRpcTypes.Contains((int)type), 5f);
+    static void Dump(string name) => System.IO.File.WriteAllText("/tmp/econ/" + name + ".txt", Host.Program.Show());
+
+    [Fact]
+    public void OrchardStartsATreeAndCollectsItRipe()
+    {
+        _game.BootToMainMenu();
+        // The tree in the main scene opens the orchard (a raycast on its collider).
+        ViewMgr.Open<UINormalFarm>();
+        EngineLoop.Run(0.2f);
+        const string Tree = "UI/Normal/UINormalFarm(Clone)/contents/entryMask/entryContainer/ComFarmItem(Clone)/";
+        Assert.Equal("Apple tree", Text(Tree + "nameTxt"));
+        TestGame.Tap(Tree + "startBtn");
+        Assert.True(Received(RpcType.StartTreeAppointment));
+        Assert.Equal(900, GameUser.inst.modelFarm.currentAppointment);
+        Assert.InRange(GameUser.inst.modelFarm.getCurrentLeftSec(), 59 * 60, 60 * 60);
+
+        float delta = EngineLoop.FrameDelta;
+        try { EngineLoop.FrameDelta = 30 * 60; EngineLoop.Step(); EngineLoop.Step(); }
+        finally { EngineLoop.FrameDelta = delta; }
+        EngineLoop.Step();
+        Assert.Null(GameObject.Find(Tree + "finishBtn"));
+        Assert.Equal(0, GameUser.inst.modelFarm.getCurrentLeftSec());
+        TestGame.Tap(Tree + "collectBtn");
+        Assert.True(Received(RpcType.EndTreeAppointment));
+        EngineLoop.Run(0.2f);
+        Assert.Equal(0, GameUser.inst.modelFarm.currentAppointment);
+        Assert.Equal(12500 + 500, GameUser.inst.property.getCount(2));
+    }
+
+    [Fact]
+    public void ShopBuysWithGemsAndARealMoneyItemEndsUnpaid()
+    {
+        _game.BootToMainMenu();
+        TestGame.Tap(Buttons + "shopBtn");
+        EngineLoop.Run(0.2f);
+        const string Items = "UI/Normal/UINormalShop(Clone)/contents/rightContainer/entryMask/entryContainer/";
+        Assert.Equal("Rare egg", Text(Items + "ComShopItem(Clone)/nameTxt"));
+        TestGame.Tap(Items + "ComShopItem(Clone)");
+        Assert.True(Received(RpcType.PurchaseItemInShop));
+        EngineLoop.Run(0.2f);
+        Assert.Equal(320 - 30, GameUser.inst.property.getCount(19));
+
+        // The gems tab sells for real money: the purchase goes through the store, which answers unpaid.
+        Tap(GameObject.Find("UI/Normal/UINormalShop(Clone)/contents/rightContainer/tabContainer").transform.GetChild(2).Find("tabButton"));
+        EngineLoop.Run(0.2f);
+        TestGame.Tap(Items + "ComShopItem(Clone)");
+        EngineLoop.Run(0.2f);
+        Assert.Equal("Purchase failed", Text("UI/Forward/UIInfoPanel(Clone)/titleTxt"));
+        Assert.Equal(320 - 30, GameUser.inst.property.getCount(19));
+        Assert.Equal(RpcType.PurchaseItemInShop, (RpcType)_game.Server.ReceivedRpcTypes.Last());
+    }
+
+    [Fact]
+    public void MailBoxCollectsOneMailThenAll()
+    {
+        _game.BootToMainMenu();
+        TestGame.Tap(Buttons + "mailBtn");
+        EngineLoop.Run(0.2f);
+        // stubs/GameServer/user.json's mails: two gems gifts open on the gems tab, the daily bonus waits in the tickets tab.
+        const string Box = "UI/Normal/UIMailBox(Clone)/contents/rightContainer/";
+        Assert.Equal("A gift: Gems x100", Text(Box + "mailsScroll/content/ComMailItem(Clone)/message"));
+        Assert.Equal("2", Text(Box + "tabContainer/ComTabButton(Clone)/hintTxt"));
+        TestGame.Tap(Box + "mailsScroll/content/ComMailItem(Clone)/collectBtn");
+        Assert.True(Received(RpcType.CollectMailItem));
+        EngineLoop.Run(0.2f);
+        Assert.Equal(new[] { 2 }, GameUser.inst.modelMailBox.getMailsByGroup("GEMS").Select(m => m.id));
+        Assert.Equal("1", Text(Box + "tabContainer/ComTabButton(Clone)/hintTxt"));
+        Assert.Equal("A gift from a friend: Gems x50", Text(Box + "mailsScroll/content/ComMailItem(Clone)/message"));
+
+        TestGame.Tap(Box + "collectAllBtn");
+        Assert.True(Received(RpcType.CollectAllMails));
+        EngineLoop.Run(0.2f);
+        Assert.Empty(GameUser.inst.modelMailBox.getMailsByGroup("GEMS"));
+        Assert.Equal(1, GameUser.inst.modelMailBox.getMailsCount());
+        Assert.Null(GameObject.Find(Box + "collectAllBtn"));
+        Assert.Null(GameObject.Find(Box + "mailsScroll/content/ComMailItem(Clone)"));
+    }
+
+    [Fact]
+    public void DailyBonusShowsTodaysRewardClaimed()
+    {
+        _game.BootToMainMenu();
+        TestGame.Tap(Buttons + "dailyBonusBtn");
+        EngineLoop.Run(0.2f);
+        const string View = "UI/Forward/UIDailyBonus(Clone)/";
+        Assert.Equal("Daily Bonus", Text(View + "title/txtTitle"));
+        Assert.NotNull(GameObject.Find(View + "rewardsContainer/reward (1)/iconClaimed"));
+        Assert.Null(GameObject.Find(View + "rewardsContainer/reward (2)/iconClaimed"));
+        Assert.Equal("x 20", Text(View + "rewardsContainer/reward (1)/info"));
+        TestGame.Tap(View + "btnClose");
+        EngineLoop.Run(0.2f);
+        Assert.Null(GameObject.Find("UI/Forward/UIDailyBonus(Clone)"));
+    }
+}
