@@ -26,6 +26,8 @@ namespace GameServer
 
         // The gs_error_code the login answers (null: "0", success), e.g. "2" for a banned user.
         public string LoginErrorCode { get; set; }
+        // A test's change to the user of user.json before GetCurrentUser answers it (null: as the file says).
+        public Action<BeanUser> EditUser { get; set; }
         public int Port { get; }
         public string Url => "http://127.0.0.1:" + Port;
 
@@ -149,7 +151,9 @@ namespace GameServer
                         reply = new ResponseGetServerTime { time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() };
                         break;
                     case RpcType.GetCurrentUser:
-                        reply = new ResponseGetCurrentUser { user = JsonConvert.DeserializeObject<BeanUser>(File.ReadAllText(m_UserFile)) };
+                        var user = JsonConvert.DeserializeObject<BeanUser>(File.ReadAllText(m_UserFile));
+                        EditUser?.Invoke(user);
+                        reply = new ResponseGetCurrentUser { user = user };
                         break;
                 }
                 var bytes = new MemoryStream();

@@ -21,7 +21,6 @@ public class EconomyTests : IDisposable
     }
     static string Text(string path) => GameObject.Find(path).GetComponent<Text>().text;
     bool Received(RpcType type) => EngineLoop.RunUntil(() => _game.Server.ReceivedRpcTypes.Contains((int)type), 5f);
-    static void Dump(string name) => System.IO.File.WriteAllText("/tmp/econ/" + name + ".txt", Host.Program.Show());
 
     [Fact]
     public void OrchardStartsATreeAndCollectsItRipe()
@@ -50,6 +49,28 @@ public class EconomyTests : IDisposable
         Assert.Equal(12500 + 500, GameUser.inst.property.getCount(2));
     }
 
+    // One tree grows at a time; finishing it early costs a gem per started half hour (60 minutes left: 2).
+    [Fact]
+    public void OrchardFinishesATreeEarlyForGems()
+    {
+        _game.BootToMainMenu();
+        ViewMgr.Open<UINormalFarm>();
+        EngineLoop.Run(0.2f);
+        var trees = GameObject.Find("UI/Normal/UINormalFarm(Clone)/contents/entryMask/entryContainer").transform;
+        Tap(trees.GetChild(0).Find("startBtn"));
+        Tap(trees.GetChild(1).Find("startBtn"));
+        Assert.True(Received(RpcType.StartTreeAppointment));
+        Assert.Equal(900, GameUser.inst.modelFarm.currentAppointment);
+        EngineLoop.Run(0.2f);
+        Tap(trees.GetChild(0).Find("finishBtn"));
+        Assert.True(Received(RpcType.SpeedUpTreeAppointment));
+        EngineLoop.Run(0.2f);
+        Assert.Equal(1, _game.Server.ReceivedRpcTypes.Count(t => t == (int)RpcType.StartTreeAppointment));
+        Assert.Equal(320 - 2, GameUser.inst.property.getCount(19));
+        Assert.Equal(12500 + 500, GameUser.inst.property.getCount(2));
+        Assert.Equal(0, GameUser.inst.modelFarm.currentAppointment);
+    }
+
     [Fact]
     public void ShopBuysWithGemsAndARealMoneyItemEndsUnpaid()
     {
@@ -71,6 +92,25 @@ public class EconomyTests : IDisposable
         Assert.Equal("Purchase failed", Text("UI/Forward/UIInfoPanel(Clone)/titleTxt"));
         Assert.Equal(320 - 30, GameUser.inst.property.getCount(19));
         Assert.Equal(RpcType.PurchaseItemInShop, (RpcType)_game.Server.ReceivedRpcTypes.Last());
+    }
+
+    // The price is taken before the request goes out; what the player can't pay for sends nothing.
+    [Fact]
+    public void ShopRefusesWhatThePlayerCantPayFor()
+    {
+        _game.BootToMainMenu();
+        TestGame.Tap(Buttons + "shopBtn");
+        EngineLoop.Run(0.2f);
+        var tenEggs = GameObject.Find("UI/Normal/UINormalShop(Clone)/contents/rightContainer/entryMask/entryContainer").transform.GetChild(3);
+        Assert.Equal("9000", tenEggs.Find("priceTxt").GetComponent<Text>().text);
+        Tap(tenEggs);
+        Assert.True(Received(RpcType.PurchaseItemInShop));
+        EngineLoop.Run(0.2f);
+        Tap(tenEggs);
+        EngineLoop.Run(0.2f);
+        Assert.Equal(12500 - 9000, GameUser.inst.property.getCount(2));
+        Assert.Equal(1, _game.Server.ReceivedRpcTypes.Count(t => t == (int)RpcType.PurchaseItemInShop));
+        Assert.Equal("Not enough Gold.", Text("UI/Forward/UIInfoPanel(Clone)/infoTxt"));
     }
 
     [Fact]
@@ -99,19 +139,40 @@ public class EconomyTests : IDisposable
         Assert.Null(GameObject.Find(Box + "mailsScroll/content/ComMailItem(Clone)"));
     }
 
+    // The day's first login: the server has counted today's login (day 3) and sent its reward as a mail; the main
+    // menu pops the daily bonus up with days 1 to 3 claimed, today's marked; the Daily button opens it again.
     [Fact]
-    public void DailyBonusShowsTodaysRewardClaimed()
+    public void DailyBonusPopsUpOnTheDaysFirstLogin()
     {
+        _game.Server.EditUser = user => { user.firstTimeDailyLogin = true; user.monthlyLoginTimes = 3; };
+        _game.BootToMainMenu();
+        const string View = "UI/Forward/UIDailyBonus(Clone)/";
+        Assert.Equal("Daily Bonus", Text(View + "title/txtTitle"));
+        Assert.NotNull(GameObject.Find(View + "rewardsContainer/reward (3)/iconClaimed"));
+        Assert.Null(GameObject.Find(View + "rewardsContainer/reward (4)/iconClaimed"));
+        Assert.NotNull(GameObject.Find(View + "rewardsContainer/reward (3)/icon/fx_ui_frame_small(Clone)"));
+        Assert.Equal("Final reward", Text(View + "next/titleNext"));
+        Assert.True(GameUser.modelStaticField.hasPopUpDailyBonus);
+        TestGame.Tap(View + "btnClose");
+        EngineLoop.Run(0.2f);
+        Assert.Null(GameObject.Find("UI/Forward/UIDailyBonus(Clone)"));
+
+        TestGame.Tap(Buttons + "dailyBonusBtn");
+        EngineLoop.Run(0.2f);
+        Assert.NotNull(GameObject.Find(View + "rewardsContainer/reward (3)/iconClaimed"));
+    }
+
+    // After the 28th day there is no next reward to show.
+    [Fact]
+    public void DailyBonusAfterTheLastDayShowsItsEnd()
+    {
+        _game.Server.EditUser = user => user.monthlyLoginTimes = 28;
         _game.BootToMainMenu();
         TestGame.Tap(Buttons + "dailyBonusBtn");
         EngineLoop.Run(0.2f);
         const string View = "UI/Forward/UIDailyBonus(Clone)/";
-        Assert.Equal("Daily Bonus", Text(View + "title/txtTitle"));
-        Assert.NotNull(GameObject.Find(View + "rewardsContainer/reward (1)/iconClaimed"));
-        Assert.Null(GameObject.Find(View + "rewardsContainer/reward (2)/iconClaimed"));
-        Assert.Equal("x 20", Text(View + "rewardsContainer/reward (1)/info"));
-        TestGame.Tap(View + "btnClose");
-        EngineLoop.Run(0.2f);
-        Assert.Null(GameObject.Find("UI/Forward/UIDailyBonus(Clone)"));
+        Assert.NotNull(GameObject.Find(View + "rewardsContainer/reward (28)/iconClaimed"));
+        Assert.Null(GameObject.Find(View + "next"));
+        Assert.Equal("You collected every daily reward this month.", Text(View + "end/infoEnd"));
     }
 }
