@@ -1,6 +1,8 @@
 // Stands in for Unity's UnityEngine.AssetBundle: a bundle's bytes are a zip archive. Its assets are the entries, named
 // assets/<bundle>/<entry> in lower case; a TextAsset gives an entry's bytes, any other type a blank placeholder named after
-// the entry's file (its case kept, as an asset keeps its name).
+// the entry's file (its case kept, as an asset keeps its name). A prefab entry's text, when it has any, gives the inspector
+// values a real prefab holds, a line each: "Component.field: value" adds that game script (by its type name) to the
+// placeholder with the field set (an enum by its name); its clones keep it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -101,9 +103,23 @@ namespace UnityEngine
                     : typeof(GameObject);
             }
             o = made == typeof(TextAsset) ? new TextAsset(m_Entries[key]) { name = assetName } : CreatePlaceholder(made ?? typeof(GameObject), assetName);
-            if (o is RuntimeAnimatorController rac) rac.m_BaseClips = System.Text.Encoding.UTF8.GetString(m_Entries[key]).Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries).Select(n => new AnimationClip { name = n }).ToArray();
+            if (o is RuntimeAnimatorController rac) rac.Read(System.Text.Encoding.UTF8.GetString(m_Entries[key]));
+            if (o is GameObject go) SetInspectorValues(go, System.Text.Encoding.UTF8.GetString(m_Entries[key]), key);
             m_Loaded[(key, type)] = o;
             return o;
+        }
+
+        static void SetInspectorValues(GameObject go, string text, string key)
+        {
+            foreach (var line in text.Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries))
+            {
+                int colon = line.IndexOf(':'), dot = colon > 0 ? line.LastIndexOf('.', colon) : -1;
+                Type t = dot > 0 ? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(line.Substring(0, dot))).FirstOrDefault(x => x != null) : null;
+                var f = t?.GetField(line.Substring(dot + 1, colon - dot - 1).Trim());
+                if (f == null) { Debug.LogError("Unknown inspector value in " + key + ": " + line); continue; }
+                string v = line.Substring(colon + 1).Trim();
+                f.SetValue(go.GetComponent(t), f.FieldType.IsEnum ? Enum.Parse(f.FieldType, v) : Convert.ChangeType(v, f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+            }
         }
 
         public void Unload(bool unloadAllLoadedObjects)
