@@ -20,6 +20,8 @@ public class EconomyTests : IDisposable
         UnityEngine.EventSystems.ExecuteEvents.Execute(t.gameObject, data, UnityEngine.EventSystems.ExecuteEvents.pointerClickHandler);
     }
     static string Text(string path) => GameObject.Find(path).GetComponent<Text>().text;
+    // The message of the last request of that type the server received.
+    T Sent<T>(RpcType type) => ProtoBuf.Serializer.Deserialize<T>(new System.IO.MemoryStream(_game.Server.ReceivedRequests.Last(r => r.rpcType == (int)type).data));
     bool Received(RpcType type) => EngineLoop.RunUntil(() => _game.Server.ReceivedRpcTypes.Contains((int)type), 5f);
 
     [Fact]
@@ -33,6 +35,7 @@ public class EconomyTests : IDisposable
         Assert.Equal("Apple tree", Text(Tree + "nameTxt"));
         TestGame.Tap(Tree + "startBtn");
         Assert.True(Received(RpcType.StartTreeAppointment));
+        Assert.Equal(900, Sent<MessageIntId>(RpcType.StartTreeAppointment).id);
         Assert.Equal(900, GameUser.inst.modelFarm.currentAppointment);
         Assert.InRange(GameUser.inst.modelFarm.getCurrentLeftSec(), 59 * 60, 60 * 60);
 
@@ -81,6 +84,7 @@ public class EconomyTests : IDisposable
         Assert.Equal("Rare egg", Text(Items + "ComShopItem(Clone)/nameTxt"));
         TestGame.Tap(Items + "ComShopItem(Clone)");
         Assert.True(Received(RpcType.PurchaseItemInShop));
+        Assert.Equal(3, Sent<MessagePurchaseItem>(RpcType.PurchaseItemInShop).itemId);
         EngineLoop.Run(0.2f);
         Assert.Equal(320 - 30, GameUser.inst.property.getCount(19));
 
@@ -125,6 +129,7 @@ public class EconomyTests : IDisposable
         Assert.Equal("2", Text(Box + "tabContainer/ComTabButton(Clone)/hintTxt"));
         TestGame.Tap(Box + "mailsScroll/content/ComMailItem(Clone)/collectBtn");
         Assert.True(Received(RpcType.CollectMailItem));
+        Assert.Equal(3, Sent<MessageCollectMailItem>(RpcType.CollectMailItem).id);
         EngineLoop.Run(0.2f);
         Assert.Equal(new[] { 2 }, GameUser.inst.modelMailBox.getMailsByGroup("GEMS").Select(m => m.id));
         Assert.Equal("1", Text(Box + "tabContainer/ComTabButton(Clone)/hintTxt"));
@@ -132,6 +137,7 @@ public class EconomyTests : IDisposable
 
         TestGame.Tap(Box + "collectAllBtn");
         Assert.True(Received(RpcType.CollectAllMails));
+        Assert.Equal(new[] { 2 }, Sent<MessageCollectAllMails>(RpcType.CollectAllMails).ids);
         EngineLoop.Run(0.2f);
         Assert.Empty(GameUser.inst.modelMailBox.getMailsByGroup("GEMS"));
         Assert.Equal(1, GameUser.inst.modelMailBox.getMailsCount());
