@@ -143,6 +143,13 @@ public class EconomyTests : IDisposable
         Assert.Equal(1, GameUser.inst.modelMailBox.getMailsCount());
         Assert.Null(GameObject.Find(Box + "collectAllBtn"));
         Assert.Null(GameObject.Find(Box + "mailsScroll/content/ComMailItem(Clone)"));
+
+        // Opened again, the box leaves the emptied tab for one that has mail: the day's daily bonus.
+        TestGame.Tap("UI/Normal/UIMailBox(Clone)/ComMonsterTopBar(Clone)/backBtn");
+        EngineLoop.Run(0.2f);
+        TestGame.Tap(Buttons + "mailBtn");
+        EngineLoop.Run(0.2f);
+        Assert.Equal("Mail daily bonus", Text(Box + "mailsScroll/content/ComMailItem(Clone)/senderName"));
     }
 
     // The day's first login: the server has counted today's login (day 3) and sent its reward as a mail; the main
