@@ -44,15 +44,22 @@ namespace Host
             return 0;
         }
 
-        // A click on the active object at that path (a root's name, then its children's): pointer down, up, click.
+        // A tap on the active object at that path (a root's name, then its children's), over two frames as on a device:
+        // Input's mouse button down with pointer down, then up with pointer up and click.
         public static bool Tap(string path)
         {
             var go = GameObject.Find(path);
             if (go == null) return false;
             var data = new PointerEventData(EventSystem.current);
-            ExecuteEvents.Execute(go, data, ExecuteEvents.pointerDownHandler);
-            ExecuteEvents.Execute(go, data, ExecuteEvents.pointerUpHandler);
-            ExecuteEvents.Execute(go, data, ExecuteEvents.pointerClickHandler);
+            EngineLoop.Tap(go, () =>
+            {
+                data.position = Input.mousePosition;
+                ExecuteEvents.Execute(go, data, ExecuteEvents.pointerDownHandler);
+            }, () =>
+            {
+                ExecuteEvents.Execute(go, data, ExecuteEvents.pointerUpHandler);
+                ExecuteEvents.Execute(go, data, ExecuteEvents.pointerClickHandler);
+            });
             return true;
         }
 

@@ -24,6 +24,7 @@ namespace UnityEngine
         static readonly Queue<Action> s_Posted = new Queue<Action>();
         static readonly object s_Lock = new object();
         static int s_External;
+        static Action s_Input;
         static string s_PendingScene;
         static AsyncOperation s_PendingOp;
         internal static event Action Resetting;
@@ -53,6 +54,8 @@ namespace UnityEngine
                 var m = Lifecycle.Of(b.GetType()).Update;
                 if (m != null && b.m_Started && b.isActiveAndEnabled) Lifecycle.Call(b, m);
             }
+            var input = s_Input; s_Input = null;
+            try { input?.Invoke(); } catch (Exception e) { Debug.LogException(e); }
             try { OnUpdate?.Invoke(); } catch (Exception e) { Debug.LogException(e); }
             Invoker.Run();
             Coroutine.RunPhase(false);
@@ -94,6 +97,23 @@ namespace UnityEngine
             lock (s_Lock) s_Posted.Enqueue(action);
         }
 
+        // The host's tap on target: two frames. Input's primary mouse button goes down on the first and up on the second, at
+        // target's screen point (through its canvas's camera, else the main camera; else the screen centre); press and
+        // release run in those frames after Update, where Unity's event system delivers pointer events; meanwhile a UI
+        // raycast at that point finds target when it is under a canvas.
+        public static void Tap(GameObject target, Action press, Action release)
+        {
+            Canvas canvas = null;
+            for (var t = target.m_Transform; t != null && canvas == null; t = t.m_Parent)
+                canvas = t.m_GameObject.GetComponentNoGrow(typeof(Canvas)) as Canvas;
+            Camera cam = canvas != null ? canvas.worldCamera : Camera.main;
+            Vector3 p = cam != null ? cam.WorldToScreenPoint(target.transform.position) : canvas != null ? target.transform.position : new Vector3(-1f, 0f, 0f);
+            if (!(p.x >= 0f && p.x <= Screen.width && p.y >= 0f && p.y <= Screen.height)) p = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+            Input.Press(new Vector3(p.x, p.y, 0f), canvas != null ? target : null);
+            s_Input = press; Step();
+            s_Input = release; Step();
+        }
+
         // Thread-safe: an outside operation (an HTTP request) is in flight; Step first waits (at most 30 s real time)
         // until none is, so a request completes within one simulated frame.
         public static void BeginExternal() { lock (s_Lock) s_External++; }
@@ -126,6 +146,7 @@ namespace UnityEngine
             OpenedURLs.Clear();
             QuitRequested = false;
             Time.Reset();
+            Input.Reset(); s_Input = null;
             Random.InitState(0);
         }
 

@@ -121,12 +121,11 @@ public class SocialTests
             GameUser.inst.init(user);
             Helper.changeScene("gameMainMenu", true, false);
             Assert.True(EngineLoop.RunUntil(() => GameUser.inst.modelTutorial.currentStepId == "miniSocial1", 30f));
-            EngineLoop.Run(0.5f);
+            EngineLoop.Run(1f); // the NPC slides in and its words scale in (0.7 s): a tap before that is ignored
             Assert.Equal("Friends are open! Add friends and send them gifts.", TextAt("UI/Tip/ComTutorialNPC(Clone)/txtNPC"));
             Assert.Contains((int)RpcType.SaveTutorial, game.Server.ReceivedRpcTypes);
             Assert.True(GameUser.inst.modelTutorial.isStepDone(TutorialStep.Step_mini_social, true));
-            // The tap: UITutorial.Update dispatches this on a release (the stand-in's Input reports none).
-            GameEventListener.inst.dispatchEvent(GameEvent.ON_CLOSE_TUTORIAL_CLICK);
+            TestGame.Tap("UI/Tip/ComTutorialNPC(Clone)"); // UITutorial.Update reads the mouse release
             EngineLoop.Run(0.5f);
             Assert.Equal("miniSocial2", GameUser.inst.modelTutorial.currentStepId);
             Assert.NotNull(GameObject.Find("UI/Tip/ComArrow(Clone)/arrowDown"));

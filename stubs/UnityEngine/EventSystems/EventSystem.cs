@@ -1,5 +1,6 @@
 // Stands in for Unity's UnityEngine.EventSystems.EventSystem: the scene's event system. Nothing is drawn, so
-// a raycast finds no UI under the pointer; taps are delivered to objects directly with ExecuteEvents.
+// a raycast finds no UI under the pointer, except the UI object the host is tapping at its point (EngineLoop.Tap);
+// taps are delivered to objects directly with ExecuteEvents.
 using System.Collections.Generic;
 
 namespace UnityEngine.EventSystems
@@ -23,7 +24,12 @@ namespace UnityEngine.EventSystems
             set => s_Current = value;
         }
 
-        public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults) => raycastResults.Clear();
+        public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults)
+        {
+            raycastResults.Clear();
+            if (Input.Tapping && Input.UITarget != null && eventData.position == (Vector2)Input.mousePosition)
+                raycastResults.Add(new RaycastResult { gameObject = Input.UITarget });
+        }
 
         void OnEnable() => s_Current = this;
         void OnDisable() { if (s_Current == this) s_Current = null; }
