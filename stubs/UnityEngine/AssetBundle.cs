@@ -2,7 +2,7 @@
 // assets/<bundle>/<entry> in lower case; a TextAsset gives an entry's bytes, any other type a blank placeholder named after
 // the entry's file (its case kept, as an asset keeps its name). A prefab entry's text, when it has any, gives the inspector
 // values a real prefab holds, a line each: "Component.field: value" adds that game script (by its type name) to the
-// placeholder with the field set (an enum by its name); its clones keep it.
+// placeholder with the field set (an enum by its name), "Component" alone adds the script as it is; its clones keep it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -114,8 +114,10 @@ namespace UnityEngine
             foreach (var line in text.Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries))
             {
                 int colon = line.IndexOf(':'), dot = colon > 0 ? line.LastIndexOf('.', colon) : -1;
-                Type t = dot > 0 ? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(line.Substring(0, dot))).FirstOrDefault(x => x != null) : null;
-                var f = t?.GetField(line.Substring(dot + 1, colon - dot - 1).Trim());
+                string name = colon < 0 ? line : dot > 0 ? line.Substring(0, dot) : null;
+                Type t = name != null ? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name)).FirstOrDefault(x => x != null) : null;
+                if (colon < 0 && t != null && typeof(Component).IsAssignableFrom(t)) { go.GetComponent(t); continue; }
+                var f = colon < 0 ? null : t?.GetField(line.Substring(dot + 1, colon - dot - 1).Trim());
                 if (f == null) { Debug.LogError("Unknown inspector value in " + key + ": " + line); continue; }
                 string v = line.Substring(colon + 1).Trim();
                 f.SetValue(go.GetComponent(t), f.FieldType.IsEnum ? Enum.Parse(f.FieldType, v) : Convert.ChangeType(v, f.FieldType, System.Globalization.CultureInfo.InvariantCulture));

@@ -68,8 +68,9 @@ public class SocialTests
         Assert.Equal(0, GameUser.inst.modelSocial.getRecommendatedFriends().Count);
     }
 
-    // Options: the music toggle writes Session.userSettings (saved) and mutes AudioManager's music; choosing 简体中文
-    // switches LangManager and reloads the session: the main menu comes back with the Chinese texts.
+    // Settings opens on the Account panel (the player's level); Options: the music toggle writes Session.userSettings
+    // (saved) and mutes AudioManager's music; choosing 简体中文 switches LangManager and reloads the session: the main
+    // menu comes back with the Chinese texts. The panels' scripts come with their prefabs (assets/bundles/ui).
     [Fact]
     public void SettingsMuteTheMusicAndSwitchTheLanguage()
     {
@@ -79,11 +80,9 @@ public class SocialTests
             game.BootToMainMenu();
             TestGame.Tap(Menu + "settingBtn");
             EngineLoop.Run(0.2f);
+            Assert.Equal("Lv.5", TextAt("UI/Forward/UIPopupSettingPanel(Clone)/content/contentContainer/ComSettingPanelAccount(Clone)/levelTxt"));
             ClickTab("UI/Forward/UIPopupSettingPanel(Clone)/content/tabContainer", 1);
             const string Options = "UI/Forward/UIPopupSettingPanel(Clone)/content/contentContainer/ComSettingPanelOptions(Clone)/";
-            // The panel's prefab is a blank placeholder: its script, which the real prefab carries, is there once asked for.
-            GameObject.Find(Options.TrimEnd('/')).GetComponent<ComSettingPanelOptions>();
-            EngineLoop.Run(0.1f);
             TestGame.Tap(Options + "musicToggle");
             Assert.False(Session.userSettings.musicOn);
             Assert.False(UserSettings.Load().musicOn);
