@@ -45,9 +45,14 @@ namespace UnityEngine
             LoadPendingScene();
 
             s_Behaviours.RemoveAll(b => !Object.Alive(b));
+            // As Unity: a script added by a Start starts in the same frame, before any Update.
+            for (int n = -1; n != s_Behaviours.Count; )
+            {
+                n = s_Behaviours.Count;
+                foreach (var b in s_Behaviours.ToArray())
+                    if (!b.m_Started && b.m_Awoken && b.isActiveAndEnabled && Object.Alive(b)) Lifecycle.RunStart(b);
+            }
             var behaviours = s_Behaviours.ToArray();
-            foreach (var b in behaviours)
-                if (!b.m_Started && b.m_Awoken && b.isActiveAndEnabled) Lifecycle.RunStart(b);
             foreach (var b in behaviours)
             {
                 var m = Lifecycle.Of(b.GetType()).Update;
