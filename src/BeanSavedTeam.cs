@@ -23,8 +23,8 @@ public class BeanSavedTeam
 	public BeanSavedTeam(VALRARIX.BeanTeam serverTeam)
 	{
 		teamSlot = serverTeam.teamType;
-		leaderId = serverTeam.leaderId;
-		spiritId = serverTeam.spiritId;
+		_leaderId = serverTeam.leaderId;
+		_spiritId = serverTeam.spiritId;
 		// Walked backwards so RemoveAt does not skip entries; this also removes the ids from the
 		// server bean itself.
 		for (int i = serverTeam.monsters.Count - 1; i >= 0; i--)

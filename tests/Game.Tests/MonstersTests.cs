@@ -1,0 +1,118 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using VALRARIX;
+using Xunit;
+
+// Monsters and team: the main menu's Monsters button opens the `monsters` scene (GameMonsters: UINormalMonsterList
+// over UIMonsterBg); a card's options open the detail, where the player feeds a monster or equips a jewel; the team
+// cards and the list's Use/Remove change the saved team, which is sent when the player leaves.
+[Collection("Engine")]
+public class MonstersTests : IDisposable
+{
+    const string List = "UI/Normal/UINormalMonsterList(Clone)";
+    const string Detail = "UI/Normal/UIMonsterDetail(Clone)";
+    readonly TestGame _game = new TestGame();
+    public void Dispose() => _game.Dispose();
+
+    // A tap on that object (option buttons share one name, so a path can't tell them apart).
+    static void Click(GameObject go)
+    {
+        ExecuteEvents.Execute(go, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+        EngineLoop.Run(0.5f);
+    }
+
+    static void Option(int index) => Click(ComMonsterCardHandler.getInstance().buttonContainer.GetChild(index).gameObject);
+    static ComMonsterCard[] ListCards() => GameObject.Find(List + "/contents/rightBg/scrollView/content").GetComponentsInChildren<ComMonsterCard>();
+    static ComMonsterCard TeamCard(int slot) => GameObject.Find(List + "/contents/leftBg/mask/teamContainer/monsterContainer" + slot + "/container/ComMonsterCard(Clone)").GetComponent<ComMonsterCard>();
+    RpcType[] Rpcs() => _game.Server.ReceivedRpcTypes.Select(t => (RpcType)t).ToArray();
+
+    void OpenMonsters()
+    {
+        _game.BootToMainMenu();
+        TestGame.Tap(TestGame.MainScene + "/ComMainMenuButton(Clone)/monsterBtn");
+        Assert.True(EngineLoop.RunUntil(() => GameObject.Find(List) != null, 10f));
+        EngineLoop.Run(0.5f);
+    }
+
+    // The first listed monster's Info, then the detail's tab (1 info, 2 upgrade, 3 equip).
+    BeanMonster OpenDetail(int tab)
+    {
+        OpenMonsters();
+        var bean = ListCards()[0].bean;
+        Click(ListCards()[0].bgBtn.gameObject);
+        Option(0);
+        Click(GameObject.Find(Detail).GetComponentsInChildren<ComTabButton>().First(t => (int)t.data == tab).tabButton);
+        return bean;
+    }
+
+    [Fact]
+    public void MonstersButtonShowsTheTeamAndTheRestThenADetail()
+    {
+        OpenMonsters();
+
+        Assert.Equal(GameConfig.SCENE_gameMonsters, Application.loadedLevelName);
+        Assert.Null(GameObject.Find("UI/Forward/UIInfoPanel(Clone)"));
+        Assert.Equal(new[] { 1, 2, 3 }, new[] { 1, 2, 3 }.Select(s => TeamCard(s).bean.id).OrderBy(i => i));
+        Assert.True(TeamCard(1).leaderIcon.gameObject.activeSelf);
+        Assert.Equal(new[] { 4, 5, 6 }, ListCards().Select(c => c.bean.id).OrderBy(i => i));
+
+        var bean = ListCards()[0].bean;
+        Click(ListCards()[0].bgBtn.gameObject);
+        Option(0);
+        Assert.Same(bean, GameData.getInst().currentBeanMonster);
+        Assert.Equal(IconMgr.getDisplayName(bean.typeId), GameObject.Find(Detail + "/contents/leftContainer/nameLabel").GetComponent<Text>().text);
+        Assert.Equal("Lv.1 / 30", GameObject.Find(Detail + "/contents/leftContainer/baseInfoContainer/levelTxt").GetComponent<Text>().text);
+    }
+
+    [Fact]
+    public void FeedingAMonsterSpendsTheFoodAndLevelsItUp()
+    {
+        var bean = OpenDetail(2);
+        Click(GameObject.Find(Detail).GetComponentInChildren<ComMonsterDetailUpgrade>().GetComponentsInChildren<ComUpgradeSlot>()[0].handleBtn.gameObject);
+        Click(GameObject.Find("UI/Normal/UIMonsterFeed(Clone)").GetComponentInChildren<ComFeedSlot>().eatBtn);
+
+        // One apple (food 2001, 100 xp) of the 3 in stubs/GameServer/user.json: level 1 to 2.
+        Assert.Equal(2, GameUser.inst.property.getCount(2001));
+        Assert.Equal(100, bean.xp);
+        Assert.Equal(2, bean.level);
+        Assert.Equal(new[] { RpcType.ConsumeFoodItem, RpcType.LevelUpMonsterLevel }, Rpcs().SkipWhile(t => t != RpcType.ConsumeFoodItem));
+    }
+
+    [Fact]
+    public void EquippingAJewelPutsItInTheFirstSlot()
+    {
+        var bean = OpenDetail(3);
+        var jewel = GameUser.inst.modelMonster.inventoryJewelList.Single();
+        Click(GameObject.Find(Detail).GetComponentInChildren<ComJewelListItem>().equipBtn.gameObject);
+
+        Assert.Same(jewel, bean.jewelMap[1]);
+        Assert.Equal(bean.id, jewel.monsterId);
+        Assert.Empty(GameUser.inst.modelMonster.inventoryJewelList);
+        Assert.Equal(RpcType.PutJewelOnMonsterSlot, Rpcs().Last());
+    }
+
+    // Only the team the player changed is sent (the teams loaded from the server are not dirty).
+    [Fact]
+    public void ReplacingATeamMemberSavesThatTeamOnLeaving()
+    {
+        OpenMonsters();
+        int removed = TeamCard(3).bean.id;
+        Click(TeamCard(3).bgBtn.gameObject);
+        Option(1);
+        var card = ListCards().First(c => c.bean.id != removed);
+        int added = card.bean.id;
+        Click(card.bgBtn.gameObject);
+        Option(1);
+        TestGame.Tap(List + "/ComMonsterTopBar(Clone)/backBtn");
+        Assert.True(EngineLoop.RunUntil(() => GameObject.Find(TestGame.MainScene) != null, 10f));
+
+        var team = GameUser.inst.modelMonster.getSavedTeam(1);
+        Assert.Contains(added, team.monsterIdList);
+        Assert.DoesNotContain(removed, team.monsterIdList);
+        Assert.False(team.isDirty);
+        Assert.Single(Rpcs(), RpcType.SetBattleTeam);
+    }
+}
