@@ -115,4 +115,26 @@ public class MonstersTests : IDisposable
         Assert.False(team.isDirty);
         Assert.Single(Rpcs(), RpcType.SetBattleTeam);
     }
+
+    // The pre-battle panel's team tab changes the PvE team's saved team; a button press saves it (SetBattleTeamSlot).
+    [Fact]
+    public void PreBattleTeamTabSavesTheBattleTeamsSlot()
+    {
+        _game.BootToMainMenu();
+        TestGame.Tap(TestGame.MainScene + "/ComMainMenuButton(Clone)/battleBtn");
+        EngineLoop.Run(1f);
+        TestGame.Tap("UI/Normal/UINormalWorldMap(Clone)/Container/chapter1");
+        EngineLoop.Run(1f);
+        Click(ViewMgr.Get<UINormalMissionList>().GetComponentsInChildren<ComWorldMapMissionEntry>()[0].battleBtn.gameObject);
+        EngineLoop.Run(1f);
+        var pre = ViewMgr.Get<UIPopupPreBattle>();
+        Click(pre.GetComponentsInChildren<ComTabButtonTeam>().First(t => (int)t.data == 2).gameObject);
+        TestGame.Tap("UI/Forward/UIPopupPreBattle(Clone)/ComMonsterTopBar(Clone)/backBtn");
+        EngineLoop.Run(1f);
+
+        var team = GameUser.inst.modelMonster.getTeam(BeanBattleTeam.TEAM_PVE);
+        Assert.Equal(2, team.teamSlot);
+        Assert.False(team.isDirty);
+        Assert.Equal(RpcType.SetBattleTeamSlot, Rpcs().Last());
+    }
 }
