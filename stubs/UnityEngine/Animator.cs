@@ -1,5 +1,5 @@
 // Stands in for Unity's UnityEngine.Animator: keeps its parameters, layer weights and the state last played
-// on each layer (Play/CrossFade), so GetCurrentAnimatorStateInfo(layer).IsName answers; each frame, after the
+// on each layer (Play), so GetCurrentAnimatorStateInfo(layer).IsName answers; each frame, after the
 // scripts' Update, layer 0 takes the first transition of its controller (RuntimeAnimatorController) whose
 // condition holds from its current state. Nothing animates.
 using System.Collections.Generic;
@@ -9,7 +9,6 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         readonly Dictionary<string, float> m_Floats = new Dictionary<string, float>();
-        readonly Dictionary<string, int> m_Ints = new Dictionary<string, int>();
         readonly Dictionary<string, bool> m_Bools = new Dictionary<string, bool>();
         readonly HashSet<string> m_Triggers = new HashSet<string>();
         readonly Dictionary<int, string> m_States = new Dictionary<int, string>();
@@ -23,13 +22,9 @@ namespace UnityEngine
         public RuntimeAnimatorController runtimeAnimatorController { get => m_Controller; set => m_Controller = value; }
 
         public void SetFloat(string name, float value) => m_Floats[name] = value;
-        public float GetFloat(string name) => m_Floats.TryGetValue(name, out var v) ? v : 0f;
-        public void SetInteger(string name, int value) => m_Ints[name] = value;
-        public int GetInteger(string name) => m_Ints.TryGetValue(name, out var v) ? v : 0;
         public void SetBool(string name, bool value) => m_Bools[name] = value;
         public bool GetBool(string name) => m_Bools.TryGetValue(name, out var v) && v;
         public void SetTrigger(string name) => m_Triggers.Add(name);
-        public void ResetTrigger(string name) => m_Triggers.Remove(name);
 
         public void SetLayerWeight(int layerIndex, float weight) => m_LayerWeights[layerIndex] = weight;
         public float GetLayerWeight(int layerIndex) => m_LayerWeights.TryGetValue(layerIndex, out var w) ? w : layerIndex == 0 ? 1f : 0f;
@@ -37,8 +32,6 @@ namespace UnityEngine
         public void Play(string stateName) => Play(stateName, -1);
         public void Play(string stateName, int layer) => Play(stateName, layer, float.NegativeInfinity);
         public void Play(string stateName, int layer, float normalizedTime) => m_States[layer < 0 ? 0 : layer] = stateName;
-        public void CrossFade(string stateName, float transitionDuration) => Play(stateName);
-        public void CrossFade(string stateName, float transitionDuration, int layer) => Play(stateName, layer);
 
         void Update()
         {

@@ -22,7 +22,6 @@ namespace UnityEngine
         public static string version => "1.0";
         public static string dataPath => Folder("data");
         public static string persistentDataPath => Folder("persistent");
-        public static string temporaryCachePath => Folder("cache");
         public static string streamingAssetsPath => Folder("streaming");
         public static int targetFrameRate { get; set; } = -1;
         public static string loadedLevelName { get; internal set; } = "";
@@ -54,16 +53,6 @@ namespace UnityEngine
         {
             EngineLoop.OpenedURLs.Add(url);
             Console.Out.WriteLine("OpenURL: " + url);
-        }
-
-        // Runs OnApplicationQuit and sets EngineLoop.QuitRequested; the host ends the run.
-        public static void Quit()
-        {
-            if (EngineLoop.QuitRequested) return;
-            EngineLoop.QuitRequested = true;
-            foreach (var go in EngineLoop.SceneObjects())
-                foreach (var c in go.m_Components.ToArray())
-                    if (c is MonoBehaviour mb) Lifecycle.Call(mb, Lifecycle.Of(mb.GetType()).OnApplicationQuit);
         }
     }
 }

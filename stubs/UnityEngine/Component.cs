@@ -27,6 +27,5 @@ namespace UnityEngine
         public void GetComponentsInChildren<T>(bool includeInactive, List<T> result) => m_GameObject.GetComponentsInChildren(includeInactive, result);
         public T GetComponentInParent<T>() => m_GameObject.GetComponentInParent<T>();
         public Component GetComponentInParent(Type type) => m_GameObject.GetComponentInParent(type);
-        public T[] GetComponentsInParent<T>(bool includeInactive = false) => m_GameObject.GetComponentsInParent<T>(includeInactive);
     }
 }

@@ -14,7 +14,7 @@ namespace UnityEngine
         public static event Action OnUpdate;
         // The host builds the named scene's objects; called by scene loads after the old roots are gone.
         public static Action<string> SceneBuilder;
-        // What Application.OpenURL was asked to open, and whether Application.Quit was called.
+        // What Application.OpenURL was asked to open, and whether the run was asked to end.
         public static readonly List<string> OpenedURLs = new List<string>();
         public static bool QuitRequested { get; internal set; }
 

@@ -135,13 +135,6 @@ namespace UnityEngine
             }
             return null;
         }
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            var list = new List<T>();
-            for (var t = m_Transform; t != null; t = t.m_Parent)
-                if (includeInactive || t.m_GameObject.activeInHierarchy) list.AddRange(t.m_GameObject.GetComponents<T>());
-            return list.ToArray();
-        }
 
         internal IEnumerable<GameObject> SelfAndDescendants(bool includeInactive)
         {

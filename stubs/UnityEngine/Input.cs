@@ -10,7 +10,6 @@ namespace UnityEngine
 
         public static Vector3 mousePosition => s_Position;
         public static int touchCount => 0;
-        public static bool GetMouseButton(int button) => GetMouseButtonDown(button);
         public static bool GetMouseButtonDown(int button) => button == 0 && Time.frameCount == s_Down;
         public static bool GetMouseButtonUp(int button) => button == 0 && Time.frameCount == s_Down + 1;
         public static Touch GetTouch(int index) => new Touch();

@@ -11,7 +11,7 @@ namespace UnityEngine
     {
         internal sealed class Messages
         {
-            public MethodInfo Awake, OnEnable, OnDisable, Start, Update, LateUpdate, OnDestroy, OnApplicationQuit;
+            public MethodInfo Awake, OnEnable, OnDisable, Start, Update, LateUpdate, OnDestroy;
         }
 
         static readonly Dictionary<Type, Messages> s_Cache = new Dictionary<Type, Messages>();
@@ -24,7 +24,7 @@ namespace UnityEngine
                 {
                     Awake = Find(type, "Awake"), OnEnable = Find(type, "OnEnable"), OnDisable = Find(type, "OnDisable"),
                     Start = Find(type, "Start"), Update = Find(type, "Update"), LateUpdate = Find(type, "LateUpdate"),
-                    OnDestroy = Find(type, "OnDestroy"), OnApplicationQuit = Find(type, "OnApplicationQuit"),
+                    OnDestroy = Find(type, "OnDestroy"),
                 };
             return m;
         }
@@ -155,7 +155,7 @@ namespace UnityEngine
 
         static void DestroyComponentCallbacks(Behaviour b)
         {
-            if (b is MonoBehaviour mb) { Coroutine.StopWhere(r => ReferenceEquals(r.m_Owner, mb)); Invoker.Cancel(mb, null); }
+            if (b is MonoBehaviour mb) { Coroutine.StopWhere(r => ReferenceEquals(r.m_Owner, mb)); Invoker.Cancel(mb); }
             b.m_Awoken = false;
             Call(b, Of(b.GetType()).OnDestroy);
         }

@@ -17,9 +17,6 @@ namespace UnityEngine
         }
         public void StopAllCoroutines() => Coroutine.StopWhere(c => ReferenceEquals(c.m_Owner, this));
 
-        public void Invoke(string methodName, float time) => Invoker.Add(this, methodName, time, -1f);
-        public void InvokeRepeating(string methodName, float time, float repeatRate) => Invoker.Add(this, methodName, time, repeatRate);
-        public void CancelInvoke() => Invoker.Cancel(this, null);
-        public void CancelInvoke(string methodName) => Invoker.Cancel(this, methodName);
+        public void Invoke(string methodName, float time) => Invoker.Add(this, methodName, time);
     }
 }

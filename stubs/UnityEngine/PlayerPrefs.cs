@@ -25,7 +25,6 @@ namespace UnityEngine
         public static void SetString(string key, string value) { Values[key] = value; Save(); }
         public static string GetString(string key) => GetString(key, "");
         public static string GetString(string key, string defaultValue) => Values.TryGetValue(key, out var v) ? v : defaultValue;
-        public static void DeleteAll() { Values.Clear(); Save(); }
         public static void Save() => File.WriteAllText(FilePath, JsonConvert.SerializeObject(Values));
     }
 }

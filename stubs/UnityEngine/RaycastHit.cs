@@ -3,8 +3,5 @@ namespace UnityEngine
 {
     public struct RaycastHit
     {
-        public Vector3 point, normal;
-        public float distance;
-        public Transform transform => null;
     }
 }

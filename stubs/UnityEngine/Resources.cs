@@ -23,6 +23,5 @@ namespace UnityEngine
             return o;
         }
         public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation { m_Done = true };
-        public static void UnloadAsset(Object assetToUnload) { }
     }
 }

@@ -18,7 +18,6 @@ namespace UnityEngine.UI
         int m_Value;
         DropdownEvent m_OnValueChanged = new DropdownEvent();
 
-        public List<OptionData> options { get => m_Options; set => m_Options = value; }
         public DropdownEvent onValueChanged { get => m_OnValueChanged; set => m_OnValueChanged = value; }
 
         public int value
