@@ -4,6 +4,5 @@ namespace UnityEngine
     public class AudioClip : Object
     {
         public AudioClip() { }
-        public float length => 0f;
     }
 }
