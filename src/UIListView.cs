@@ -2,31 +2,19 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 
 /// <summary>
-/// A list of UIListViewCell under its container; tells its listeners about cell clicks and scrolls.
+/// A list of UIListViewCell under its container; its cells report their clicks and scrolls here.
+/// Nothing listens for them, so they go no further.
 /// </summary>
 public class UIListView : MonoBehaviour
 {
-	public delegate void CellClick(UIListView listView, UIListViewCell cell, GameObject target);
-
-	public event CellClick onCellClick;
-	public event System.Action<PointerEventData> onCellScroll;
-
 	/// <summary>
 	/// target is the button inside the cell that was clicked, null for the cell itself.
 	/// </summary>
 	public void OnCellClick(UIListViewCell cell, GameObject target)
 	{
-		if (onCellClick != null)
-		{
-			onCellClick(this, cell, target);
-		}
 	}
 
 	public void OnCellScroll(PointerEventData eventData, UIListViewCell cell)
 	{
-		if (onCellScroll != null)
-		{
-			onCellScroll(eventData);
-		}
 	}
 }
