@@ -149,7 +149,7 @@ public class EconomyTests : IDisposable
         EngineLoop.Run(0.2f);
         TestGame.Tap(Buttons + "mailBtn");
         EngineLoop.Run(0.2f);
-        Assert.Equal("Mail daily bonus", Text(Box + "mailsScroll/content/ComMailItem(Clone)/senderName"));
+        Assert.Equal("Daily bonus", Text(Box + "mailsScroll/content/ComMailItem(Clone)/senderName"));
     }
 
     // The day's first login: the server has counted today's login (day 3) and sent its reward as a mail; the main
