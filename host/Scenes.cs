@@ -102,7 +102,7 @@ namespace Host
         }
 
         // The UI root that ViewMgr finds: a Canvas with its camera and the layers views go to.
-        static void UIRoot()
+        public static GameObject UIRoot()
         {
             var root = Make("UI", null, true, false);
             var camera = Make<Camera>("Camera", root, false);
@@ -120,6 +120,7 @@ namespace Host
             Make("Fly", root, true);
             root.SetActive(true);
             EventSystemObject();
+            return root;
         }
 
         static void WithUIRoot<T>() where T : MonoBehaviour

@@ -28,6 +28,8 @@ namespace GameServer
         public string LoginErrorCode { get; set; }
         // A test's change to the user of user.json before GetCurrentUser answers it (null: as the file says).
         public Action<BeanUser> EditUser { get; set; }
+        // The server clock GetServerTime answers, in Unix ms (null: the real clock).
+        public long? TimeMs { get; set; }
         public int Port { get; }
         public string Url => "http://127.0.0.1:" + Port;
 
@@ -149,7 +151,7 @@ namespace GameServer
                 switch ((RpcType)request.rpcType)
                 {
                     case RpcType.GetServerTime:
-                        reply = new ResponseGetServerTime { time = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() };
+                        reply = new ResponseGetServerTime { time = TimeMs ?? DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() };
                         break;
                     case RpcType.GetCurrentUser:
                         var user = JsonConvert.DeserializeObject<BeanUser>(File.ReadAllText(m_UserFile));

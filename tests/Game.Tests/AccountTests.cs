@@ -115,6 +115,22 @@ public class AccountTests : IDisposable
         }
     }
 
+    // The store reports a paid purchase (only a test's call can): Biller asks the server to verify it, and the
+    // stand-in's empty answer (responseCode 0) verifies nothing, so the player is told so.
+    [Fact]
+    public void PaidPurchaseIsSentToTheServerAndAnUnverifiedOneIsReported()
+    {
+        using var game = new TestGame();
+        game.BootToMainMenu();
+        Unibiller.TestOnlyCompletePurchase("gems_100", "tx-1", "receipt-1", 0.99m, "USD");
+        Assert.True(EngineLoop.RunUntil(() => UnityEngine.Object.FindObjectOfType<GenericDialogController>() != null, 5f));
+
+        var request = Assert.Single(game.Server.ReceivedRequests, r => r.rpcType == (int)VALRARIX.RpcType.VerifyBilling);
+        var sent = ProtoBuf.Serializer.Deserialize<VALRARIX.MessageVerifyBilling>(new MemoryStream(request.data));
+        Assert.Equal(("gems_100", "tx-1", "receipt-1"), (sent.productId, sent.transactionId, sent.receipt));
+        Assert.Equal("The purchase could not be verified.", UnityEngine.Object.FindObjectOfType<GenericDialogController>().infoText.text);
+    }
+
     [Fact]
     public void AnnouncementsFromTheServerShowInThePlayersLanguage()
     {
@@ -125,7 +141,7 @@ public class AccountTests : IDisposable
         Session.userSettings.language = LangConfig.LangType.l_zhtw;
         try
         {
-            UIRoot();
+            Host.Scenes.UIRoot();
             var loader = MonoBehaviorSingleton<AnnouncementsLoader>.Instance;
             loader.CheckAndLoadAnnouncements("md5-1", "http://cdn.example/announcements.json");
             loader.ShowAnnouncementsAfterLoaded();
@@ -138,17 +154,5 @@ public class AccountTests : IDisposable
             Assert.Equal("2026-12-01", item.newsDate.text);
         }
         finally { Session.userSettings.language = language; }
-    }
-
-    // The UI root ViewMgr finds in a scene (built as the host's scenes build it).
-    internal static void UIRoot()
-    {
-        var root = new GameObject("UI", typeof(RectTransform));
-        root.AddComponent<Canvas>().worldCamera = new GameObject("Camera").AddComponent<Camera>();
-        foreach (var path in new[] { "Normal", "Forward", "Forward/Mask", "Loading", "Block", "Block/Mask", "Tip", "Fly" })
-        {
-            var go = new GameObject(path.Substring(path.LastIndexOf('/') + 1), typeof(RectTransform));
-            go.transform.SetParent(root.transform.Find(path.Substring(0, Math.Max(0, path.LastIndexOf('/')))), false);
-        }
     }
 }

@@ -68,7 +68,7 @@ public class BattleEntryTests
     {
         using var game = OnTheChallengeMap(6100); // level 12 opens the daily dungeon
         Tap(Challenge + "map3");
-        // The server's weekday picks the dungeon, its first difficulty is preselected.
+        // The server's weekday (TestGame's Wednesday) picks the dungeon, its first difficulty is preselected.
         var today = GamePropertyPool.inst.beanData.configDungeonList[UtilDateTime.dayWeek(RpcProxy.inst.getServerDate()) - 1];
         Assert.Equal(LangManager.inst.getText("DUNGEON_NAME_" + today.id + "_1"),
             GameObject.Find("UI/Normal/UINormalDungeon(Clone)/content/rightContainer/dungeonNameTxt").GetComponent<Text>().text);

@@ -1,6 +1,4 @@
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -18,19 +16,11 @@ public class BattleTests : System.IDisposable
 {
 	class Runner : MonoBehaviour { }
 
-	readonly GameServer.StandInServer _server;
+	readonly TestGame _game = new TestGame();
+	GameServer.StandInServer _server => _game.Server;
 
 	public BattleTests()
 	{
-		EngineLoop.Reset();
-		var probe = new TcpListener(IPAddress.Loopback, 0);
-		probe.Start();
-		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-		probe.Stop();
-		_server = new GameServer.StandInServer(port);
-		_server.Start();
-		System.Environment.SetEnvironmentVariable("GAME_SERVER_URL", _server.Url);
-
 		if (!ResManager.instance.isLoadDone)
 		{
 			var runner = new GameObject("runner").AddComponent<Runner>();
@@ -44,15 +34,14 @@ public class BattleTests : System.IDisposable
 		GameUser.inst.reset();
 		GameUser.inst.init(JsonConvert.DeserializeObject<BeanUser>(File.ReadAllText(userFile)));
 		RpcProxy.inst.initServer("session-1", _server.Url + GameServer.StandInServer.RpcPath);
+		RpcProxy.inst.initServerTime(TestGame.ServerTimeMs);
 		Host.Scenes.Install();
 	}
 
 	public void Dispose()
 	{
-		EngineLoop.Reset();
+		_game.Dispose();
 		Session.credentials.Reset();
-		System.Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
-		_server.Stop();
 	}
 
 	static void Load(string scene)

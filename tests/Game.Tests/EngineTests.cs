@@ -7,26 +7,11 @@ using Xunit;
 [Collection("Engine")]
 public class EngineTests
 {
-    // The UI root as the scenes hold it (Host.Scenes): a Canvas with the layers ViewMgr looks up.
-    internal static GameObject UIRoot()
-    {
-        var ui = new GameObject("UI", typeof(RectTransform));
-        ui.AddComponent<Canvas>();
-        foreach (var path in new[] { "Normal", "Forward", "Forward/Mask", "Loading", "Loading/icon", "Block", "Block/Mask", "Tip", "Fly" })
-        {
-            int slash = path.LastIndexOf('/');
-            var layer = new GameObject(path.Substring(slash + 1), typeof(RectTransform));
-            layer.transform.SetParent(slash < 0 ? ui.transform : ui.transform.Find(path.Substring(0, slash)), false);
-            layer.SetActive(!path.EndsWith("Mask") && path != "Loading");
-        }
-        return ui;
-    }
-
     [Fact]
     public void ViewMgrFindsTheLayersOfEachNewUIRoot()
     {
         EngineLoop.Reset();
-        var first = UIRoot();
+        var first = Host.Scenes.UIRoot();
         Assert.Same(first, ViewMgr.root);
         Assert.Same(first.transform.Find("Tip").gameObject, ViewMgr.mTagTip);
         Assert.NotNull(first.transform.Find("Fly").GetComponent<ComFlyLayer>());
@@ -34,7 +19,7 @@ public class EngineTests
 
         Object.Destroy(first);
         EngineLoop.Step();
-        var second = UIRoot();
+        var second = Host.Scenes.UIRoot();
         Assert.Same(second, ViewMgr.root);
         Assert.Same(second.transform.Find("Fly").gameObject, ViewMgr.mTagFlyLayer);
         // The old root's views are forgotten: the panel is built again under the new root.
@@ -63,7 +48,7 @@ public class EngineTests
     public void EventTriggerListenerGetsATapUnlessLoadingIsShown()
     {
         EngineLoop.Reset();
-        Assert.Same(UIRoot(), ViewMgr.root);
+        Assert.Same(Host.Scenes.UIRoot(), ViewMgr.root);
         var button = new GameObject("button");
         GameObject tapped = null;
         EventTriggerListener.Get(button).onClick = go => tapped = go;

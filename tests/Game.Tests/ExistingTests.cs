@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs whose result rests on a mend of the "existing" helper: getTierColor's default alpha (the monster screens'
-// name colours) and BUFF_TYPE.DD_CHANGE_DIR = DOT (a skill's damage over time).
+// The rank-up screen colours a monster's name and tier in its tier colour (getTierColor with its default alpha),
+// and a skill's "dot" status gives the damage over time buff (BUFF_TYPE.DD_CHANGE_DIR is DOT).
 [Collection("Engine")]
 public class ExistingTests
 {

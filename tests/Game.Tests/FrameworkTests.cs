@@ -11,7 +11,7 @@ public class FrameworkTests
     public void OpenBuildsAPlaceholderViewUnderItsLayerWithItsWidgets()
     {
         EngineLoop.Reset();
-        var ui = EngineTests.UIRoot();
+        var ui = Host.Scenes.UIRoot();
         var panel = ViewMgr.Open<UIConfirmPanel>(null, false);
 
         Assert.Same(ui.transform.Find("Forward"), panel.transform.parent);
@@ -26,7 +26,7 @@ public class FrameworkTests
     public void ConfirmTapRunsTheCallbackAndClosesThePanelAndItsMask()
     {
         EngineLoop.Reset();
-        var ui = EngineTests.UIRoot();
+        var ui = Host.Scenes.UIRoot();
         bool confirmed = false;
         ViewMgr.Open<UIConfirmPanel>(null, false).setHandler("Buy?", "Costs 5 gems", "OK", () => confirmed = true);
 
@@ -42,7 +42,7 @@ public class FrameworkTests
     public void ClosedPoolableViewComesBackFromThePool()
     {
         EngineLoop.Reset();
-        var ui = EngineTests.UIRoot();
+        var ui = Host.Scenes.UIRoot();
         var first = ViewMgr.Open<UIMailBox>(null, false).gameObject;
         ViewMgr.Close<UIMailBox>(null, false);
         Assert.False(first.activeSelf);

@@ -67,7 +67,7 @@ public class LibraryTests
     public void PanelOpenEffectScalesInThenCallsBack()
     {
         EngineLoop.Reset();
-        EngineTests.UIRoot();
+        Host.Scenes.UIRoot();
         bool opened = false;
         var panel = ViewMgr.Open<UIConfirmPanel>(() => opened = true);
         EngineLoop.Run(0.15f);

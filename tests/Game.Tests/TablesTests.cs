@@ -1,8 +1,4 @@
 using System;
-using System.Net;
-using System.Net.Sockets;
-using GameServer;
-using UnityEngine;
 using Xunit;
 
 // The shipped tables and texts, as the game reads them from the data and lang bundles at boot (gameSwitch, through
@@ -10,30 +6,11 @@ using Xunit;
 [Collection("Engine")]
 public class TablesTests : IDisposable
 {
-    readonly StandInServer _server;
+    readonly TestGame _game = new TestGame();
 
-    public TablesTests()
-    {
-        EngineLoop.Reset();
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        _server = new StandInServer(port);
-        _server.Start();
-        Environment.SetEnvironmentVariable("GAME_SERVER_URL", _server.Url);
-        Session.credentials.Reset();
-        GameUser.inst.reset();
-        Host.Scenes.LoadFirst();
-        Assert.True(EngineLoop.RunUntil(() => GameObject.Find("UI/Normal/UILogIn(Clone)") != null, 30f));
-    }
+    public TablesTests() => _game.BootToLogIn();
 
-    public void Dispose()
-    {
-        EngineLoop.Reset();
-        Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
-        _server.Stop();
-    }
+    public void Dispose() => _game.Dispose();
 
     [Fact]
     public void MonsterConfigHasTheAttackItsAttributesGive()

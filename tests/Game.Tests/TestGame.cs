@@ -6,11 +6,13 @@ using UnityEngine;
 using Xunit;
 
 // The game as the README starts it: the server stand-in on a free loopback port, GAME_SERVER_URL pointed at it,
-// the host's scenes from gameSwitch, all on the engine's simulated clock. Dispose puts the engine back.
+// the host's scenes from gameSwitch, all on the engine's simulated clock and the server's fixed one (ServerTimeMs).
+// Dispose puts the engine back.
 public sealed class TestGame : IDisposable
 {
     public const string ConfirmButton = "UI/Normal/UILogIn(Clone)/bg/content/btnConfirm";
     public const string MainScene = "UI/Normal/UIMainScene(Clone)";
+    public const long ServerTimeMs = 1767787200000; // Wednesday 7 January 2026, 12:00 UTC
     public readonly StandInServer Server;
 
     public TestGame()
@@ -20,7 +22,7 @@ public sealed class TestGame : IDisposable
         probe.Start();
         int port = ((IPEndPoint)probe.LocalEndpoint).Port;
         probe.Stop();
-        Server = new StandInServer(port);
+        Server = new StandInServer(port) { TimeMs = ServerTimeMs };
         Server.Start();
         Environment.SetEnvironmentVariable("GAME_SERVER_URL", Server.Url);
         // A fresh player: nothing saved on the device, no user loaded.
