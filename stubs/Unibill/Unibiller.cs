@@ -1,5 +1,6 @@
 // Stand-in for Unibill's Unibiller (the store billing service). Billing is not rebuilt: no product is
-// listed as bought and every purchase ends failed (unpaid).
+// listed as bought and every purchase ends failed (unpaid). Only a test's own call to
+// TestOnlyCompletePurchase makes a purchase succeed; no game or host path calls it.
 using System;
 using Unibill;
 
@@ -53,6 +54,13 @@ public static class Unibiller
     public static IAppleExtensions getAppleExtensions()
     {
         return _apple;
+    }
+
+    /// <summary>Tests only: the store reports a paid purchase of productId.</summary>
+    public static void TestOnlyCompletePurchase(string productId, string transactionId, string receipt, decimal price, string currency)
+    {
+        var item = new PurchasableItem(productId) { priceInLocalCurrency = price, isoCurrencySymbol = currency };
+        if (onPurchaseCompleteEvent != null) onPurchaseCompleteEvent(new PurchaseEvent(item, transactionId, receipt));
     }
 
     private class AppleExtensions : IAppleExtensions

@@ -51,6 +51,7 @@ namespace UnityEngine
             if (go != null) go.transform.root.gameObject.m_KeepOnLoad = true;
         }
 
+        public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
         public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
         public static Object[] FindObjectsOfType(Type type)
         {
