@@ -20,7 +20,7 @@ namespace Host
             EngineLoop.Run(2f);
             Console.WriteLine("Scene " + Application.loadedLevelName + ". " + Help);
             string line, scene = Application.loadedLevelName;
-            while (!EngineLoop.QuitRequested && (line = Console.ReadLine()) != null)
+            while ((line = Console.ReadLine()) != null)
             {
                 var parts = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
                 if (parts.Length == 0) continue;

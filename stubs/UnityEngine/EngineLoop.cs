@@ -14,9 +14,8 @@ namespace UnityEngine
         public static event Action OnUpdate;
         // The host builds the named scene's objects; called by scene loads after the old roots are gone.
         public static Action<string> SceneBuilder;
-        // What Application.OpenURL was asked to open, and whether the run was asked to end.
+        // What Application.OpenURL was asked to open.
         public static readonly List<string> OpenedURLs = new List<string>();
-        public static bool QuitRequested { get; internal set; }
 
         internal static readonly List<Transform> RootList = new List<Transform>();
         static readonly List<Behaviour> s_Behaviours = new List<Behaviour>();
@@ -149,7 +148,6 @@ namespace UnityEngine
             s_PendingScene = null; s_PendingOp = null;
             Application.loadedLevelName = "";
             OpenedURLs.Clear();
-            QuitRequested = false;
             Time.Reset();
             Input.Reset(); s_Input = null;
             Random.InitState(0);
