@@ -22,11 +22,9 @@ public class RpcProxy
 
 	private RpcProxy()
 	{
-		_serverTimeMS = (long)(DateTime.UtcNow - UNIX_EPOCH).TotalMilliseconds;
+		_serverTimeMS = UtilDateTime.time(DateTime.UtcNow);
 		_syncRealtime = Time.realtimeSinceStartup;
 	}
-
-	private static readonly DateTime UNIX_EPOCH = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
 	/// <summary>
 	/// A new session: commands still waiting in an older queue are dropped.
@@ -90,7 +88,7 @@ public class RpcProxy
 
 	public DateTime getServerDate()
 	{
-		return UNIX_EPOCH.AddMilliseconds(getServerTimeMS());
+		return UtilDateTime.ConvertFromUnixTimestamp(getServerTimeMS());
 	}
 
 	/// <summary>
