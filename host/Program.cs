@@ -10,7 +10,7 @@ namespace Host
 {
     public static class Program
     {
-        const string Help = "commands: tap <path> | wait <seconds> | show | quit";
+        const string Help = "commands: tap <path> | wait <seconds> | show | pause | resume | quit";
 
         public static int Main(string[] args)
         {
@@ -29,6 +29,8 @@ namespace Host
                 {
                     case "quit": return 0;
                     case "show": Console.Write(Show()); break;
+                    case "pause": EngineLoop.ApplicationPause(true); break;
+                    case "resume": EngineLoop.ApplicationPause(false); EngineLoop.Run(1f); break;
                     case "wait":
                         if (float.TryParse(arg, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out float s)) EngineLoop.Run(s);
                         else Console.WriteLine("wait <seconds>");

@@ -118,6 +118,15 @@ namespace UnityEngine
             s_Input = release; Step();
         }
 
+        // The app goes to the background (true) or comes back (false): OnApplicationPause(bool) on every active script.
+        public static void ApplicationPause(bool paused)
+        {
+            s_Behaviours.RemoveAll(b => !Object.Alive(b));
+            foreach (var b in s_Behaviours.ToArray())
+                if (b.isActiveAndEnabled && Object.Alive(b))
+                    Lifecycle.Call(b, Lifecycle.Find(b.GetType(), "OnApplicationPause", typeof(bool)), paused);
+        }
+
         // Thread-safe: an outside operation (an HTTP request) is in flight; Step first waits (at most 30 s real time)
         // until none is, so a request completes within one simulated frame.
         public static void BeginExternal() { lock (s_Lock) s_External++; }

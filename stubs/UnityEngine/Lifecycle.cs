@@ -29,11 +29,11 @@ namespace UnityEngine
             return m;
         }
 
-        internal static MethodInfo Find(Type type, string name)
+        internal static MethodInfo Find(Type type, string name, params Type[] parameters)
         {
             for (var t = type; t != null && t != typeof(Object); t = t.BaseType)
             {
-                var m = t.GetMethod(name, Flags, null, Type.EmptyTypes, null);
+                var m = t.GetMethod(name, Flags, null, parameters, null);
                 if (m != null) return m;
             }
             return null;
