@@ -6,9 +6,9 @@ namespace PB
 	[global::ProtoBuf.ProtoContract(Name=@"JewelType")]
 	public enum JewelType
 	{
-		[global::ProtoBuf.ProtoEnum(Name=@"ATTACK", Value=1)]
-		ATTACK = 1,
-		[global::ProtoBuf.ProtoEnum(Name=@"DEFENSE", Value=2)]
-		DEFENSE = 2
+		[global::ProtoBuf.ProtoEnum(Name=@"ATTACK", Value=0)]
+		ATTACK = 0,
+		[global::ProtoBuf.ProtoEnum(Name=@"DEFENSE", Value=1)]
+		DEFENSE = 1
 	}
 }

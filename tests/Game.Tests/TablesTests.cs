@@ -18,7 +18,7 @@ public class TablesTests : IDisposable
         var beanData = GamePropertyPool.inst.beanData;
         ConfigMonster monster = beanData.configMonsterMap[3002];
         Assert.Equal(1, monster.tier);
-        Assert.Equal("fighter", monster.monsterType);
+        Assert.Equal("Fire", monster.monsterType);
         // Attack 40 at level 1 and 200 at level 40; a 3-star monster gets +40%.
         Assert.Equal(40, beanData.getMonsterDynamicProperty(monster.id, 1, monster.tier, 0).attack);
         Assert.Equal(280, beanData.getMonsterDynamicProperty(monster.id, 40, 3, 0).attack);
