@@ -57,7 +57,7 @@ public class MonstersTests : IDisposable
         Assert.Null(GameObject.Find("UI/Forward/UIInfoPanel(Clone)"));
         Assert.Equal(new[] { 1, 2, 3 }, new[] { 1, 2, 3 }.Select(s => TeamCard(s).bean.id).OrderBy(i => i));
         Assert.True(TeamCard(1).leaderIcon.gameObject.activeSelf);
-        Assert.Equal(new[] { 4, 5, 6 }, ListCards().Select(c => c.bean.id).OrderBy(i => i));
+        Assert.Equal(new[] { 4, 5, 6, 7, 8, 9, 10 }, ListCards().Select(c => c.bean.id).OrderBy(i => i));
 
         var bean = ListCards()[0].bean;
         Click(ListCards()[0].bgBtn.gameObject);
