@@ -22,6 +22,11 @@ public class UI : MonoBehaviour
 		ViewMgr.Open<UINormalBattleCenter>();
 		ViewMgr.Open<UINormalHurtText>();
 		ViewMgr.Open<UINormalBlockBottom>();
+
+		if (GameUser.inst.modelTutorial.isOn)
+		{
+			ViewMgr.Open<UITutorial>();
+		}
 	}
 
 	public void onGameWin()
