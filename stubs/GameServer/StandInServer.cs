@@ -1,6 +1,9 @@
 // Stands in for the game's server and CDN on 127.0.0.1 only: the CDN's version file and bundles (zips of
-// assets/bundles/<bundle>/), the login form's JSON answer, and the RPC batches (GetServerTime, GetCurrentUser,
-// empty data for every other type). Anything else (analytics, announcements) gets 200 and an empty body.
+// assets/bundles/<bundle>/), the login form's JSON answer, and the RPC batches: GetServerTime, GetCurrentUser
+// (user.json), the battles' drops (StartBattle, StartTowerBattle, StartExpeditionBattle, EndDungeonBattle: the rows
+// of the shipped tables, assets/bundles/data/GamePropertyData.json, read as the game reads them), empty data for
+// every other type. Where the game's server picks at random, the stand-in takes the table's rows in order.
+// Anything else (analytics, announcements) gets 200 and an empty body.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -8,8 +11,10 @@ using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
+using PB;
 using VALRARIX;
 
 namespace GameServer
@@ -22,6 +27,8 @@ namespace GameServer
         readonly HttpListener m_Listener = new HttpListener();
         readonly string m_Bundles;
         readonly string m_UserFile;
+        readonly GamePropertyData m_Tables;
+        int m_NextId = 1000; // the ids of the monsters and jewels the answers give, past user.json's
         readonly List<RpcRequest> m_Requests = new List<RpcRequest>();
 
         // The gs_error_code the login answers (null: "0", success), e.g. "2" for a banned user.
@@ -39,6 +46,7 @@ namespace GameServer
             repoRoot = repoRoot ?? FindRepoRoot();
             m_Bundles = Path.Combine(repoRoot, "assets", "bundles");
             m_UserFile = Path.Combine(repoRoot, "stubs", "GameServer", "user.json");
+            m_Tables = JsonConvert.DeserializeObject<GamePropertyData>(File.ReadAllText(Path.Combine(m_Bundles, "data", "GamePropertyData.json")));
             m_Listener.Prefixes.Add(Url + "/");
         }
 
@@ -147,18 +155,7 @@ namespace GameServer
             foreach (var request in batch.requestList)
             {
                 lock (m_Requests) m_Requests.Add(request);
-                object reply = null;
-                switch ((RpcType)request.rpcType)
-                {
-                    case RpcType.GetServerTime:
-                        reply = new ResponseGetServerTime { time = TimeMs ?? DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() };
-                        break;
-                    case RpcType.GetCurrentUser:
-                        var user = JsonConvert.DeserializeObject<BeanUser>(File.ReadAllText(m_UserFile));
-                        EditUser?.Invoke(user);
-                        reply = new ResponseGetCurrentUser { user = user };
-                        break;
-                }
+                object reply = Reply(request);
                 var bytes = new MemoryStream();
                 if (reply != null) ProtoBuf.Serializer.NonGeneric.Serialize(bytes, reply);
                 answer.responseList.Add(new RpcResponse { errorCode = 0, data = bytes.ToArray() });
@@ -166,6 +163,95 @@ namespace GameServer
             var output = new MemoryStream();
             ProtoBuf.Serializer.Serialize(output, answer);
             return output.ToArray();
+        }
+
+        // What the game reads from the answer to one request (null: nothing).
+        object Reply(RpcRequest request)
+        {
+            switch ((RpcType)request.rpcType)
+            {
+                case RpcType.GetServerTime:
+                    return new ResponseGetServerTime { time = TimeMs ?? DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() };
+                case RpcType.GetCurrentUser:
+                    var user = JsonConvert.DeserializeObject<BeanUser>(File.ReadAllText(m_UserFile));
+                    EditUser?.Invoke(user);
+                    return new ResponseGetCurrentUser { user = user };
+                case RpcType.StartBattle:
+                {
+                    // The mission's drops at the battle's difficulty, always one BeanReward (the tutorial reads it).
+                    var m = Read<MessageStartBattle>(request);
+                    var difficulties = m_Tables.propertyMapList.FirstOrDefault(map => map.mapID == m.mapId)?.propertyMapMissionList
+                        .FirstOrDefault(mission => mission.missionID == m.missionId)?.propertyMapDifficultList;
+                    var rows = difficulties != null && m.difficulty >= 1 && m.difficulty <= difficulties.Count
+                        ? difficulties[m.difficulty - 1].propertyMissionRandomRewardList : null;
+                    var answer = new ResponseReward();
+                    answer.rewards.Add(Reward(Rows(rows)));
+                    return answer;
+                }
+                case RpcType.StartTowerBattle:
+                {
+                    // The floor's first-clear reward, or its repeat reward on a repeat.
+                    var m = Read<MessageStartTowerBattle>(request);
+                    var level = m_Tables.propertyTowerList.FirstOrDefault(t => t.id == m.id)?.propertyTowerLevelList.FirstOrDefault(l => l.level == m.level);
+                    var answer = new ResponseReward();
+                    if (level != null) answer.rewards.Add(Reward((m.repeat ? level.propertyRepeatRewardList : level.propertyFirstRewardList).Select(r => (r.id, r.count))));
+                    return answer;
+                }
+                case RpcType.StartExpeditionBattle:
+                {
+                    var m = Read<MessageIntTwoId>(request);
+                    var levels = m_Tables.propertyExpeditionList.FirstOrDefault(e => e.id == m.id1)?.propertyExpeditionLevelList;
+                    return Battle(levels != null && m.id2 >= 1 && m.id2 <= levels.Count ? levels[m.id2 - 1].propertyRandomRewardList : null);
+                }
+                case RpcType.EndDungeonBattle:
+                {
+                    // A won dungeon level gives its drops.
+                    var m = Read<MessageEndDungeonBattle>(request);
+                    var level = m_Tables.propertyDungeonList.FirstOrDefault(d => d.id == m.id)?.propertyDungeonLevelList.FirstOrDefault(l => l.Level == m.level);
+                    return Battle(m.win ? level?.propertyRandomRewardList : null);
+                }
+            }
+            return null;
+        }
+
+        static T Read<T>(RpcRequest request) => ProtoBuf.Serializer.Deserialize<T>(new MemoryStream(request.data ?? new byte[0]));
+
+        // The rows a drop list names (those with a chance).
+        static IEnumerable<(int, int)> Rows(List<PropertyItemRateBean> rows) =>
+            (rows ?? new List<PropertyItemRateBean>()).Where(r => r.rate > 0).Select(r => (r.id, r.count));
+
+        ResponseStartBattle Battle(List<PropertyItemRateBean> rows)
+        {
+            var reward = Reward(Rows(rows));
+            var answer = new ResponseStartBattle();
+            answer.rewards.AddRange(reward.rewards);
+            answer.monsterReward.AddRange(reward.monsterReward);
+            answer.jewelRewards.AddRange(reward.jewelRewards);
+            return answer;
+        }
+
+        // Table rows (id, count) as one BeanReward: a monster row is one new monster of that star (a drop row's count
+        // is the monster's star, as ConfigMission.initInfo reads it), a jewel row that many new jewels, a drop box
+        // that many of its rows in order, anything else an item.
+        BeanReward Reward(IEnumerable<(int id, int count)> rows)
+        {
+            var reward = new BeanReward();
+            foreach (var (id, count) in rows) Add(reward, id, count);
+            return reward;
+        }
+
+        void Add(BeanReward reward, int id, int count)
+        {
+            if (IDToType.isMonster(id))
+                reward.monsterReward.Add(new BeanMonsterReward { id = Interlocked.Increment(ref m_NextId), typeId = id, star = count });
+            else if (IDToType.isJewel(id))
+                for (int i = 0; i < count; i++) reward.jewelRewards.Add(new VALRARIX.BeanJewel { id = Interlocked.Increment(ref m_NextId), typeId = id });
+            else if (IDToType.isDropBoxNormal(id))
+            {
+                var box = m_Tables.propertyDropBoxNormalList.First(b => b.boxId == id).propertyRewardList;
+                for (int i = 0; i < count; i++) Add(reward, box[i % box.Count].id, box[i % box.Count].count);
+            }
+            else reward.rewards.Add(new BeanItem { id = id, number = count });
         }
     }
 }
