@@ -4,6 +4,7 @@ using UnityEngine.UI;
 
 using DG.Tweening;
 using System;
+using System.Linq;
 
 /// <summary>
 /// Drives the bottom block strip in battle. Blocks are pooled between freeList and showList, and
@@ -377,12 +378,12 @@ public class UINormalBlockBottom : BaseUINormalBlockBottomView
         _dropList.Add(2);
 
 
-        _dropList.Sort(shuffling);
+        _dropList = _dropList.OrderBy(shuffling).ToList();
     }
 
-    int shuffling(int a, int b)
+    float shuffling(int a)
     {
-        return UnityEngine.Random.Range(-1, 1);
+        return UnityEngine.Random.value;
     }
 
     // 更新界面上的连线状态
