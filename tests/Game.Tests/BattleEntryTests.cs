@@ -125,17 +125,36 @@ public class BattleEntryTests
     public void ArenaBattleTakesATicketAndAsksTheServerForAnOpponent()
     {
         using var game = new TestGame();
-        game.BootToMainMenu();
-        for (int mission = 2; mission <= 8; mission++) GameUser.inst.modelCampaign.endBattle(1, mission, 1, 3); // stage 1-8 opens the arena
+        game.BootToMainMenu(); // user.json's progress (stage 1-8 cleared) opens the arena
         Tap(Menu + "pvpBtn");
         Tap(Challenge + "map1");
         int tickets = GameUser.inst.property.getCount((int)ItemID.PVP_TICKET);
         Tap("UI/Normal/UINormalPVP(Clone)/rightContainer/battleBtn");
 
-        // The opponent comes in the answer (ResponseNewStartPvpBattle.opponent), which the server stand-in leaves
-        // empty: the battle can't load here, so this stops at the command.
+        // The opponent comes in the answer (ResponseNewStartPvpBattle.opponent); the battle is the next test's.
         TestGame.Tap(StartBattle);
         Assert.True(EngineLoop.RunUntil(() => game.Server.ReceivedRpcTypes.Contains((int)RpcType.NewStartPvpBattle), 5f));
         Assert.Equal(tickets - 1, GameUser.inst.property.getCount((int)ItemID.PVP_TICKET));
+    }
+
+    // The arena's battle against the first other player of stubs/GameServer/players.json (Friend, score 950): the teams
+    // fight it out on the engine's clock, EndPvpBattle names the opponent and the win, and the result screen shows the
+    // new score: user.json's 900 and the 18 points a win over 950 is worth.
+    [Fact]
+    public void ArenaBattleIsFoughtToEndPvpBattleAndShowsTheNewScore()
+    {
+        using var game = new TestGame();
+        game.BootToMainMenu();
+        Tap(Menu + "pvpBtn");
+        Tap(Challenge + "map1");
+        Tap("UI/Normal/UINormalPVP(Clone)/rightContainer/battleBtn");
+        TestGame.Tap(StartBattle);
+        Assert.True(EngineLoop.RunUntil(() => game.Server.ReceivedRpcTypes.Contains((int)RpcType.EndPvpBattle), 150f));
+        Assert.Equal("Friend", GameData.getInst().battleStatus.pvpOpponent.playerName);
+        var end = ProtoBuf.Serializer.Deserialize<MessageEndPvpBattle>(new MemoryStream(game.Server.ReceivedRequests.Single(r => r.rpcType == (int)RpcType.EndPvpBattle).data));
+        Assert.Equal(("2", true), (end.opponentId, end.win));
+        Assert.True(EngineLoop.RunUntil(() => GameObject.Find("UI/Normal/UIBattleResultPVP(Clone)/scoreTxt") != null, 10f));
+        Assert.Equal("918", GameObject.Find("UI/Normal/UIBattleResultPVP(Clone)/scoreTxt").GetComponent<Text>().text);
+        Assert.Equal(918, GameUser.inst.modelLeaderBoard.score);
     }
 }

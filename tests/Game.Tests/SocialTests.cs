@@ -45,7 +45,8 @@ public class SocialTests
     }
 
     // Friends opens on the Facebook tab (not signed in: its login panel); the in-game tab lists user.json's friend,
-    // "send to all" sends ActionOnFriends once a gift interval; the search tab asks for recommendations (SearchOrRecommendFriends).
+    // "send to all" sends ActionOnFriends once a gift interval and gets the social table's honor; the search tab asks for
+    // recommendations (SearchOrRecommendFriends): the players of stubs/GameServer/players.json but the friend.
     [Fact]
     public void FriendsSendAGiftAndAskForRecommendations()
     {
@@ -63,9 +64,10 @@ public class SocialTests
         TestGame.Tap(Panels + "ComSocialInGame/sendAllButton"); // within the gift interval: nothing goes out
         EngineLoop.Run(0.2f);
         Assert.Single(game.Server.ReceivedRpcTypes, (int)RpcType.ActionOnFriends);
+        Assert.Equal(1, GameUser.inst.property.getCount((int)ItemID.HONOR));
         ClickTab("UI/Normal/UINormalSocial(Clone)/contents/tabContainer", 3);
         Assert.Contains((int)RpcType.SearchOrRecommendFriends, game.Server.ReceivedRpcTypes);
-        Assert.Equal(0, GameUser.inst.modelSocial.getRecommendatedFriends().Count);
+        Assert.Equal(new[] { "Rival", "Newcomer" }, GameUser.inst.modelSocial.getRecommendatedFriends().Select(f => f.friendInfo.userSnapshot.userName));
     }
 
     // Settings opens on the Account panel (the player's level); Options: the music toggle writes Session.userSettings
@@ -141,5 +143,46 @@ public class SocialTests
         for (var d = new System.IO.DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
             if (System.IO.File.Exists(System.IO.Path.Combine(d.FullName, relative))) return System.IO.Path.Combine(d.FullName, relative);
         throw new System.IO.FileNotFoundException(relative);
+    }
+
+    // The arena lists the leaderboard (LoadLeaderBoard: stubs/GameServer/players.json and the player, highest score
+    // first) and the player's rank (GetUserRank); the top row's Visit asks for that player (GetUserInfo) and opens its
+    // monsters with its team on the cards.
+    [Fact]
+    public void ArenaLeaderboardRanksThePlayersAndVisitsOne()
+    {
+        using var game = new TestGame();
+        game.BootToMainMenu();
+        TestGame.Tap(Menu + "pvpBtn");
+        EngineLoop.Run(1f);
+        TestGame.Tap("UI/Normal/UINormalInstanceMap(Clone)/Container/layout/map1");
+        EngineLoop.Run(1f);
+        const string Pvp = "UI/Normal/UINormalPVP(Clone)/";
+        Assert.Equal("3", TextAt(Pvp + "leftContainer/rankValueTxt"));
+        var rows = GameObject.Find(Pvp + "rightContainer/listMask/listContainer").GetComponentsInChildren<ComLeaderboardListItem>();
+        Assert.Equal(new[] { "Rival", "Friend", "Player", "Newcomer" }, rows.Select(r => r.nameTxt.text));
+        TestGame.Tap(Pvp + "rightContainer/listMask/listContainer/ComLeaderboardListItem(Clone)/visitBtn");
+        EngineLoop.Run(0.5f);
+        const string List = "UI/Normal/UINormalMonsterList(Clone)/";
+        Assert.Equal("Rival", TextAt(List + "ComMonsterTopBar(Clone)/ComTopResource(Clone)/visitName"));
+        var team = GameObject.Find(List + "contents/leftBg/mask/teamContainer").GetComponentsInChildren<ComMonsterCard>();
+        Assert.Equal(new[] { 3006, 3024, 3331 }, team.Select(c => c.bean.typeId).OrderBy(t => t));
+    }
+
+    // The search tab: a typed name (the input's end of edit) asks the server (SearchOrRecommendFriends), which finds
+    // the players whose name holds it.
+    [Fact]
+    public void FriendSearchListsThePlayersWhoseNameHoldsTheText()
+    {
+        using var game = new TestGame();
+        game.BootToMainMenu();
+        TestGame.Tap(Menu + "socialBtn");
+        EngineLoop.Run(0.2f);
+        ClickTab("UI/Normal/UINormalSocial(Clone)/contents/tabContainer", 3);
+        var search = ViewMgr.Get<UINormalSocial>().GetComponentInChildren<ComSocialSearchPanel>();
+        search.searchInput.text = "riv";
+        search.searchInput.onEndEdit.Invoke("riv");
+        EngineLoop.Run(0.5f);
+        Assert.Equal(new[] { "Rival" }, search.searchResultScrollView.GetComponentsInChildren<ComFriendItem>().Select(f => f.nameText.text));
     }
 }
