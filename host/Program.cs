@@ -1,5 +1,6 @@
 // The start: loads gameSwitch, steps frames on the engine's simulated clock, and takes the user's commands.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using UnityEngine;
@@ -10,7 +11,7 @@ namespace Host
 {
     public static class Program
     {
-        const string Help = "commands: tap <path> | wait <seconds> | show | pause | resume | quit";
+        const string Help = "commands: tap <path> | type <path> <text> | wait <seconds> | show | pause | resume | quit";
 
         public static int Main(string[] args)
         {
@@ -39,6 +40,11 @@ namespace Host
                         if (Tap(arg)) EngineLoop.Run(1f);
                         else Console.WriteLine("no active object at " + arg);
                         break;
+                    case "type":
+                        int space = arg.IndexOf(' ');
+                        if (space > 0 && Type(arg.Substring(0, space), arg.Substring(space + 1))) EngineLoop.Run(1f);
+                        else Console.WriteLine("type <path> <text>: no active input field at " + (space > 0 ? arg.Substring(0, space) : arg));
+                        break;
                     default: Console.WriteLine(Help); break;
                 }
                 if (scene != Application.loadedLevelName) Console.WriteLine("Scene " + (scene = Application.loadedLevelName));
@@ -46,11 +52,47 @@ namespace Host
             return 0;
         }
 
-        // A tap on the active object at that path (a root's name, then its children's), over two frames as on a device:
-        // Input's mouse button down with pointer down, then up with pointer up and click.
+        // The active object at a typed path: an object's name (as GameObject.Find takes it), then its children's. A segment
+        // "name[n]" is the n-th active one of that name, counting from 1; "name" alone is the first.
+        public static GameObject Find(string path)
+        {
+            var parts = path.Trim('/').Split('/');
+            var (first, n) = Segment(parts[0]);
+            var candidates = UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.name == first).ToList();
+            if (n > 0) candidates = candidates.Skip(n - 1).Take(1).ToList();
+            foreach (var start in candidates)
+            {
+                var t = start;
+                for (int i = 1; i < parts.Length && t != null; i++)
+                {
+                    var (name, k) = Segment(parts[i]);
+                    t = Children(t).Where(c => c.name == name).Skip(Math.Max(k, 1) - 1).FirstOrDefault();
+                }
+                if (t != null) return t.gameObject;
+            }
+            return null;
+        }
+
+        // "name[n]": the name and n (0 when the segment has no index).
+        static (string name, int n) Segment(string s)
+        {
+            int open = s.LastIndexOf('[');
+            if (open > 0 && s.EndsWith("]") && int.TryParse(s.AsSpan(open + 1, s.Length - open - 2), out int n) && n > 0) return (s.Substring(0, open), n);
+            return (s, 0);
+        }
+
+        static IEnumerable<Transform> Children(Transform t)
+        {
+            for (int i = 0; i < t.childCount; i++)
+                if (t.GetChild(i).gameObject.activeInHierarchy) yield return t.GetChild(i);
+        }
+
+        // A tap on the active object at that path, over two frames as on a device: Input's mouse button down with pointer
+        // down, then up with pointer up and click. The pointer is over that object: a UI object's or a scene object's
+        // (whose collider a ray from the pointer then hits).
         public static bool Tap(string path)
         {
-            var go = GameObject.Find(path);
+            var go = Find(path);
             if (go == null) return false;
             var data = new PointerEventData(EventSystem.current);
             EngineLoop.Tap(go, () =>
@@ -65,24 +107,41 @@ namespace Host
             return true;
         }
 
-        // The active UI: every root canvas's active objects, indented, with each Text's content.
+        // The device's keyboard on the active, interactable InputField at that path: the text goes in a character at a
+        // time after what the field holds (onValueChanged each time, the game may change the field in between), then
+        // the keyboard is done (onEndEdit).
+        public static bool Type(string path, string text)
+        {
+            var field = Find(path)?.GetComponents<InputField>().FirstOrDefault();
+            if (field == null || !field.IsActive() || !field.IsInteractable()) return false;
+            foreach (char c in text) field.text += c;
+            field.onEndEdit.Invoke(field.text);
+            return true;
+        }
+
+        // The active UI: every root canvas's active objects, indented, with each Text's content; where active siblings
+        // share a name, each shows its index as a path takes it (name[n]).
         public static string Show()
         {
             var sb = new StringBuilder();
             foreach (var canvas in UnityEngine.Object.FindObjectsOfType<Canvas>().Where(c => c.transform.parent == null))
-                Write(sb, canvas.transform, 0);
+                Write(sb, canvas.transform, 0, "");
             return sb.ToString();
         }
 
-        static void Write(StringBuilder sb, Transform t, int depth)
+        static void Write(StringBuilder sb, Transform t, int depth, string index)
         {
-            if (!t.gameObject.activeInHierarchy) return;
-            sb.Append(' ', depth * 2).Append(t.name);
+            sb.Append(' ', depth * 2).Append(t.name).Append(index);
             // GetComponents, not GetComponent: on a blank placeholder GetComponent would add the Text.
             var text = t.GetComponents<Component>().OfType<Text>().FirstOrDefault();
             if (text != null) sb.Append(": \"").Append(text.text.Replace("\n", "\\n")).Append('"');
             sb.Append('\n');
-            for (int i = 0; i < t.childCount; i++) Write(sb, t.GetChild(i), depth + 1);
+            var children = Children(t).ToList();
+            foreach (var c in children)
+            {
+                var same = children.Where(o => o.name == c.name).ToList();
+                Write(sb, c, depth + 1, same.Count > 1 ? "[" + (same.IndexOf(c) + 1) + "]" : "");
+            }
         }
     }
 }
