@@ -49,15 +49,13 @@ namespace UnityEngine
             return transform.TransformPoint(new Vector3(x, y, position.z));
         }
 
+        // A ray from the pointer's point is over the scene object the pointer is over (Input.SceneTarget).
         public Ray ScreenPointToRay(Vector3 position)
         {
-            if (m_Orthographic)
-            {
-                Vector3 o = ScreenToWorldPoint(new Vector3(position.x, position.y, 0f));
-                return new Ray(o, transform.forward);
-            }
-            Vector3 p = ScreenToWorldPoint(new Vector3(position.x, position.y, 1f));
-            return new Ray(transform.position, p - transform.position);
+            Vector3 p = ScreenToWorldPoint(new Vector3(position.x, position.y, m_Orthographic ? 0f : 1f));
+            var ray = m_Orthographic ? new Ray(p, transform.forward) : new Ray(transform.position, p - transform.position);
+            if ((Vector2)position == (Vector2)Input.mousePosition) ray.m_Over = Input.SceneTarget;
+            return ray;
         }
     }
 }

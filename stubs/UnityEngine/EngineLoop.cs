@@ -104,7 +104,8 @@ namespace UnityEngine
         // The host's tap on target: two frames. Input's primary mouse button goes down on the first and up on the second, at
         // target's screen point (through its canvas's camera, else the main camera; else the screen centre); press and
         // release run in those frames after Update, where Unity's event system delivers pointer events; meanwhile a UI
-        // raycast at that point finds target when it is under a canvas.
+        // raycast at that point finds target when it is under a canvas, and otherwise the pointer is over that scene
+        // object: a ray from that point hits its colliders (Collider.Raycast) until the next tap.
         public static void Tap(GameObject target, Action press, Action release)
         {
             Canvas canvas = null;
@@ -113,7 +114,7 @@ namespace UnityEngine
             Camera cam = canvas != null ? canvas.worldCamera : Camera.main;
             Vector3 p = cam != null ? cam.WorldToScreenPoint(target.transform.position) : canvas != null ? target.transform.position : new Vector3(-1f, 0f, 0f);
             if (!(p.x >= 0f && p.x <= Screen.width && p.y >= 0f && p.y <= Screen.height)) p = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
-            Input.Press(new Vector3(p.x, p.y, 0f), canvas != null ? target : null);
+            Input.Press(new Vector3(p.x, p.y, 0f), canvas != null ? target : null, canvas != null ? null : target);
             s_Input = press; Step();
             s_Input = release; Step();
         }

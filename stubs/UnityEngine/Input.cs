@@ -1,5 +1,6 @@
 // Stands in for Unity's UnityEngine.Input: no touches; the primary mouse button is pressed only while the host delivers a
-// tap (EngineLoop.Tap): down on one frame, up on the next, at the tapped object's screen point (kept afterwards).
+// tap (EngineLoop.Tap): down on one frame, up on the next, at the tapped object's screen point (kept afterwards, with the
+// scene object the pointer is over when the tap was on one).
 namespace UnityEngine
 {
     public static class Input
@@ -7,6 +8,7 @@ namespace UnityEngine
         static int s_Down = -1;
         static Vector3 s_Position;
         internal static GameObject UITarget;   // what a UI raycast finds at the tap's point while it is delivered
+        internal static GameObject SceneTarget;   // the scene object under the pointer
 
         public static Vector3 mousePosition => s_Position;
         public static int touchCount => 0;
@@ -17,13 +19,14 @@ namespace UnityEngine
         internal static bool Tapping => Time.frameCount == s_Down || Time.frameCount == s_Down + 1;
 
         // The button goes down on the next frame and up on the one after.
-        internal static void Press(Vector3 position, GameObject uiTarget)
+        internal static void Press(Vector3 position, GameObject uiTarget, GameObject sceneTarget)
         {
             s_Position = position;
             UITarget = uiTarget;
+            SceneTarget = sceneTarget;
             s_Down = Time.frameCount + 1;
         }
 
-        internal static void Reset() { s_Down = -1; s_Position = Vector3.zero; UITarget = null; }
+        internal static void Reset() { s_Down = -1; s_Position = Vector3.zero; UITarget = SceneTarget = null; }
     }
 }
