@@ -38,6 +38,7 @@ namespace UnityEngine
         }
 
         internal override (string from, string to, string param, bool value)[] transitions => m_Controller != null ? m_Controller.transitions : base.transitions;
+        internal override System.Collections.Generic.Dictionary<string, string[]> events => m_Controller != null ? m_Controller.events : base.events;
 
         public override AnimationClip[] animationClips
         {

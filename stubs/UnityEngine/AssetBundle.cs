@@ -1,8 +1,11 @@
 // Stands in for Unity's UnityEngine.AssetBundle: a bundle's bytes are a zip archive. Its assets are the entries, named
 // assets/<bundle>/<entry> in lower case; a TextAsset gives an entry's bytes, any other type a blank placeholder named after
 // the entry's file (its case kept, as an asset keeps its name). A prefab entry's text, when it has any, gives the inspector
-// values a real prefab holds, a line each: "Component.field: value" adds that game script (by its type name) to the
-// placeholder with the field set (an enum by its name), "Component" alone adds the script as it is; its clones keep it.
+// values a real prefab holds, a line each, on the prefab's root or, after "path/", on that child: "Component.field: value"
+// adds that game script (by its type name) with the field set (an enum by its name; a list of objects by its count),
+// "Component" alone adds the script as it is; "Animator: m1, m2" and "Animator.STATE: m1, m2" give an Animator the
+// animation events of its first state's clip or of STATE's, "Animation: m1, m2" an Animation those of its clip. Its
+// clones keep them.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -113,16 +116,29 @@ namespace UnityEngine
         {
             foreach (var line in text.Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries))
             {
-                int colon = line.IndexOf(':'), dot = colon > 0 ? line.LastIndexOf('.', colon) : -1;
-                string name = colon < 0 ? line : dot > 0 ? line.Substring(0, dot) : null;
-                Type t = name != null ? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name)).FirstOrDefault(x => x != null) : null;
-                if (colon < 0 && t != null && typeof(Component).IsAssignableFrom(t)) { go.GetComponent(t); continue; }
-                var f = colon < 0 ? null : t?.GetField(line.Substring(dot + 1, colon - dot - 1).Trim());
+                int colon = line.IndexOf(':');
+                string head = colon < 0 ? line : line.Substring(0, colon).Trim(), v = colon < 0 ? null : line.Substring(colon + 1).Trim();
+                var target = go;
+                int slash = head.LastIndexOf('/');
+                if (slash > 0) { target = go.transform.Find(head.Substring(0, slash)).gameObject; head = head.Substring(slash + 1); }
+                int dot = head.LastIndexOf('.');
+                string member = null;
+                Type t = TypeNamed(head);
+                if (t == null && dot > 0) { t = TypeNamed(head.Substring(0, dot)); member = head.Substring(dot + 1); }
+                if (v == null && member == null && t != null && typeof(Component).IsAssignableFrom(t)) { target.GetComponent(t); continue; }
+                if (v != null && t == typeof(Animator)) { ((Animator)target.GetComponent(t)).AddEvents(member ?? "", RuntimeAnimatorController.Methods(v)); continue; }
+                if (v != null && member == null && t == typeof(Animation)) { ((Animation)target.GetComponent(t)).m_Events = RuntimeAnimatorController.Methods(v); continue; }
+                var f = v == null || member == null ? null : t?.GetField(member);
                 if (f == null) { Debug.LogError("Unknown inspector value in " + key + ": " + line); continue; }
-                string v = line.Substring(colon + 1).Trim();
-                f.SetValue(go.GetComponent(t), f.FieldType.IsEnum ? Enum.Parse(f.FieldType, v) : Convert.ChangeType(v, f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+                var c = target.GetComponent(t);
+                if (GameObject.IsObjectList(f.FieldType)) f.SetValue(c, target.ObjectList(f, int.Parse(v)));
+                else f.SetValue(c, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, v) : Convert.ChangeType(v, f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
             }
         }
+
+        // A game script by its name, or an engine component by its short name (Animator).
+        static Type TypeNamed(string name) =>
+            AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name)).FirstOrDefault(x => x != null) ?? typeof(Object).Assembly.GetType("UnityEngine." + name);
 
         public void Unload(bool unloadAllLoadedObjects)
         {

@@ -2,7 +2,8 @@
 // A blank placeholder (a prefab loaded from a bundle or Resources, and its clones) grows what is looked up on it:
 // GetComponent adds the missing component; GetComponentInChildren adds a missing engine component (Text, Animator…:
 // the art a real prefab would hold) but not a game script, which the game adds itself where it wants one; a game script
-// added to a placeholder finds its inspector fields wired to placeholder children named after them.
+// added to a placeholder finds its inspector fields wired to placeholder children named after them (a list field to one
+// such child, or as many as a prefab entry gives).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -75,7 +76,8 @@ namespace UnityEngine
         }
 
         // A game script added to a placeholder gets its empty inspector fields (public or [SerializeField], of type
-        // GameObject or a concrete Component) wired to placeholder children named after the fields.
+        // GameObject or a concrete Component, or an array or List of them that the code leaves null) wired to placeholder
+        // children named after the fields.
         static int s_FillDepth;
         void FillFields(Component c)
         {
@@ -87,11 +89,34 @@ namespace UnityEngine
                     foreach (var f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
                     {
                         if (f.IsInitOnly || f.IsNotSerialized || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || f.GetValue(c) != null) continue;
-                        if (f.FieldType == typeof(GameObject)) f.SetValue(c, m_Transform.Find(f.Name).gameObject);
+                        if (IsObjectList(f.FieldType)) f.SetValue(c, ObjectList(f, 1));
+                        else if (f.FieldType == typeof(GameObject)) f.SetValue(c, m_Transform.Find(f.Name).gameObject);
                         else if (typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract) f.SetValue(c, m_Transform.Find(f.Name).gameObject.GetComponent(f.FieldType));
                     }
             }
             finally { s_FillDepth--; }
+        }
+
+        static bool IsObject(Type t) => t == typeof(GameObject) || (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract);
+        internal static bool IsObjectList(Type t) =>
+            t.IsArray ? IsObject(t.GetElementType()) : t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) && IsObject(t.GetGenericArguments()[0]);
+
+        // A list field's value: count placeholder children named after the field (those already there first), or
+        // their component of the list's type.
+        internal System.Collections.IList ObjectList(System.Reflection.FieldInfo f, int count)
+        {
+            var elem = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType.GetGenericArguments()[0];
+            var children = m_Transform.m_Children.Where(t => t.m_GameObject.name == f.Name).Select(t => t.m_GameObject).ToList();
+            while (children.Count < count)
+            {
+                var go = new GameObject(f.Name, true, false, true);
+                go.m_Transform.SetParent(m_Transform, false);
+                children.Add(go);
+            }
+            var items = children.Take(count).Select(g => elem == typeof(GameObject) ? (object)g : g.GetComponent(elem)).ToArray();
+            var list = f.FieldType.IsArray ? Array.CreateInstance(elem, count) : (System.Collections.IList)Activator.CreateInstance(f.FieldType);
+            for (int i = 0; i < count; i++) { if (list is Array a) a.SetValue(items[i], i); else list.Add(items[i]); }
+            return list;
         }
 
         internal Component GetComponentNoGrow(Type type)
