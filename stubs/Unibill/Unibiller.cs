@@ -1,7 +1,11 @@
-// Stand-in for Unibill's Unibiller (the store billing service). Billing is not rebuilt: no product is
-// listed as bought and every purchase ends failed (unpaid). Only a test's own call to
+// Stand-in for Unibill's Unibiller (the store billing service). Billing is not rebuilt: the store lists the
+// products of the inventory this stand-in ships (unibillInventory.json, the game's product ids with their store
+// titles and prices), none is bought, and every purchase ends failed (unpaid). Only a test's own call to
 // TestOnlyCompletePurchase makes a purchase succeed; no game or host path calls it.
 using System;
+using System.IO;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
 using Unibill;
 
 public static class Unibiller
@@ -27,9 +31,19 @@ public static class Unibiller
         };
     }
 
+    private static PurchasableItem[] _inventory;
+
     public static PurchasableItem[] AllPurchasableItems
     {
-        get { return new PurchasableItem[0]; }
+        get
+        {
+            if (_inventory == null)
+            {
+                using (var reader = new StreamReader(typeof(Unibiller).Assembly.GetManifestResourceStream("unibillInventory.json")))
+                    _inventory = JsonConvert.DeserializeObject<PurchasableItem[]>(reader.ReadToEnd(), new StringEnumConverter());
+            }
+            return _inventory;
+        }
     }
 
     public static void Initialise()
