@@ -77,9 +77,11 @@ namespace Host
             Make<EventSystem>("EventSystem", null, false);
         }
 
-        // The loading scene: LoadScene and its inspector fields (progress, hints, the error dialog).
+        // The loading scene: LoadScene and its inspector fields (progress, hints, the error dialog), and the analytics
+        // object that sits in it from the start and stays (MonoBehaviorSingleton makes it, kept through scene loads).
         static void GameSwitch()
         {
+            _ = MonoBehaviorSingleton<CaldalioAnalytics>.Instance;
             var camera = MainCamera(null);
             EventSystemObject();
             var canvasGo = Make("Canvas", null, true, false);
