@@ -1,9 +1,11 @@
 // Stands in for the game's server and CDN on 127.0.0.1 only: the CDN's version file and bundles (zips of
-// assets/bundles/<bundle>/), the login form's JSON answer, and the RPC batches: GetServerTime, GetCurrentUser
-// (user.json), the battles' drops (StartBattle, StartTowerBattle, StartExpeditionBattle, EndDungeonBattle: the rows
-// of the shipped tables, assets/bundles/data/GamePropertyData.json, read as the game reads them), empty data for
-// every other type. Where the game's server picks at random, the stand-in takes the table's rows in order.
-// Anything else (analytics, announcements) gets 200 and an empty body.
+// assets/bundles/<bundle>/), the login form's JSON answer (naming announcements.json, served as is), and the RPC
+// batches. Each RPC answer is what the game reads from it, built from the request, the shipped tables
+// (assets/bundles/data/GamePropertyData.json, read as the game reads them), user.json (the player) or players.json (the
+// other players): the server time, the player, the battles' drops, the arena's opponent, rank and leaderboard, a visit,
+// friend search and gifts, fuse, jewel rank-up, mails, quests, the shop, the orchard, the transfer code (an unknown
+// one is refused). Where the game's server picks at random, the stand-in takes the table's rows in order. Every other
+// type (VerifyBilling among them: nothing is verified) gets empty data; anything else (analytics) 200 and an empty body.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -36,12 +38,12 @@ namespace GameServer
         readonly ConcurrentDictionary<int, int> m_Stars = new ConcurrentDictionary<int, int>(); // the stars of the monsters given
         int? m_TreeId; // the tree of the session's last StartTreeAppointment
         const string TransferToken = "TRANSFER-1", LocalToken = "local-token-1";
-        public const int TransferTokenRefused = 404;
+        const int TransferTokenRefused = 404;
         readonly List<RpcRequest> m_Requests = new List<RpcRequest>();
 
         // The gs_error_code the login answers (null: "0", success), e.g. "2" for a banned user.
         public string LoginErrorCode { get; set; }
-        // A test's change to the user of user.json before GetCurrentUser answers it (null: as the file says).
+        // A test's change to the user of user.json before the answers read it (null: as the file says).
         public Action<BeanUser> EditUser { get; set; }
         // The server clock GetServerTime answers, in Unix ms (null: the real clock).
         public long? TimeMs { get; set; }
@@ -161,7 +163,7 @@ namespace GameServer
             return Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(answer));
         }
 
-        // One RpcResponse a request, in order, errorCode 0 and data always set.
+        // One RpcResponse a request, in order, data always set, errorCode 0 unless the answer refuses the request.
         byte[] Rpc(byte[] data)
         {
             var batch = ProtoBuf.Serializer.Deserialize<RpcRequestBatch>(new MemoryStream(data));
@@ -207,7 +209,7 @@ namespace GameServer
                     var m = Read<MessageStartTowerBattle>(request);
                     var level = m_Tables.propertyTowerList.FirstOrDefault(t => t.id == m.id)?.propertyTowerLevelList.FirstOrDefault(l => l.level == m.level);
                     var answer = new ResponseReward();
-                    if (level != null) answer.rewards.Add(Reward((m.repeat ? level.propertyRepeatRewardList : level.propertyFirstRewardList).Select(r => (r.id, r.count))));
+                    if (level != null) answer.rewards.Add(Reward(Rows(m.repeat ? level.propertyRepeatRewardList : level.propertyFirstRewardList)));
                     return answer;
                 }
                 case RpcType.StartExpeditionBattle:

@@ -155,4 +155,21 @@ public class AccountTests : IDisposable
         }
         finally { Session.userSettings.language = language; }
     }
+
+    // Settings' Account panel, "transfer", then "old device": the transfer code dialog shows this account's code
+    // (GetTransferToken), the one that moves the profile to a new device.
+    [Fact]
+    public void TransferCodeIsShownForTheOldDevice()
+    {
+        using var game = new TestGame();
+        game.BootToMainMenu();
+        TestGame.Tap(TestGame.MainScene + "/ComMainMenuButton(Clone)/settingBtn");
+        EngineLoop.Run(0.2f);
+        TestGame.Tap("UI/Forward/UIPopupSettingPanel(Clone)/content/contentContainer/ComSettingPanelAccount(Clone)/transferAccountBtn");
+        EngineLoop.Run(0.2f);
+        TestGame.Tap("PersistentCanvas(Clone)/PrefabContainer/SyncProgressDialog(Clone)/oldDeviceButton");
+        Assert.True(EngineLoop.RunUntil(() => game.Server.ReceivedRpcTypes.Contains((int)VALRARIX.RpcType.GetTransferToken), 5f));
+        EngineLoop.Run(0.5f);
+        Assert.Equal("TRANSFER-1", GameObject.Find("PersistentCanvas(Clone)/PrefabContainer/TransferTokenDialog(Clone)/tokenField").GetComponent<UnityEngine.UI.InputField>().text);
+    }
 }

@@ -38,10 +38,11 @@ public class BootTests : IDisposable
         Assert.True(RpcProxy.inst.getServerTimeMS() > 0);
         Assert.Equal(5, GameUser.inst.property.level);
         Assert.True(Session.credentials.HasCaldalioCredentials());
-        // The main menu shows the player of stubs/GameServer/user.json: level, then energy, gold and gems.
+        // The main menu shows the player of stubs/GameServer/user.json: level, then energy, gold, gems and honour (its
+        // arena is open).
         Assert.Equal("Lv.5", GameObject.Find("UI/Normal/UIMainScene(Clone)/ComPlayerLevel(Clone)/levelTxt").GetComponent<Text>().text);
         var resources = GameObject.Find("UI/Normal/UIMainScene(Clone)/ComTopResource(Clone)/resourceContainer").GetComponentsInChildren<Text>();
-        Assert.Equal(new[] { "50", "12500", "320" }, resources.Where(t => t.name == "numberTxt").Select(t => t.text));
+        Assert.Equal(new[] { "50", "12500", "320", "0" }, resources.Where(t => t.name == "numberTxt").Select(t => t.text));
         Assert.Null(GameObject.Find("UI/Forward/UIInfoPanel(Clone)"));
     }
 

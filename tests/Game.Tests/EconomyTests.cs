@@ -50,6 +50,7 @@ public class EconomyTests : IDisposable
         EngineLoop.Run(0.2f);
         Assert.Equal(0, GameUser.inst.modelFarm.currentAppointment);
         Assert.Equal(12500 + 500, GameUser.inst.property.getCount(2));
+        Assert.Equal(3 + 1, GameUser.inst.property.getCount(2001)); // the tree's random reward, its first row: an apple
     }
 
     // One tree grows at a time; finishing it early costs a gem per started half hour (60 minutes left: 2).
@@ -87,6 +88,10 @@ public class EconomyTests : IDisposable
         Assert.Equal(3, Sent<MessagePurchaseItem>(RpcType.PurchaseItemInShop).itemId);
         EngineLoop.Run(0.2f);
         Assert.Equal(320 - 30, GameUser.inst.property.getCount(19));
+        // The egg (drop box 30002) hatches its first row: a 3-star Vinet, which the reward box shows.
+        var hatched = GameUser.inst.modelMonster.allMap.Values.Single(m => m.id > 6);
+        Assert.Equal((3005, 3), (hatched.typeId, hatched.star));
+        Assert.Equal("Vinet", Text("UI/Forward/UIBoxReward(Clone)/heroName"));
 
         // The gems tab sells for real money: the purchase goes through the store, which answers unpaid.
         Tap(GameObject.Find("UI/Normal/UINormalShop(Clone)/contents/rightContainer/tabContainer").transform.GetChild(2).Find("tabButton"));
@@ -131,6 +136,7 @@ public class EconomyTests : IDisposable
         Assert.True(Received(RpcType.CollectMailItem));
         Assert.Equal(3, Sent<MessageCollectMailItem>(RpcType.CollectMailItem).id);
         EngineLoop.Run(0.2f);
+        Assert.Equal(320 + 100, GameUser.inst.property.getCount(19));
         Assert.Equal(new[] { 2 }, GameUser.inst.modelMailBox.getMailsByGroup("GEMS").Select(m => m.id));
         Assert.Equal("1", Text(Box + "tabContainer/ComTabButton(Clone)/hintTxt"));
         Assert.Equal("A gift from a friend: Gems x50", Text(Box + "mailsScroll/content/ComMailItem(Clone)/message"));
@@ -139,6 +145,7 @@ public class EconomyTests : IDisposable
         Assert.True(Received(RpcType.CollectAllMails));
         Assert.Equal(new[] { 2 }, Sent<MessageCollectAllMails>(RpcType.CollectAllMails).ids);
         EngineLoop.Run(0.2f);
+        Assert.Equal(320 + 100 + 50, GameUser.inst.property.getCount(19));
         Assert.Empty(GameUser.inst.modelMailBox.getMailsByGroup("GEMS"));
         Assert.Equal(1, GameUser.inst.modelMailBox.getMailsCount());
         Assert.Null(GameObject.Find(Box + "collectAllBtn"));

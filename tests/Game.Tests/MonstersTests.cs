@@ -137,4 +137,46 @@ public class MonstersTests : IDisposable
         Assert.False(team.isDirty);
         Assert.Equal(RpcType.SetBattleTeamSlot, Rpcs().Last());
     }
+
+    // The fuse (UIMonsterFuse, which the main scene's rock opens): two 2-star monsters at full level and power make one
+    // of the next star (LevelUpStarRandom: the Monsters table's first type whose tier reaches 3 stars), shown by the
+    // fuse animation.
+    [Fact]
+    public void FusingTwoFullMonstersGivesOneOfTheNextStar()
+    {
+        _game.Server.EditUser = user => user.monsters.Where(m => m.id == 4 || m.id == 5).ToList().ForEach(m => { m.level = 30; m.power = 500; });
+        _game.BootToMainMenu();
+        ViewMgr.Open<UIMonsterFuse>();
+        EngineLoop.Run(0.5f);
+        var cards = GameObject.Find("UI/Normal/UIMonsterFuse(Clone)/contents/rightContainer/scrollView").GetComponentsInChildren<ComMonsterCard>();
+        Click(cards.Single(c => c.bean.id == 4).bgBtn.gameObject);
+        Click(cards.Single(c => c.bean.id == 5).bgBtn.gameObject);
+        TestGame.Tap("UI/Normal/UIMonsterFuse(Clone)/contents/leftContainer/confirmBtn");
+        EngineLoop.Run(0.5f);
+        TestGame.Tap("UI/Forward/UIInfoPanel(Clone)/container/confirmBtn");
+        EngineLoop.Run(1f);
+
+        var monsters = GameUser.inst.modelMonster.allMap.Values;
+        Assert.DoesNotContain(monsters, m => m.id == 4 || m.id == 5);
+        var fused = monsters.Single(m => m.id > 6);
+        Assert.Equal((3002, 3), (fused.typeId, fused.star));
+        Assert.True(ViewMgr.Exist<UIAnimFuse>());
+    }
+
+    // A jewel at full power ranks up from the equip tab's list (RankUpJewel): the server names the jewel of the same
+    // kind one star up, 7011 for user.json's 7001, and the rank-up animation shows it.
+    [Fact]
+    public void RankingUpAFullPowerJewelMakesItTheSameKindOneStarUp()
+    {
+        _game.Server.EditUser = user => user.jewels[0].power = 500;
+        OpenDetail(3);
+        var jewel = GameUser.inst.modelMonster.inventoryJewelList.Single();
+        Click(GameObject.Find(Detail).GetComponentInChildren<ComJewelListItem>().powerupBtn.gameObject);
+        TestGame.Tap("UI/Forward/UIInfoPanel(Clone)/container/confirmBtn");
+        EngineLoop.Run(1f);
+
+        Assert.Equal(RpcType.RankUpJewel, Rpcs().Last());
+        Assert.Equal((7011, 2), (jewel.typeId, jewel.star));
+        Assert.True(ViewMgr.Exist<UIAnimJewelRankup>());
+    }
 }
