@@ -89,7 +89,7 @@ public class EconomyTests : IDisposable
         EngineLoop.Run(0.2f);
         Assert.Equal(320 - 30, GameUser.inst.property.getCount(19));
         // The egg (drop box 30002) hatches its first row: a 3-star Vinet, which the reward box shows.
-        var hatched = GameUser.inst.modelMonster.allMap.Values.Single(m => m.id > 6);
+        var hatched = GameUser.inst.modelMonster.allMap.Values.Single(m => m.id > 10);
         Assert.Equal((3005, 3), (hatched.typeId, hatched.star));
         Assert.Equal("Vinet", Text("UI/Forward/UIBoxReward(Clone)/heroName"));
 

@@ -158,7 +158,7 @@ public class MonstersTests : IDisposable
 
         var monsters = GameUser.inst.modelMonster.allMap.Values;
         Assert.DoesNotContain(monsters, m => m.id == 4 || m.id == 5);
-        var fused = monsters.Single(m => m.id > 6);
+        var fused = monsters.Single(m => m.id > 10);
         Assert.Equal((3002, 3), (fused.typeId, fused.star));
         Assert.True(ViewMgr.Exist<UIAnimFuse>());
     }
