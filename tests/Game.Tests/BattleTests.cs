@@ -119,6 +119,34 @@ public class BattleTests : System.IDisposable
 	}
 
 	[Fact]
+	public void DungeonBossFightWonEndsOnTheDungeonsVictoryScreen()
+	{
+		// The team at level 12 against the fire dungeon's first level: nobody steps in, its boss casts the fire boss's
+		// skills (BossSkill: 5201 at nine tenths of its health, then 5202 and 5200) and falls. A skill the tables lack
+		// throws, which the game's error handler (it hears every logged exception) turns into its restart dialog.
+		var exceptions = new System.Collections.Generic.List<string>();
+		Application.LogCallback onLog = (text, stack, type) => { if (type == LogType.Exception) exceptions.Add(text); };
+		Application.logMessageReceived += onLog;
+		try
+		{
+			foreach (int id in new[] { 1, 2, 3 })
+			{
+				GameUser.inst.modelMonster.getMonster(id).setLevel(12);
+			}
+			GameData.getInst().createBattleStatus();
+			GameData.getInst().battleStatus.setDungeon(100, 1);
+			Load(GameConfig.SCENE_gameRunning);
+
+			// The end goes to the server, whose answer (the level's rewards) opens the victory screen.
+			Assert.True(EngineLoop.RunUntil(() => ViewMgr.Exist<UIBattleResultVictoryDungeon>(), 120));
+		}
+		finally { Application.logMessageReceived -= onLog; }
+		Assert.Empty(exceptions);
+		Assert.True(GameData.getInst().battleStatus.isBattleWin);
+		Assert.Equal(1, Count(RpcType.EndDungeonBattle));
+	}
+
+	[Fact]
 	public void WorldMapSceneOpensTheWorldMap()
 	{
 		Load(GameConfig.SCENE_gameWorldMap);
