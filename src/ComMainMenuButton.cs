@@ -281,7 +281,8 @@ public class ComMainMenuButton : ComponentBase
         }
         else if (go == spiritBtn.gameObject)
         {
-            ViewMgr.Open<UINormalSpirit>();
+            UINormalSpirit view = ViewMgr.Open<UINormalSpirit>();
+            view.setTeam(GameUser.inst.modelMonster.getTeam(BeanBattleTeam.TEAM_PVE).teamSlot);
         }
         else if (go == pvpBtn.gameObject)
         {
@@ -311,6 +312,10 @@ public class ComMainMenuButton : ComponentBase
         }
         else if (go == orchardBtn.gameObject)
         {
+            if (GameUser.inst.isFarmUnlocked())
+            {
+                ViewMgr.Open<UINormalFarm>();
+            }
         }
         else if (go == handbookBtn.gameObject)
         {

@@ -28,8 +28,7 @@ public class EconomyTests : IDisposable
     public void OrchardStartsATreeAndCollectsItRipe()
     {
         _game.BootToMainMenu();
-        // The tree in the main scene opens the orchard (a raycast on its collider).
-        ViewMgr.Open<UINormalFarm>();
+        TestGame.Tap(Buttons + "orchardBtn");
         EngineLoop.Run(0.2f);
         const string Tree = "UI/Normal/UINormalFarm(Clone)/contents/entryMask/entryContainer/ComFarmItem(Clone)/";
         Assert.Equal("Apple tree", Text(Tree + "nameTxt"));

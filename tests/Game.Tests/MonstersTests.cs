@@ -94,6 +94,17 @@ public class MonstersTests : IDisposable
         Assert.Equal(RpcType.PutJewelOnMonsterSlot, Rpcs().Last());
     }
 
+    // The main menu's Spirits button lists the spirits for the PvE battle team's saved team, its spirit in use.
+    [Fact]
+    public void SpiritsButtonListsTheSpiritsWithTheBattleTeamsInUse()
+    {
+        _game.BootToMainMenu();
+        TestGame.Tap(TestGame.MainScene + "/ComMainMenuButton(Clone)/spiritBtn");
+        var items = GameObject.Find("UI/Forward/UINormalSpirit(Clone)/contents/entryMask/entryContainer").GetComponentsInChildren<ComSpiritItem>();
+        Assert.Equal(GameUser.inst.modelSpirit.allSpirit.Select(s => s.id), items.Select(i => i.spirit.id));
+        Assert.Equal(new[] { 870 }, items.Where(i => i.isGoBattle).Select(i => i.spirit.id));
+    }
+
     // Only the team the player changed is sent (the teams loaded from the server are not dirty).
     [Fact]
     public void ReplacingATeamMemberSavesThatTeamOnLeaving()
