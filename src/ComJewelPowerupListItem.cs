@@ -37,7 +37,7 @@ public class ComJewelPowerupListItem : ComponentBase,ScrollModel<BeanJewel>
 		ViewMgr.setButtonLabel (this.selectBtn.button, LangManager.inst.getText ("JEWEL_POWERUP_LIST_ITEM_BTN_UNSELECTED"));
 
 
-		EventTriggerListener.Get(this.selectBtn.gameObject).onClick = this.onButtonClick;
+		EventTriggerListener.Get(this.selectBtn.button.gameObject).onClick = this.onButtonClick;
 		if(this._entity == null){
 			this._entity = ViewMgr.addComponentToContainer<ComJewelEntity>(this.jewelContainer);
 		}

@@ -102,6 +102,7 @@ public class ScrollView : MonoBehaviour
 				Destroy(datum.cell.gameObject);
 			}
 			datum.cell = cell;
+			cell.gameObject.SetActive(true);
 			float size = _scrollDelegate.CellSizeAt(i);
 			datum.minPosition = y;
 			datum.maxPosition = y + size;

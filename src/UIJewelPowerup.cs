@@ -113,9 +113,7 @@ public class UIJewelPowerup : BaseUIJewelPowerupView, IBackground, IUniqueLayer
     /// </summary>
     private void onConfirmCallback() {
         PropertyItemBean item = GamePropertyPool.inst.beanData.configJewelEatXP.getEatCost(_jewel.star)[0];
-        // sub is given the single-unit cost item, while the check before the confirm panel
-        // compared against count times the number of materials.
-        GameUser.inst.property.sub(item, ItemPurpose.POWER_UP);
+        GameUser.inst.property.sub(item.id, item.count*_selected.Count, ItemPurpose.POWER_UP);
 
         ViewMgr.Open<UIAnimJewelPowerup>().powerup(_jewel, _selected);
         for(int i = 0; i < _selected.Count; i ++) {

@@ -94,6 +94,45 @@ public class MonstersTests : IDisposable
         Assert.Equal(RpcType.PutJewelOnMonsterSlot, Rpcs().Last());
     }
 
+    // Two more star-1 rubies beside user.json's one.
+    static void TwoMoreJewels(BeanUser user) => user.jewels.AddRange(new[] { new VALRARIX.BeanJewel { id = 2, typeId = 7001 }, new VALRARIX.BeanJewel { id = 3, typeId = 7001 } });
+    static ComJewelListItem[] JewelRows() => GameObject.Find(Detail).GetComponentsInChildren<ComJewelListItem>();
+
+    // A ruby eats the other two (50 gold and 20 power each): the cost shown and checked, 100, is what is charged.
+    [Fact]
+    public void PoweringUpAJewelWithTwoMaterialsChargesTheCostShown()
+    {
+        _game.Server.EditUser = TwoMoreJewels;
+        OpenDetail(3);
+        Click(JewelRows()[0].powerupBtn.gameObject);
+        var rows = GameObject.Find("UI/Normal/UIJewelPowerup(Clone)").GetComponentsInChildren<ComJewelPowerupListItem>();
+        foreach (var row in rows) Click(row.selectBtn.button.gameObject);
+        Assert.All(rows, r => Assert.True(r.isSelected));
+        Assert.Equal("100", GameObject.Find("UI/Normal/UIJewelPowerup(Clone)/contents/leftContainer/costNumTxt").GetComponent<Text>().text);
+        Click(GameObject.Find("UI/Normal/UIJewelPowerup(Clone)/contents/leftContainer/confirmBtn"));
+        Click(GameObject.Find("UI/Forward/UIInfoPanel(Clone)/container/confirmBtn"));
+
+        Assert.Equal(12500 - 100, GameUser.inst.property.getCount((int)ItemID.GOLD));
+        Assert.Equal(40, GameUser.inst.modelMonster.inventoryJewelList.Single().power);
+        Assert.Equal(2, Rpcs().Count(t => t == RpcType.PowerUpJewel));
+    }
+
+    // Each sale hides its row and the list is laid out again with the rows left, which are shown.
+    [Fact]
+    public void SellingTwoJewelsKeepsTheRemainingRowsShown()
+    {
+        _game.Server.EditUser = TwoMoreJewels;
+        OpenDetail(3);
+        for (int sold = 1; sold <= 2; sold++)
+        {
+            Click(JewelRows()[0].sellBtn.gameObject);
+            Click(GameObject.Find("UI/Forward/UIInfoPanel(Clone)/container/confirmBtn"));
+            Assert.Equal(3 - sold, GameUser.inst.modelMonster.inventoryJewelList.Count);
+            Assert.Equal(3 - sold, JewelRows().Length);
+        }
+        Assert.Equal(12500 + 2 * 100, GameUser.inst.property.getCount((int)ItemID.GOLD));
+    }
+
     // The main menu's Spirits button lists the spirits for the PvE battle team's saved team, its spirit in use.
     [Fact]
     public void SpiritsButtonListsTheSpiritsWithTheBattleTeamsInUse()
