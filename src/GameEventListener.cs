@@ -29,6 +29,18 @@ public class GameEventListener : MonoBehaviour {
 		}
 	}
 
+	/// <summary>
+	/// In the background the reminders (energy, farm, free egg) are set; back in the game they are
+	/// cancelled.
+	/// </summary>
+	void OnApplicationPause(bool paused) {
+		if (paused) {
+			LocalNotificationController.Instance.ScheduleAllNotifications();
+		} else {
+			LocalNotificationController.Instance.CancelAllNotifications();
+		}
+	}
+
 	public void addListener(System.Action<int, string> listener) {
 		_eventListeners.Add(listener);
 	}

@@ -45,6 +45,23 @@ public class BootTests : IDisposable
         Assert.Null(GameObject.Find("UI/Forward/UIInfoPanel(Clone)"));
     }
 
+    // In the background the game sets its reminders (energy, tree, free egg); back in the game it cancels them.
+    [Fact]
+    public void PausingSetsTheRemindersAndResumingCancelsThem()
+    {
+        // GameEventListener's static constructor makes its object once for the process (at the boot, as the first view
+        // opens); when an earlier test's EngineLoop.Reset has destroyed it, one is made as the constructor makes it.
+        if (GameEventListener.inst == null)
+            UnityEngine.Object.DontDestroyOnLoad(new GameObject("GameEventListenerDerelegator").AddComponent<GameEventListener>().gameObject);
+        _game.BootToMainMenu();
+        EngineLoop.ApplicationPause(true);
+        // user.json's energy is short of full: refilled in 2 hours at the soonest (no tree growing, no free egg due).
+        var energy = Assert.Single(Area730.Notifications.AndroidNotifications.scheduled);
+        Assert.Equal((1, "Energy refilled", 7200 * 1000L), (energy.id, energy.title, energy.delay));
+        EngineLoop.ApplicationPause(false);
+        Assert.Empty(Area730.Notifications.AndroidNotifications.scheduled);
+    }
+
     [Fact]
     public void LoginErrorCodeShowsItsError()
     {
