@@ -1,9 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// Centre banners of the battle: the wave counter, and the boss entrance. When a boss appears the
-/// fight holds (GameCore.bossComing) while the camera zooms in to the boss, rests on it with the
-/// boss banner, and zooms back out; GameCamera reads each step's progress through the rates.
+/// Centre banners of the battle: the start banner until the fight starts, the wave counter, and
+/// the boss entrance. When a boss appears the fight holds (GameCore.bossComing) while the camera
+/// zooms in to the boss, rests on it with the boss banner, and zooms back out; GameCamera reads
+/// each step's progress through the rates.
 /// </summary>
 public class UINormalBattleCenter : BaseUINormalBattleCenterView
 {
@@ -107,6 +108,10 @@ public class UINormalBattleCenter : BaseUINormalBattleCenterView
 
 	void Update()
 	{
+		if (GameCore.inst != null && GameCore.inst.isFighting)
+		{
+			mStart.gameObject.SetActive(false);
+		}
 		if (_bossAnimTime < 0)
 		{
 			return;

@@ -105,6 +105,13 @@ public class BattleTests : System.IDisposable
 		Session.credentials.SaveCaldalioAndClearNetworkCredentials("1", "local-token-1");
 		BattleHelper.startPVEBattle(1, 1, GameBattleStatus.getCampaignDifficult());
 
+		// The start banner is up until the fight starts.
+		const string StartBanner = "UI/Normal/UINormalBattleCenter(Clone)/Start";
+		Assert.True(EngineLoop.RunUntil(() => GameObject.Find(StartBanner) != null, 30));
+		Assert.True(EngineLoop.RunUntil(() => GameCore.inst.isFighting, 30));
+		EngineLoop.Step();
+		Assert.Null(GameObject.Find(StartBanner));
+
 		// Nobody steps in: the teams walk up (once their Animator is in MOVE), fight both waves of mission 1
 		// on the engine's clock, and GameCore ends the battle.
 		Assert.True(EngineLoop.RunUntil(() => Count(RpcType.EndBattle) > 0, 60));
