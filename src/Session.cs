@@ -35,10 +35,11 @@ public static class Session {
     public static bool visitedHome;
 
     /// <summary>
-    /// Starts again from the loading scene with the user dropped, so it logs in anew with the
-    /// saved credentials and lands on the main menu.
+    /// Starts again from the loading scene with open dialogs dismissed and the user dropped, so it
+    /// logs in anew with the saved credentials and lands on the main menu.
     /// </summary>
     public static void ReloadGame() {
+        DialogController.DismissAll();
         GameUser.inst.reset();
         visitedHome = false;
         GameData.getInst().sceneName = GameConfig.SCENE_gameMainMenu;

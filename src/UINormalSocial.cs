@@ -29,11 +29,12 @@ public class UINormalSocial : BaseUINormalSocialView, IBackground, IPoolable, IU
 		base.OnCreated();
 	}
 
-	// The first open: the top bar's back button, the four tabs (data 1 to 4), request changes followed, the first tab shown.
+	// The first open: the top bar (back button, title), the four tabs (data 1 to 4, labelled), request changes followed, the first tab shown.
 	protected override void OnStarted() {
 		base.OnStarted();
 		_topbar = ViewMgr.addComponentToContainer<ComMonsterTopBar>(transform);
 		EventTriggerListener.Get(_topbar.backBtn.gameObject).onClick = this.OnButtonClick;
+		_topbar.titleTxt.text = LangManager.inst.getText("MAIN_MENU_BUTTON_SOCIAL_BTN");
 		tabFacebook = addTab(1);
 		tabSocialMedia = addTab(2);
 		tabInGame = addTab(3);
@@ -45,6 +46,7 @@ public class UINormalSocial : BaseUINormalSocialView, IBackground, IPoolable, IU
 	private ComTabButton addTab(int data) {
 		ComTabButton tab = ViewMgr.addComponentToContainer<ComTabButton>("ComTabButton", mTabContainer);
 		tab.data = data;
+		tab.label.text = LangManager.inst.getText("SOCIAL_TAB_" + data);
 		EventTriggerListener.Get(tab.tabButton).onClick = (go) => onTabClick(tab);
 		return tab;
 	}

@@ -54,6 +54,9 @@ public class SocialTests
         TestGame.Tap(Menu + "socialBtn");
         EngineLoop.Run(0.2f);
         const string Panels = "UI/Normal/UINormalSocial(Clone)/contents/container/";
+        Assert.Equal("Friends", TextAt("UI/Normal/UINormalSocial(Clone)/ComMonsterTopBar(Clone)/titleTxt"));
+        Assert.Equal(new[] { 1, 2, 3, 4 }.Select(i => LangManager.inst.getText("SOCIAL_TAB_" + i)),
+            GameObject.Find("UI/Normal/UINormalSocial(Clone)/contents/tabContainer").GetComponentsInChildren<ComTabButton>().Select(t => t.label.text));
         Assert.NotNull(GameObject.Find(Panels + "ComSocialFacebook/loginPanel"));
         ClickTab("UI/Normal/UINormalSocial(Clone)/contents/tabContainer", 2);
         Assert.Null(GameObject.Find(Panels + "ComSocialFacebook"));
@@ -102,6 +105,26 @@ public class SocialTests
             Session.userSettings.Save();
             LangManager.inst.load(LangConfig.LangType.l_en);
         }
+    }
+
+    // Settings' transfer: the sync dialog and the sign-in choices are open when a transfer reloads the game
+    // (Session.ReloadGame, as TransferTokenDialogController does on the server's answer): the main menu comes back bare.
+    [Fact]
+    public void ReloadingTheGameDismissesTheOpenDialogs()
+    {
+        using var game = new TestGame();
+        game.BootToMainMenu();
+        TestGame.Tap(Menu + "settingBtn");
+        EngineLoop.Run(0.5f);
+        TestGame.Tap("UI/Forward/UIPopupSettingPanel(Clone)/content/contentContainer/ComSettingPanelAccount(Clone)/transferAccountBtn");
+        EngineLoop.Run(0.5f);
+        TestGame.Tap("PersistentCanvas(Clone)/PrefabContainer/SyncProgressDialog(Clone)/newDeviceButton");
+        EngineLoop.Run(0.5f);
+        Assert.NotNull(DialogController.TopDialogController);
+        Session.ReloadGame();
+        Assert.True(EngineLoop.RunUntil(() => GameObject.Find(TestGame.MainScene) != null, 30f));
+        Assert.Null(DialogController.TopDialogController);
+        Assert.Null(GameObject.Find("PersistentCanvas(Clone)/PrefabContainer/SyncProgressDialog(Clone)"));
     }
 
     // A player who hasn't seen the friends tutorial (user.json's mini steps without Step_mini_social): when the
