@@ -1,0 +1,119 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using VALRARIX;
+using Xunit;
+
+// What a player does at the host beyond a plain tap: a tab among same-named clones reached by its index, a name typed
+// into an input field, a dropdown's option, a landmark of the 3D home, and a victory screen that its animation's events
+// finish.
+[Collection("Engine")]
+public class PlayerInputTests : IDisposable
+{
+    const string Menu = TestGame.MainScene + "/ComMainMenuButton(Clone)/";
+    const string List = "UI/Normal/UINormalMonsterList(Clone)";
+    readonly TestGame _game = new TestGame();
+
+    // The monster list remembers its team tab and order for the rest of the process (statics): the next test starts
+    // with a fresh player's.
+    public void Dispose()
+    {
+        _game.Dispose();
+        const System.Reflection.BindingFlags Static = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
+        typeof(UINormalMonsterList).GetField("_lastTeamTab", Static).SetValue(null, -1);
+        typeof(UINormalMonsterList).GetField("_lastOrderIndex", Static).SetValue(null, 0);
+    }
+
+    // A tap as the host's command gives it: then 1 s runs.
+    static void Tap(string path)
+    {
+        TestGame.Tap(path);
+        EngineLoop.Run(1f);
+    }
+
+    static ComMonsterCard[] ListCards() => GameObject.Find(List + "/contents/rightBg/scrollView/content").GetComponentsInChildren<ComMonsterCard>();
+    T Sent<T>(RpcType type) => ProtoBuf.Serializer.Deserialize<T>(new MemoryStream(_game.Server.ReceivedRequests.Last(r => r.rpcType == (int)type).data));
+
+    void OpenMonsters()
+    {
+        _game.BootToMainMenu();
+        Tap(Menu + "monsterBtn");
+        Assert.True(EngineLoop.RunUntil(() => GameObject.Find(List) != null, 10f));
+    }
+
+    [Fact]
+    public void TeamTabThreeIsTappedByItsIndexAndShowsThatTeam()
+    {
+        OpenMonsters();
+        Tap(List + "/contents/leftBg/teamTabContainer/ComTabButtonTeam(Clone)[3]");
+
+        var tabs = GameObject.Find(List + "/contents/leftBg/teamTabContainer").GetComponentsInChildren<ComTabButtonTeam>();
+        Assert.Equal(new[] { false, false, true }, tabs.Select(t => t.selected));
+        // Team 3 is empty in stubs/GameServer/user.json, so all six monsters are listed beside it.
+        Assert.Equal(6, ListCards().Length);
+    }
+
+    // The intro tutorial opens the name popup; the button is enabled once the typed name is long enough.
+    [Fact]
+    public void ATypedNameIsSavedAsThePlayersName()
+    {
+        _game.BootToMainMenu();
+        ViewMgr.Open<UIPopUpSetPlayerName>();
+        EngineLoop.Run(0.5f);
+        const string Popup = "UI/Forward/UIPopUpSetPlayerName(Clone)/bg/";
+        Assert.True(Host.Program.Type(Popup + "InputField", "Robin"));
+        Tap(Popup + "Button");
+
+        Assert.True(EngineLoop.RunUntil(() => _game.Server.ReceivedRpcTypes.Contains((int)RpcType.SavePlayerName), 5f));
+        Assert.Equal("Robin", Sent<MessageStringId>(RpcType.SavePlayerName).id);
+        Assert.Equal("Robin", GameUser.inst.playerName);
+    }
+
+    // The list is sorted by rank at first (stars first); the dropdown's level option puts the one-star monster 6, raised to
+    // level 10, first.
+    [Fact]
+    public void TheOrderDropdownsLevelOptionSortsTheListByLevel()
+    {
+        _game.Server.EditUser = user => user.monsters.Single(m => m.id == 6).level = 10;
+        OpenMonsters();
+        Assert.Equal(6, ListCards().Last().bean.id);
+        const string Order = List + "/contents/rightBg/orderFilter";
+        Tap(Order);
+        Tap(Order + "/Dropdown List/Viewport/Content/Item 2: " + LangManager.inst.getText("MONSTER_ORDER_TYPE_LV"));
+
+        Assert.Equal(6, ListCards().First().bean.id);
+        Assert.Null(GameObject.Find(Order + "/Dropdown List"));
+    }
+
+    // The home's rock is a 3D object: a tap on it is a ray from the pointer that hits its collider.
+    [Fact]
+    public void TheRockOpensFusionAtLevelEight()
+    {
+        _game.Server.EditUser = user => user.level = 8;
+        _game.BootToMainMenu();
+        Tap("Enviroment/Home_rock");
+
+        Assert.True(ViewMgr.Exist<UIMonsterFuse>());
+    }
+
+    // The victory screen's stars are shown by its clip's event (doShowStar, named in its prefab entry).
+    [Fact]
+    public void AWonStagesVictoryScreenDrawsThreeStars()
+    {
+        _game.BootToMainMenu();
+        Tap(Menu + "battleBtn");
+        Tap("UI/Normal/UINormalWorldMap(Clone)/Container/chapter1");
+        Tap("UI/Normal/UINormalMissionList(Clone)/contents/rightContainer/MissionList/scrollView/content/ComWorldMapMissionEntry(Clone)[1]/battleBtn");
+        TestGame.Tap("UI/Forward/UIPopupPreBattle(Clone)/contents/rightBg/battleBtn");
+        Assert.True(EngineLoop.RunUntil(() => Application.loadedLevelName == GameConfig.SCENE_gameRunning, 10f));
+        EngineLoop.Run(1f);
+        // The whole team stands at the end: three stars.
+        GameCore.inst.setGameOver(true);
+        Assert.True(EngineLoop.RunUntil(() => ViewMgr.Exist<UIBattleResultVictoryPVE>(), 30f));
+        EngineLoop.Run(2f);
+
+        const string Victory = "UI/Forward/UIBattleResultVictoryPVE(Clone)/";
+        Assert.All(new[] { 1, 2, 3 }, i => Assert.NotNull(GameObject.Find(Victory + "starEmpty" + i + "/star" + i)));
+    }
+}
