@@ -50,8 +50,8 @@ public class PlayerInputTests : IDisposable
 
         var tabs = GameObject.Find(List + "/contents/leftBg/teamTabContainer").GetComponentsInChildren<ComTabButtonTeam>();
         Assert.Equal(new[] { false, false, true }, tabs.Select(t => t.selected));
-        // Team 3 is empty in stubs/GameServer/user.json, so all six monsters are listed beside it.
-        Assert.Equal(6, ListCards().Length);
+        // Team 3 is empty in stubs/GameServer/user.json, so all ten monsters are listed beside it.
+        Assert.Equal(10, ListCards().Length);
     }
 
     // The intro tutorial opens the name popup; the button is enabled once the typed name is long enough.
@@ -71,11 +71,11 @@ public class PlayerInputTests : IDisposable
     }
 
     // The list is sorted by rank at first (stars first); the dropdown's level option puts the one-star monster 6, raised to
-    // level 10, first.
+    // level 10, first. The list is one row: user.json's monsters 4-6 without the new player's tutorial four (7-10).
     [Fact]
     public void TheOrderDropdownsLevelOptionSortsTheListByLevel()
     {
-        _game.Server.EditUser = user => user.monsters.Single(m => m.id == 6).level = 10;
+        _game.Server.EditUser = user => { user.monsters.Single(m => m.id == 6).level = 10; user.monsters.RemoveAll(m => m.id > 6); };
         OpenMonsters();
         Assert.Equal(6, ListCards().Last().bean.id);
         const string Order = List + "/contents/rightBg/orderFilter";
