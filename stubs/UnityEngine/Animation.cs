@@ -30,8 +30,10 @@ namespace UnityEngine
     {
         // An event calls the method (without parameters) on the scripts of the animated object; where none of them has
         // it, on those of the nearest parent that does (a view's script on its root takes what its contents' clip calls).
+        // "+path" is no method: the clip turns that child of the animated object on (its active curve).
         internal static void Send(GameObject go, string method)
         {
+            if (method.StartsWith("+")) { go.transform.Find(method.Substring(1))?.gameObject.SetActive(true); return; }
             for (var t = go.transform; t != null; t = t.parent)
             {
                 bool found = false;

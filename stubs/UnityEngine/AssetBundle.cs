@@ -4,8 +4,8 @@
 // values a real prefab holds, a line each, on the prefab's root or, after "path/", on that child: "Component.field: value"
 // adds that game script (by its type name) with the field set (an enum by its name; a list of objects by its count),
 // "Component" alone adds the script as it is; "Animator: m1, m2" and "Animator.STATE: m1, m2" give an Animator the
-// animation events of its first state's clip or of STATE's, "Animation: m1, m2" an Animation those of its clip. Its
-// clones keep them.
+// animation events of its first state's clip or of STATE's ("+path": the clip turns that child on), "Animation: m1, m2"
+// an Animation those of its clip. Its clones keep them.
 using System;
 using System.Collections.Generic;
 using System.IO;
