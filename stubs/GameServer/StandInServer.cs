@@ -30,7 +30,6 @@ namespace GameServer
 
         readonly HttpListener m_Listener = new HttpListener();
         readonly string m_Bundles;
-        readonly string m_UserFile;
         readonly string m_PlayersFile;
         readonly string m_AnnouncementsFile;
         readonly GamePropertyData m_Tables;
@@ -43,6 +42,8 @@ namespace GameServer
 
         // The gs_error_code the login answers (null: "0", success), e.g. "2" for a banned user.
         public string LoginErrorCode { get; set; }
+        // The player file (a BeanUser as JSON): stubs/GameServer/user.json unless set.
+        public string UserFile { get; set; }
         // A test's change to the user of user.json before the answers read it (null: as the file says).
         public Action<BeanUser> EditUser { get; set; }
         // The server clock GetServerTime answers, in Unix ms (null: the real clock).
@@ -55,7 +56,7 @@ namespace GameServer
             Port = port;
             repoRoot = repoRoot ?? FindRepoRoot();
             m_Bundles = Path.Combine(repoRoot, "assets", "bundles");
-            m_UserFile = Path.Combine(repoRoot, "stubs", "GameServer", "user.json");
+            UserFile = Path.Combine(repoRoot, "stubs", "GameServer", "user.json");
             m_PlayersFile = Path.Combine(repoRoot, "stubs", "GameServer", "players.json");
             m_AnnouncementsFile = Path.Combine(repoRoot, "stubs", "GameServer", "announcements.json");
             m_Tables = JsonConvert.DeserializeObject<GamePropertyData>(File.ReadAllText(Path.Combine(m_Bundles, "data", "GamePropertyData.json")));
@@ -356,7 +357,7 @@ namespace GameServer
 
         BeanUser User()
         {
-            var user = JsonConvert.DeserializeObject<BeanUser>(File.ReadAllText(m_UserFile));
+            var user = JsonConvert.DeserializeObject<BeanUser>(File.ReadAllText(UserFile));
             EditUser?.Invoke(user);
             return user;
         }

@@ -188,15 +188,19 @@ public class MonstersTests : IDisposable
         Assert.Equal(RpcType.SetBattleTeamSlot, Rpcs().Last());
     }
 
-    // The fuse (UIMonsterFuse, which the main scene's rock opens): two 2-star monsters at full level and power make one
-    // of the next star (LevelUpStarRandom: the Monsters table's first type whose tier reaches 3 stars), shown by the
-    // fuse animation.
+    // The fuse, which a tap on the main scene's rock (a ray from the pointer at its collider) opens from level 8: two
+    // 2-star monsters at full level and power make one of the next star (LevelUpStarRandom: the Monsters table's first
+    // type whose tier reaches 3 stars), shown by the fuse animation.
     [Fact]
     public void FusingTwoFullMonstersGivesOneOfTheNextStar()
     {
-        _game.Server.EditUser = user => user.monsters.Where(m => m.id == 4 || m.id == 5).ToList().ForEach(m => { m.level = 30; m.power = 500; });
+        _game.Server.EditUser = user =>
+        {
+            user.level = 8;
+            user.monsters.Where(m => m.id == 4 || m.id == 5).ToList().ForEach(m => { m.level = 30; m.power = 500; });
+        };
         _game.BootToMainMenu();
-        ViewMgr.Open<UIMonsterFuse>();
+        TestGame.Tap("Enviroment/Home_rock");
         EngineLoop.Run(0.5f);
         var cards = GameObject.Find("UI/Normal/UIMonsterFuse(Clone)/contents/rightContainer/scrollView").GetComponentsInChildren<ComMonsterCard>();
         Click(cards.Single(c => c.bean.id == 4).bgBtn.gameObject);

@@ -1,13 +1,11 @@
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
-using VALRARIX;
 using Xunit;
 
-// What a player does at the host beyond a plain tap: a tab among same-named clones reached by its index, a name typed
-// into an input field, a dropdown's option, a landmark of the 3D home, and a victory screen that its animation's events
-// finish.
+// What a player does at the host beyond a plain tap: a tab among same-named clones reached by its index, a dropdown's
+// option, and a victory screen that its animation's events finish (a typed name: TutorialTests; a landmark of the 3D
+// home: MonstersTests' fuse at the rock).
 [Collection("Engine")]
 public class PlayerInputTests : IDisposable
 {
@@ -33,7 +31,6 @@ public class PlayerInputTests : IDisposable
     }
 
     static ComMonsterCard[] ListCards() => GameObject.Find(List + "/contents/rightBg/scrollView/content").GetComponentsInChildren<ComMonsterCard>();
-    T Sent<T>(RpcType type) => ProtoBuf.Serializer.Deserialize<T>(new MemoryStream(_game.Server.ReceivedRequests.Last(r => r.rpcType == (int)type).data));
 
     void OpenMonsters()
     {
@@ -54,22 +51,6 @@ public class PlayerInputTests : IDisposable
         Assert.Equal(10, ListCards().Length);
     }
 
-    // The intro tutorial opens the name popup; the button is enabled once the typed name is long enough.
-    [Fact]
-    public void ATypedNameIsSavedAsThePlayersName()
-    {
-        _game.BootToMainMenu();
-        ViewMgr.Open<UIPopUpSetPlayerName>();
-        EngineLoop.Run(0.5f);
-        const string Popup = "UI/Forward/UIPopUpSetPlayerName(Clone)/bg/";
-        Assert.True(Host.Program.Type(Popup + "InputField", "Robin"));
-        Tap(Popup + "Button");
-
-        Assert.True(EngineLoop.RunUntil(() => _game.Server.ReceivedRpcTypes.Contains((int)RpcType.SavePlayerName), 5f));
-        Assert.Equal("Robin", Sent<MessageStringId>(RpcType.SavePlayerName).id);
-        Assert.Equal("Robin", GameUser.inst.playerName);
-    }
-
     // The list is sorted by rank at first (stars first); the dropdown's level option puts the one-star monster 6, raised to
     // level 10, first. The list is one row: user.json's monsters 4-6 without the new player's tutorial four (7-10).
     [Fact]
@@ -84,17 +65,6 @@ public class PlayerInputTests : IDisposable
 
         Assert.Equal(6, ListCards().First().bean.id);
         Assert.Null(GameObject.Find(Order + "/Dropdown List"));
-    }
-
-    // The home's rock is a 3D object: a tap on it is a ray from the pointer that hits its collider.
-    [Fact]
-    public void TheRockOpensFusionAtLevelEight()
-    {
-        _game.Server.EditUser = user => user.level = 8;
-        _game.BootToMainMenu();
-        Tap("Enviroment/Home_rock");
-
-        Assert.True(ViewMgr.Exist<UIMonsterFuse>());
     }
 
     // The victory screen's stars are shown by its clip's event (doShowStar, named in its prefab entry).
