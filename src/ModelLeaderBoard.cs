@@ -65,11 +65,12 @@ public class ModelLeaderBoard {
 
 		if(configPvPTierLevel.tierConfig.id > bestTier)
 		{
-			// Grants every tier reward skipped past, each only once, because bestTier only rises.
+			// Grants every tier reward skipped past, each only once: bestTier then rises to the tier reached.
 			for(int i=bestTier + 1;i <= configPvPTierLevel.tierConfig.id; i++)
 			{
 				GameUser.inst.addReward(configPvP.getFirstReachTierReward(i), ItemPurpose.LEADERBOARD);
 			}
+			bestTier = configPvPTierLevel.tierConfig.id;
 		}
 	}
 

@@ -135,10 +135,10 @@ public class UIAnimJewelPowerup : BaseUIAnimJewelPowerupView {
             com3.setContent(LangManager.inst.getText("JEWEL_EFFECT_ATTACK", string.Empty), "" + _atkBefore, "" + _bean.totalEffect.attackK);
 
             ComPropertyPowerupText com4 = ViewMgr.addComponentToContainer<ComPropertyPowerupText>(mPropertyContainer);
-            com4.setContent(LangManager.inst.getText("JEWEL_EFFECT_CRITICAL_RATE", string.Empty), "" + (_critBefore), "" + _bean.totalEffect.criticalDamageK);
+            com4.setContent(LangManager.inst.getText("JEWEL_EFFECT_CRITICAL_RATE", string.Empty), _critChanceBefore*100 + "%", _bean.totalEffect.criticalChanceK*100 + "%");
 
             ComPropertyPowerupText com5 = ViewMgr.addComponentToContainer<ComPropertyPowerupText>(mPropertyContainer);
-            com5.setContent(LangManager.inst.getText("JEWEL_EFFECT_CRITICAL_HIT", string.Empty), "" + _critChanceBefore, "" + _bean.totalEffect.criticalChanceK);
+            com5.setContent(LangManager.inst.getText("JEWEL_EFFECT_CRITICAL_HIT", string.Empty), _critBefore*100 + "%", _bean.totalEffect.criticalDamageK*100 + "%");
         } else if (_bean.type == 1) {
             ComPropertyPowerupText com3 = ViewMgr.addComponentToContainer<ComPropertyPowerupText>(mPropertyContainer);
             com3.setContent(LangManager.inst.getText("JEWEL_EFFECT_HP", string.Empty), "" + _hpBefore, "" + _bean.totalEffect.hpK);

@@ -470,8 +470,8 @@ public class UIMonsterDetail : BaseUIMonsterDetailView, IBackground, IUniqueLaye
     		{
     			mEffectTxt1.gameObject.SetActive(true);
     			mEffectTxt1.text = LangManager.inst.getText("JEWEL_EFFECT_ATTACK", _selectedJewel.getJewel().totalEffect.attackK);
-    			mEffectTxt2.text = LangManager.inst.getText("JEWEL_EFFECT_CRITICAL_HIT", _selectedJewel.getJewel().totalEffect.criticalDamageK);
-    			mEffectTxt3.text = LangManager.inst.getText("JEWEL_EFFECT_CRITICAL_RATE", _selectedJewel.getJewel().totalEffect.criticalChanceK + "%");
+    			mEffectTxt2.text = LangManager.inst.getText("JEWEL_EFFECT_CRITICAL_HIT", _selectedJewel.getJewel().totalEffect.criticalDamageK*100 + "%");
+    			mEffectTxt3.text = LangManager.inst.getText("JEWEL_EFFECT_CRITICAL_RATE", _selectedJewel.getJewel().totalEffect.criticalChanceK*100 + "%");
     		}
     		else if (_selectedJewel.getJewel().type == 1)
     		{

@@ -57,7 +57,7 @@ public class UIMonsterFuse : BaseUIMonsterFuseView, IBackground, IUniqueLayer
 			if (_target.bean.canCombineWith(_material.bean.id)) {
 				// Only the first cost entry for the material's star count is checked against the
 				// player's stock.
-				PB.PropertyItemBean _cost = GamePropertyPool.inst.beanData.configMonsterEatXP.getEatCost(_material.bean.star)[0];
+				PB.PropertyItemBean _cost = GamePropertyPool.inst.beanData.configMonsterEatXP.getFuseCost(_material.bean.star)[0];
 				if (GameUser.inst.property.getCount(_cost.id) >= _cost.count) {
 					UIInfoPanel.show(LangManager.inst.getText("FUSE_CONFIRM_PANEL_TITLE"), LangManager.inst.getText("FUSE_CONFIRM_PANEL_DESC"), LangManager.inst.getText("FUSE_CONFIRM_OK_LABEL"), onConfirmCallback, false, null, LangManager.inst.getText("FUSE_CONFIRM_CANCEL_LABEL"));
 				} else {
@@ -146,7 +146,7 @@ public class UIMonsterFuse : BaseUIMonsterFuseView, IBackground, IUniqueLayer
 			}
 			
 			if (_target.bean != null && _material.bean != null) {
-				List<PB.PropertyItemBean> _arr = GamePropertyPool.inst.beanData.configMonsterEatXP.getEatCost(_material.bean.star);
+				List<PB.PropertyItemBean> _arr = GamePropertyPool.inst.beanData.configMonsterEatXP.getFuseCost(_material.bean.star);
 				for(int i = 0; i < _arr.Count; ++i) {
 					// The cost shown is the entry with item id 2, the same id as the cost icon set
 					// in OnStarted.

@@ -1,11 +1,12 @@
 // Stands in for the game's server and CDN on 127.0.0.1 only: the CDN's version file and bundles (zips of
-// assets/bundles/<bundle>/), the login form's JSON answer (naming announcements.json, served as is), and the RPC
-// batches. Each RPC answer is what the game reads from it, built from the request, the shipped tables
-// (assets/bundles/data/GamePropertyData.json, read as the game reads them), user.json (the player) or players.json (the
-// other players): the server time, the player, the battles' drops, the arena's opponent, rank and leaderboard, a visit,
-// friend search and gifts, fuse, jewel rank-up, mails, quests, the shop, the orchard, the transfer code (an unknown
-// one is refused). Where the game's server picks at random, the stand-in takes the table's rows in order. Every other
-// type (VerifyBilling among them: nothing is verified) gets empty data; anything else (analytics) 200 and an empty body.
+// assets/bundles/<bundle>/), the login form's JSON answer (naming announcements.json, served as is; a first play for a
+// player whose tutorialStep is 0), and the RPC batches. Each RPC answer is what the game reads from it, built from the
+// request, the shipped tables (assets/bundles/data/GamePropertyData.json, read as the game reads them), user.json (the
+// player) or players.json (the other players): the server time, the player, the battles' drops, the arena's opponent,
+// rank and leaderboard, a visit, friend search and gifts, fuse, jewel rank-up, mails, quests, the shop, the orchard,
+// the transfer code (an unknown one is refused). Where the game's server picks at random, the stand-in takes the
+// table's rows in order. Every other type (VerifyBilling among them: nothing is verified) gets empty data; anything
+// else 200 and an empty body (a POST, the analytics' events, is kept and printed).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -39,6 +40,7 @@ namespace GameServer
         const string TransferToken = "TRANSFER-1", LocalToken = "local-token-1";
         const int TransferTokenRefused = 404;
         readonly List<RpcRequest> m_Requests = new List<RpcRequest>();
+        readonly List<string> m_Posts = new List<string>();
 
         // The gs_error_code the login answers (null: "0", success), e.g. "2" for a banned user.
         public string LoginErrorCode { get; set; }
@@ -66,6 +68,8 @@ namespace GameServer
         // Every request received so far (its rpcType and data, the command's message), in order.
         public RpcRequest[] ReceivedRequests { get { lock (m_Requests) return m_Requests.ToArray(); } }
         public int[] ReceivedRpcTypes => ReceivedRequests.Select(r => r.rpcType).ToArray();
+        // Every other POST received so far (its path, a space, its body), in order.
+        public string[] ReceivedPosts { get { lock (m_Posts) return m_Posts.ToArray(); } }
 
         static string FindRepoRoot()
         {
@@ -134,6 +138,10 @@ namespace GameServer
             using (var ms = new MemoryStream()) { request.InputStream.CopyTo(ms); data = ms.ToArray(); }
             if (path == RpcPath) return Rpc(data);
             if (path.EndsWith(LoginPath)) return Login();
+            // Anything else posted (the analytics' events): kept and printed.
+            string posted = path + " " + Encoding.UTF8.GetString(data);
+            lock (m_Posts) m_Posts.Add(posted);
+            Console.WriteLine("GameServer: POST " + posted);
             return new byte[0];
         }
 
@@ -157,7 +165,7 @@ namespace GameServer
                 { "gs_local_token", LocalToken },
                 { "gs_rpc_url", Url + RpcPath },
                 { "gs_rpc_session_id", "session-1" },
-                { "gs_firstplay", "false" },
+                { "gs_firstplay", User().tutorialStep == 0 ? "true" : "false" }, // a new player's first run
                 { "gs_announcements_url", Url + AnnouncementsPath },
                 { "gs_announcements_md5", Convert.ToHexString(System.Security.Cryptography.MD5.HashData(File.ReadAllBytes(m_AnnouncementsFile))) },
             };
@@ -200,18 +208,14 @@ namespace GameServer
                         .FirstOrDefault(mission => mission.missionID == m.missionId)?.propertyMapDifficultList;
                     var rows = difficulties != null && m.difficulty >= 1 && m.difficulty <= difficulties.Count
                         ? difficulties[m.difficulty - 1].propertyMissionRandomRewardList : null;
-                    var answer = new ResponseReward();
-                    answer.rewards.Add(Reward(Rows(rows)));
-                    return answer;
+                    return RewardAnswer(Rows(rows));
                 }
                 case RpcType.StartTowerBattle:
                 {
                     // The floor's first-clear reward, or its repeat reward on a repeat.
                     var m = Read<MessageStartTowerBattle>(request);
                     var level = m_Tables.propertyTowerList.FirstOrDefault(t => t.id == m.id)?.propertyTowerLevelList.FirstOrDefault(l => l.level == m.level);
-                    var answer = new ResponseReward();
-                    if (level != null) answer.rewards.Add(Reward(Rows(m.repeat ? level.propertyRepeatRewardList : level.propertyFirstRewardList)));
-                    return answer;
+                    return level == null ? new ResponseReward() : RewardAnswer(Rows(m.repeat ? level.propertyRepeatRewardList : level.propertyFirstRewardList));
                 }
                 case RpcType.StartExpeditionBattle:
                 {
@@ -317,16 +321,12 @@ namespace GameServer
                         rows.AddRange(tier.propertyQuestList.First(q => q.id == m.questId).propertyRewardList);
                         if (m.claimTierReward) rows.AddRange(tier.propertyTierRewardList);
                     }
-                    var answer = new ResponseReward();
-                    answer.rewards.Add(Reward(Rows(rows)));
-                    return answer;
+                    return RewardAnswer(Rows(rows));
                 }
                 case RpcType.PurchaseItemInShop:
                 {
                     // What the shop item gives: a box gives its rows.
-                    var answer = new ResponseReward();
-                    answer.rewards.Add(Reward(Rows(m_Tables.propertyShopItemList.First(i => i.id == Read<MessagePurchaseItem>(request).itemId).propertyRewardList)));
-                    return answer;
+                    return RewardAnswer(Rows(m_Tables.propertyShopItemList.First(i => i.id == Read<MessagePurchaseItem>(request).itemId).propertyRewardList));
                 }
                 case RpcType.StartTreeAppointment:
                     m_TreeId = Read<MessageIntId>(request).id;
@@ -395,6 +395,14 @@ namespace GameServer
             answer.rewards.AddRange(reward.rewards);
             answer.monsterReward.AddRange(reward.monsterReward);
             answer.jewelRewards.AddRange(reward.jewelRewards);
+            return answer;
+        }
+
+        // One BeanReward of the rows as a ResponseReward.
+        ResponseReward RewardAnswer(IEnumerable<(int id, int count)> rows)
+        {
+            var answer = new ResponseReward();
+            answer.rewards.Add(Reward(rows));
             return answer;
         }
 

@@ -5,7 +5,7 @@
 // adds that game script (by its type name) with the field set (an enum by its name; a list of objects by its count),
 // "Component" alone adds the script as it is; "Animator: m1, m2" and "Animator.STATE: m1, m2" give an Animator the
 // animation events of its first state's clip or of STATE's ("+path": the clip turns that child on), "Animation: m1, m2"
-// an Animation those of its clip. Its clones keep them.
+// an Animation those of its clip; "-path" keeps that child inactive. Its clones keep them.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -116,6 +116,7 @@ namespace UnityEngine
         {
             foreach (var line in text.Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries))
             {
+                if (line.StartsWith("-")) { go.transform.Find(line.Substring(1)).gameObject.SetActive(false); continue; }
                 int colon = line.IndexOf(':');
                 string head = colon < 0 ? line : line.Substring(0, colon).Trim(), v = colon < 0 ? null : line.Substring(colon + 1).Trim();
                 var target = go;

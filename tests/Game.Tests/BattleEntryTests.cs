@@ -17,19 +17,13 @@ public class BattleEntryTests
 
     static string Path(Transform t) => t.parent == null ? t.name : Path(t.parent) + "/" + t.name;
 
-    static void Tap(string path)
-    {
-        TestGame.Tap(path);
-        EngineLoop.Run(1f);
-    }
-
     // The player of stubs/GameServer/user.json (level 5) earns xp, then taps Challenge.
     static TestGame OnTheChallengeMap(int xp)
     {
         var game = new TestGame();
         game.BootToMainMenu();
         if (xp > 0) GameUser.inst.property.addReward((int)ItemID.USER_XP, xp, ItemPurpose.PVE);
-        Tap(Menu + "pvpBtn");
+        TestGame.TapAndRun(Menu + "pvpBtn");
         Assert.Equal(GameConfig.SCENE_instanceMap, Application.loadedLevelName);
         return game;
     }
@@ -48,15 +42,15 @@ public class BattleEntryTests
     {
         using var game = new TestGame();
         game.BootToMainMenu();
-        Tap(Menu + "battleBtn");
+        TestGame.TapAndRun(Menu + "battleBtn");
         Assert.Equal(GameConfig.SCENE_gameWorldMap, Application.loadedLevelName);
         Assert.Equal("Chapter 1", GameObject.Find("UI/Normal/UINormalWorldMap(Clone)/Container/chapter1").GetComponent<Text>().text);
 
         // Chapter 1 is open: its missions list, and the first one's battle button opens its pre-battle panel.
-        Tap("UI/Normal/UINormalWorldMap(Clone)/Container/chapter1");
+        TestGame.TapAndRun("UI/Normal/UINormalWorldMap(Clone)/Container/chapter1");
         var mission = ViewMgr.Get<UINormalMissionList>().GetComponentsInChildren<ComWorldMapMissionEntry>()[0];
         Assert.Equal("Stage 1-1", mission.transform.Find("chapterNameTxt").GetComponent<Text>().text);
-        Tap(Path(mission.battleBtn.transform));
+        TestGame.TapAndRun(Path(mission.battleBtn.transform));
         Assert.True(ViewMgr.Exist<UIPopupPreBattle>());
         var status = GameData.getInst().battleStatus;
         Assert.Equal((BeanBattleTeam.TEAM_PVE, 1, 1), (status.currentTeam.teamType, status.mapId, status.missionId));
@@ -67,12 +61,12 @@ public class BattleEntryTests
     public void DungeonReadyStartsTheDaysDungeonBattle()
     {
         using var game = OnTheChallengeMap(6100); // level 12 opens the daily dungeon
-        Tap(Challenge + "map3");
+        TestGame.TapAndRun(Challenge + "map3");
         // The server's weekday (TestGame's Wednesday) picks the dungeon, its first difficulty is preselected.
         var today = GamePropertyPool.inst.beanData.configDungeonList[UtilDateTime.dayWeek(RpcProxy.inst.getServerDate()) - 1];
         Assert.Equal(LangManager.inst.getText("DUNGEON_NAME_" + today.id + "_1"),
             GameObject.Find("UI/Normal/UINormalDungeon(Clone)/content/rightContainer/dungeonNameTxt").GetComponent<Text>().text);
-        Tap("UI/Normal/UINormalDungeon(Clone)/content/rightContainer/readyBtn");
+        TestGame.TapAndRun("UI/Normal/UINormalDungeon(Clone)/content/rightContainer/readyBtn");
 
         var sent = Start<MessageIntTwoId>(game, RpcType.StartDungeonBattle);
         Assert.Equal((today.id, 1), (sent.id1, sent.id2));
@@ -85,8 +79,8 @@ public class BattleEntryTests
     {
         using var game = OnTheChallengeMap(1000); // level 6 opens the tower
         int tickets = GameUser.inst.property.getCount((int)ItemID.TOWER_TICKET);
-        Tap(Challenge + "map2");
-        Tap("UI/Normal/UINormalTower(Clone)/content/rightContainer/ComTowerLevel(Clone)/battleBtn");
+        TestGame.TapAndRun(Challenge + "map2");
+        TestGame.TapAndRun("UI/Normal/UINormalTower(Clone)/content/rightContainer/ComTowerLevel(Clone)/battleBtn");
 
         var sent = Start<MessageStartTowerBattle>(game, RpcType.StartTowerBattle);
         Assert.Equal((300, 1, false), (sent.id, sent.level, sent.repeat));
@@ -112,7 +106,7 @@ public class BattleEntryTests
         EngineLoop.Run(1f);
         var missions = slots.GetComponentsInChildren<ComExpeditionMission>();
         Assert.Equal(2, missions.Length);
-        Tap(Path(missions[0].transform));
+        TestGame.TapAndRun(Path(missions[0].transform));
 
         var sent = Start<MessageIntTwoId>(game, RpcType.StartExpeditionBattle);
         Assert.Equal((ConfigExpedition.ID_EXPEDITION, 1), (sent.id1, sent.id2));
@@ -121,34 +115,23 @@ public class BattleEntryTests
         Assert.NotNull(status.pvpOpponent);
     }
 
-    [Fact]
-    public void ArenaBattleTakesATicketAndAsksTheServerForAnOpponent()
-    {
-        using var game = new TestGame();
-        game.BootToMainMenu(); // user.json's progress (stage 1-8 cleared) opens the arena
-        Tap(Menu + "pvpBtn");
-        Tap(Challenge + "map1");
-        int tickets = GameUser.inst.property.getCount((int)ItemID.PVP_TICKET);
-        Tap("UI/Normal/UINormalPVP(Clone)/rightContainer/battleBtn");
-
-        // The opponent comes in the answer (ResponseNewStartPvpBattle.opponent); the battle is the next test's.
-        TestGame.Tap(StartBattle);
-        Assert.True(EngineLoop.RunUntil(() => game.Server.ReceivedRpcTypes.Contains((int)RpcType.NewStartPvpBattle), 5f));
-        Assert.Equal(tickets - 1, GameUser.inst.property.getCount((int)ItemID.PVP_TICKET));
-    }
-
-    // The arena's battle against the first other player of stubs/GameServer/players.json (Friend, score 950): the teams
-    // fight it out on the engine's clock, EndPvpBattle names the opponent and the win, and the result screen shows the
-    // new score: user.json's 900 and the 18 points a win over 950 is worth.
+    // The arena's battle (user.json's progress, stage 1-8 cleared, opens it) takes a ticket; its opponent comes in the
+    // answer (ResponseNewStartPvpBattle.opponent): the first other player of stubs/GameServer/players.json (Friend, score
+    // 950). The teams fight it out on the engine's clock, EndPvpBattle names the opponent and the win, and the result
+    // screen shows the new score: user.json's 900 and the 18 points a win over 950 is worth. The tier it reaches pays its
+    // first-reach reward once: the next end, a loss, pays nothing.
     [Fact]
     public void ArenaBattleIsFoughtToEndPvpBattleAndShowsTheNewScore()
     {
         using var game = new TestGame();
         game.BootToMainMenu();
-        Tap(Menu + "pvpBtn");
-        Tap(Challenge + "map1");
-        Tap("UI/Normal/UINormalPVP(Clone)/rightContainer/battleBtn");
+        TestGame.TapAndRun(Menu + "pvpBtn");
+        TestGame.TapAndRun(Challenge + "map1");
+        int tickets = GameUser.inst.property.getCount((int)ItemID.PVP_TICKET);
+        TestGame.TapAndRun("UI/Normal/UINormalPVP(Clone)/rightContainer/battleBtn");
         TestGame.Tap(StartBattle);
+        Assert.True(EngineLoop.RunUntil(() => game.Server.ReceivedRpcTypes.Contains((int)RpcType.NewStartPvpBattle), 5f));
+        Assert.Equal(tickets - 1, GameUser.inst.property.getCount((int)ItemID.PVP_TICKET));
         Assert.True(EngineLoop.RunUntil(() => game.Server.ReceivedRpcTypes.Contains((int)RpcType.EndPvpBattle), 150f));
         Assert.Equal("Friend", GameData.getInst().battleStatus.pvpOpponent.playerName);
         var end = ProtoBuf.Serializer.Deserialize<MessageEndPvpBattle>(new MemoryStream(game.Server.ReceivedRequests.Single(r => r.rpcType == (int)RpcType.EndPvpBattle).data));
@@ -156,5 +139,9 @@ public class BattleEntryTests
         Assert.True(EngineLoop.RunUntil(() => GameObject.Find("UI/Normal/UIBattleResultPVP(Clone)/scoreTxt") != null, 10f));
         Assert.Equal("918", GameObject.Find("UI/Normal/UIBattleResultPVP(Clone)/scoreTxt").GetComponent<Text>().text);
         Assert.Equal(918, GameUser.inst.modelLeaderBoard.score);
+        int gems = GameUser.inst.property.getCount((int)ItemID.GEM);
+        Assert.True(gems > 320);
+        GameUser.inst.modelLeaderBoard.addScoreOnPvPEnd(-10);
+        Assert.Equal(gems, GameUser.inst.property.getCount((int)ItemID.GEM));
     }
 }

@@ -86,11 +86,13 @@ public class BattleTests : System.IDisposable
 		EngineLoop.Run(1f);
 		int ends = Count(RpcType.EndBattle);
 
-		// The whole team of three stands at the end: three stars.
+		// The whole team of three stands at the end: three stars, which the victory screen's clip event (doShowStar, named
+		// in its prefab entry) draws.
 		GameCore.inst.setGameOver(true);
 		Assert.True(EngineLoop.RunUntil(() => ViewMgr.Exist<UIBattleResultVictoryPVE>(), 30));
 		Assert.True(EngineLoop.RunUntil(() => Count(RpcType.EndBattle) > ends, 10));
-		EngineLoop.Run(1f);
+		EngineLoop.Run(2f);
+		Assert.All(new[] { 1, 2, 3 }, i => Assert.NotNull(GameObject.Find("UI/Forward/UIBattleResultVictoryPVE(Clone)/starEmpty" + i + "/star" + i)));
 		Assert.Equal(3, GameData.getInst().battleStatus.pveStar);
 		Assert.Equal(3, GameUser.inst.modelCampaign.getMissionStar(1, 1, GameBattleStatus.getCampaignDifficult()));
 		Assert.Equal(ends + 1, Count(RpcType.EndBattle));
@@ -128,9 +130,9 @@ public class BattleTests : System.IDisposable
 	[Fact]
 	public void DungeonBossFightWonEndsOnTheDungeonsVictoryScreen()
 	{
-		// The team at level 12 against the fire dungeon's first level: nobody steps in, its boss casts the fire boss's
-		// skills (BossSkill: 5201 at nine tenths of its health, then 5202 and 5200) and falls. A skill the tables lack
-		// throws, which the game's error handler (it hears every logged exception) turns into its restart dialog.
+		// The team at level 12 against the fire dungeon's first level: nobody steps in, and its boss falls. A boss skill
+		// the tables lack throws, which the game's error handler (it hears every logged exception) turns into its restart
+		// dialog.
 		var exceptions = new System.Collections.Generic.List<string>();
 		Application.LogCallback onLog = (text, stack, type) => { if (type == LogType.Exception) exceptions.Add(text); };
 		Application.logMessageReceived += onLog;

@@ -102,6 +102,25 @@ public class EconomyTests : IDisposable
         Assert.Equal(RpcType.PurchaseItemInShop, (RpcType)_game.Server.ReceivedRpcTypes.Last());
     }
 
+    // The shop's one-a-day egg (card icon_egg_2): once its box is closed, the ratings popup asks first if the player likes
+    // the game, its other containers hidden; "not really" shows the feedback container alone.
+    [Fact]
+    public void TheShopsEggOffersTheRatingsPopupWhoseChoiceShowsItsOwnContainer()
+    {
+        _game.BootToMainMenu();
+        TestGame.Tap(Buttons + "shopBtn");
+        EngineLoop.Run(0.2f);
+        TestGame.Tap("UI/Normal/UINormalShop(Clone)/contents/rightContainer/entryMask/entryContainer/ComShopItem(Clone)[3]");
+        EngineLoop.Run(6f);
+        TestGame.TapAndRun("UI/Forward/UIBoxReward(Clone)/Button");
+        const string Entry = "UI/Forward/UIPopupRatings(Clone)/contents/rightContainer/innerImage/entryContainer/";
+        Assert.Equal("Are you enjoying the game?", Text(Entry + "LikeContainer/Text"));
+        Assert.Null(GameObject.Find(Entry + "RateContainer") ?? GameObject.Find(Entry + "FeedbackContainer"));
+        TestGame.TapAndRun(Entry + "LikeContainer/Buttons/DislikeBtn");
+        Assert.Null(GameObject.Find(Entry + "LikeContainer") ?? GameObject.Find(Entry + "RateContainer"));
+        Assert.Equal("Send feedback", Text(Entry + "FeedbackContainer/Buttons/FeedbackBtn/Text"));
+    }
+
     // The price is taken before the request goes out; what the player can't pay for sends nothing.
     [Fact]
     public void ShopRefusesWhatThePlayerCantPayFor()

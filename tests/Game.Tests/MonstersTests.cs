@@ -25,8 +25,8 @@ public class MonstersTests : IDisposable
     }
 
     static void Option(int index) => Click(ComMonsterCardHandler.getInstance().buttonContainer.GetChild(index).gameObject);
-    static ComMonsterCard[] ListCards() => GameObject.Find(List + "/contents/rightBg/scrollView/content").GetComponentsInChildren<ComMonsterCard>();
     static ComMonsterCard TeamCard(int slot) => GameObject.Find(List + "/contents/leftBg/mask/teamContainer/monsterContainer" + slot + "/container/ComMonsterCard(Clone)").GetComponent<ComMonsterCard>();
+    static string TextAt(string path) => GameObject.Find(path).GetComponent<Text>().text;
     RpcType[] Rpcs() => _game.Server.ReceivedRpcTypes.Select(t => (RpcType)t).ToArray();
 
     void OpenMonsters()
@@ -41,8 +41,8 @@ public class MonstersTests : IDisposable
     BeanMonster OpenDetail(int tab)
     {
         OpenMonsters();
-        var bean = ListCards()[0].bean;
-        Click(ListCards()[0].bgBtn.gameObject);
+        var bean = TestGame.ListCards()[0].bean;
+        Click(TestGame.ListCards()[0].bgBtn.gameObject);
         Option(0);
         Click(GameObject.Find(Detail).GetComponentsInChildren<ComTabButton>().First(t => (int)t.data == tab).tabButton);
         return bean;
@@ -57,10 +57,10 @@ public class MonstersTests : IDisposable
         Assert.Null(GameObject.Find("UI/Forward/UIInfoPanel(Clone)"));
         Assert.Equal(new[] { 1, 2, 3 }, new[] { 1, 2, 3 }.Select(s => TeamCard(s).bean.id).OrderBy(i => i));
         Assert.True(TeamCard(1).leaderIcon.gameObject.activeSelf);
-        Assert.Equal(new[] { 4, 5, 6, 7, 8, 9, 10 }, ListCards().Select(c => c.bean.id).OrderBy(i => i));
+        Assert.Equal(new[] { 4, 5, 6, 7, 8, 9, 10 }, TestGame.ListCards().Select(c => c.bean.id).OrderBy(i => i));
 
-        var bean = ListCards()[0].bean;
-        Click(ListCards()[0].bgBtn.gameObject);
+        var bean = TestGame.ListCards()[0].bean;
+        Click(TestGame.ListCards()[0].bgBtn.gameObject);
         Option(0);
         Assert.Same(bean, GameData.getInst().currentBeanMonster);
         Assert.Equal(IconMgr.getDisplayName(bean.typeId), GameObject.Find(Detail + "/contents/leftContainer/nameLabel").GetComponent<Text>().text);
@@ -92,6 +92,9 @@ public class MonstersTests : IDisposable
         Assert.Equal(bean.id, jewel.monsterId);
         Assert.Empty(GameUser.inst.modelMonster.inventoryJewelList);
         Assert.Equal(RpcType.PutJewelOnMonsterSlot, Rpcs().Last());
+        // The equipped ruby's panel: its critical damage (0.05) and rate (0.02) read as percent.
+        const string Effects = Detail + "/contents/leftContainer/jewelInfoContainer/GameObject/effectTxt";
+        Assert.Equal(("Critical damage +5%", "Critical rate +2%"), (TextAt(Effects + 2), TextAt(Effects + 3)));
     }
 
     // Two more star-1 rubies beside user.json's one.
@@ -115,6 +118,10 @@ public class MonstersTests : IDisposable
         Assert.Equal(12500 - 100, GameUser.inst.property.getCount((int)ItemID.GOLD));
         Assert.Equal(40, GameUser.inst.modelMonster.inventoryJewelList.Single().power);
         Assert.Equal(2, Rpcs().Count(t => t == RpcType.PowerUpJewel));
+        // The result lists each critical value, before and after, as percent under its own label.
+        var lines = GameObject.Find("UI/Normal/UIAnimJewelPowerup(Clone)").GetComponentsInChildren<ComPropertyPowerupText>();
+        Assert.Equal(new[] { "Attack + 10 10", "Critical rate + 2% 2%", "Critical damage + 5% 5%" },
+            lines.Select(l => l.labelTxt.text + " " + l.valueBeforeTxt.text + " " + l.valueAfterTxt.text));
     }
 
     // Each sale hides its row and the list is laid out again with the rows left, which are shown.
@@ -152,7 +159,7 @@ public class MonstersTests : IDisposable
         int removed = TeamCard(3).bean.id;
         Click(TeamCard(3).bgBtn.gameObject);
         Option(1);
-        var card = ListCards().First(c => c.bean.id != removed);
+        var card = TestGame.ListCards().First(c => c.bean.id != removed);
         int added = card.bean.id;
         Click(card.bgBtn.gameObject);
         Option(1);
@@ -190,7 +197,7 @@ public class MonstersTests : IDisposable
 
     // The fuse, which a tap on the main scene's rock (a ray from the pointer at its collider) opens from level 8: two
     // 2-star monsters at full level and power make one of the next star (LevelUpStarRandom: the Monsters table's first
-    // type whose tier reaches 3 stars), shown by the fuse animation.
+    // type whose tier reaches 3 stars), shown by the fuse animation; the gold taken is the fuse cost shown.
     [Fact]
     public void FusingTwoFullMonstersGivesOneOfTheNextStar()
     {
@@ -205,6 +212,7 @@ public class MonstersTests : IDisposable
         var cards = GameObject.Find("UI/Normal/UIMonsterFuse(Clone)/contents/rightContainer/scrollView").GetComponentsInChildren<ComMonsterCard>();
         Click(cards.Single(c => c.bean.id == 4).bgBtn.gameObject);
         Click(cards.Single(c => c.bean.id == 5).bgBtn.gameObject);
+        int cost = int.Parse(GameObject.Find("UI/Normal/UIMonsterFuse(Clone)/contents/leftContainer/costNumTxt").GetComponent<Text>().text);
         TestGame.Tap("UI/Normal/UIMonsterFuse(Clone)/contents/leftContainer/confirmBtn");
         EngineLoop.Run(0.5f);
         TestGame.Tap("UI/Forward/UIInfoPanel(Clone)/container/confirmBtn");
@@ -214,6 +222,7 @@ public class MonstersTests : IDisposable
         Assert.DoesNotContain(monsters, m => m.id == 4 || m.id == 5);
         var fused = monsters.Single(m => m.id > 10);
         Assert.Equal((3002, 3), (fused.typeId, fused.star));
+        Assert.Equal((2000, 12500 - 2000), (cost, GameUser.inst.property.getCount((int)ItemID.GOLD)));
         Assert.True(ViewMgr.Exist<UIAnimFuse>());
     }
 

@@ -3,9 +3,9 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// What a player does at the host beyond a plain tap: a tab among same-named clones reached by its index, a dropdown's
-// option, and a victory screen that its animation's events finish (a typed name: TutorialTests; a landmark of the 3D
-// home: MonstersTests' fuse at the rock).
+// What a player does at the host beyond a plain tap: a tab among same-named clones reached by its index and a dropdown's
+// option (a typed name: TutorialTests; a landmark of the 3D home: MonstersTests' fuse at the rock; a victory screen
+// that its animation's events finish: BattleTests' won campaign battle).
 [Collection("Engine")]
 public class PlayerInputTests : IDisposable
 {
@@ -23,19 +23,10 @@ public class PlayerInputTests : IDisposable
         typeof(UINormalMonsterList).GetField("_lastOrderIndex", Static).SetValue(null, 0);
     }
 
-    // A tap as the host's command gives it: then 1 s runs.
-    static void Tap(string path)
-    {
-        TestGame.Tap(path);
-        EngineLoop.Run(1f);
-    }
-
-    static ComMonsterCard[] ListCards() => GameObject.Find(List + "/contents/rightBg/scrollView/content").GetComponentsInChildren<ComMonsterCard>();
-
     void OpenMonsters()
     {
         _game.BootToMainMenu();
-        Tap(Menu + "monsterBtn");
+        TestGame.TapAndRun(Menu + "monsterBtn");
         Assert.True(EngineLoop.RunUntil(() => GameObject.Find(List) != null, 10f));
     }
 
@@ -43,12 +34,12 @@ public class PlayerInputTests : IDisposable
     public void TeamTabThreeIsTappedByItsIndexAndShowsThatTeam()
     {
         OpenMonsters();
-        Tap(List + "/contents/leftBg/teamTabContainer/ComTabButtonTeam(Clone)[3]");
+        TestGame.TapAndRun(List + "/contents/leftBg/teamTabContainer/ComTabButtonTeam(Clone)[3]");
 
         var tabs = GameObject.Find(List + "/contents/leftBg/teamTabContainer").GetComponentsInChildren<ComTabButtonTeam>();
         Assert.Equal(new[] { false, false, true }, tabs.Select(t => t.selected));
         // Team 3 is empty in stubs/GameServer/user.json, so all ten monsters are listed beside it.
-        Assert.Equal(10, ListCards().Length);
+        Assert.Equal(10, TestGame.ListCards().Length);
     }
 
     // The list is sorted by rank at first (stars first); the dropdown's level option puts the one-star monster 6, raised to
@@ -58,32 +49,12 @@ public class PlayerInputTests : IDisposable
     {
         _game.Server.EditUser = user => { user.monsters.Single(m => m.id == 6).level = 10; user.monsters.RemoveAll(m => m.id > 6); };
         OpenMonsters();
-        Assert.Equal(6, ListCards().Last().bean.id);
+        Assert.Equal(6, TestGame.ListCards().Last().bean.id);
         const string Order = List + "/contents/rightBg/orderFilter";
-        Tap(Order);
-        Tap(Order + "/Dropdown List/Viewport/Content/Item 2: " + LangManager.inst.getText("MONSTER_ORDER_TYPE_LV"));
+        TestGame.TapAndRun(Order);
+        TestGame.TapAndRun(Order + "/Dropdown List/Viewport/Content/Item 2: " + LangManager.inst.getText("MONSTER_ORDER_TYPE_LV"));
 
-        Assert.Equal(6, ListCards().First().bean.id);
+        Assert.Equal(6, TestGame.ListCards().First().bean.id);
         Assert.Null(GameObject.Find(Order + "/Dropdown List"));
-    }
-
-    // The victory screen's stars are shown by its clip's event (doShowStar, named in its prefab entry).
-    [Fact]
-    public void AWonStagesVictoryScreenDrawsThreeStars()
-    {
-        _game.BootToMainMenu();
-        Tap(Menu + "battleBtn");
-        Tap("UI/Normal/UINormalWorldMap(Clone)/Container/chapter1");
-        Tap("UI/Normal/UINormalMissionList(Clone)/contents/rightContainer/MissionList/scrollView/content/ComWorldMapMissionEntry(Clone)[1]/battleBtn");
-        TestGame.Tap("UI/Forward/UIPopupPreBattle(Clone)/contents/rightBg/battleBtn");
-        Assert.True(EngineLoop.RunUntil(() => Application.loadedLevelName == GameConfig.SCENE_gameRunning, 10f));
-        EngineLoop.Run(1f);
-        // The whole team stands at the end: three stars.
-        GameCore.inst.setGameOver(true);
-        Assert.True(EngineLoop.RunUntil(() => ViewMgr.Exist<UIBattleResultVictoryPVE>(), 30f));
-        EngineLoop.Run(2f);
-
-        const string Victory = "UI/Forward/UIBattleResultVictoryPVE(Clone)/";
-        Assert.All(new[] { 1, 2, 3 }, i => Assert.NotNull(GameObject.Find(Victory + "starEmpty" + i + "/star" + i)));
     }
 }

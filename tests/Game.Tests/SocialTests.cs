@@ -62,6 +62,10 @@ public class SocialTests
         ClickTab("UI/Normal/UINormalSocial(Clone)/contents/tabContainer", 2);
         Assert.Null(GameObject.Find(Panels + "ComSocialFacebook"));
         Assert.Equal("1/30", TextAt(Panels + "ComSocialInGame/friendsNumberText"));
+        // A friend's row offers no visit or battle: the prefab keeps them hidden.
+        var row = GameObject.Find(Panels + "ComSocialInGame").GetComponentInChildren<ComFriendItem>();
+        Assert.Equal("Friend", row.nameText.text);
+        Assert.False(row.visitBtn.gameObject.activeInHierarchy || row.battleBtn.gameObject.activeInHierarchy);
         TestGame.Tap(Panels + "ComSocialInGame/sendAllButton");
         EngineLoop.Run(0.2f);
         TestGame.Tap(Panels + "ComSocialInGame/sendAllButton"); // within the gift interval: nothing goes out
@@ -71,6 +75,12 @@ public class SocialTests
         ClickTab("UI/Normal/UINormalSocial(Clone)/contents/tabContainer", 3);
         Assert.Contains((int)RpcType.SearchOrRecommendFriends, game.Server.ReceivedRpcTypes);
         Assert.Equal(new[] { "Rival", "Newcomer" }, GameUser.inst.modelSocial.getRecommendatedFriends().Select(f => f.friendInfo.userSnapshot.userName));
+        // A typed name (the input's end of edit) asks again: the players whose name holds it.
+        var search = ViewMgr.Get<UINormalSocial>().GetComponentInChildren<ComSocialSearchPanel>();
+        search.searchInput.text = "riv";
+        search.searchInput.onEndEdit.Invoke("riv");
+        EngineLoop.Run(0.5f);
+        Assert.Equal(new[] { "Rival" }, search.searchResultScrollView.GetComponentsInChildren<ComFriendItem>().Select(f => f.nameText.text));
     }
 
     // Settings opens on the Account panel (the player's level); Options: the music toggle writes Session.userSettings
@@ -88,6 +98,7 @@ public class SocialTests
             Assert.Equal("Lv.5", TextAt("UI/Forward/UIPopupSettingPanel(Clone)/content/contentContainer/ComSettingPanelAccount(Clone)/levelTxt"));
             ClickTab("UI/Forward/UIPopupSettingPanel(Clone)/content/tabContainer", 1);
             const string Options = "UI/Forward/UIPopupSettingPanel(Clone)/content/contentContainer/ComSettingPanelOptions(Clone)/";
+            Assert.Equal("Music", TextAt(Options + "musicToggle/Label"));
             TestGame.Tap(Options + "musicToggle");
             Assert.False(Session.userSettings.musicOn);
             Assert.False(UserSettings.Load().musicOn);
@@ -190,22 +201,5 @@ public class SocialTests
         Assert.Equal("Rival", TextAt(List + "ComMonsterTopBar(Clone)/ComTopResource(Clone)/visitName"));
         var team = GameObject.Find(List + "contents/leftBg/mask/teamContainer").GetComponentsInChildren<ComMonsterCard>();
         Assert.Equal(new[] { 3006, 3024, 3331 }, team.Select(c => c.bean.typeId).OrderBy(t => t));
-    }
-
-    // The search tab: a typed name (the input's end of edit) asks the server (SearchOrRecommendFriends), which finds
-    // the players whose name holds it.
-    [Fact]
-    public void FriendSearchListsThePlayersWhoseNameHoldsTheText()
-    {
-        using var game = new TestGame();
-        game.BootToMainMenu();
-        TestGame.Tap(Menu + "socialBtn");
-        EngineLoop.Run(0.2f);
-        ClickTab("UI/Normal/UINormalSocial(Clone)/contents/tabContainer", 3);
-        var search = ViewMgr.Get<UINormalSocial>().GetComponentInChildren<ComSocialSearchPanel>();
-        search.searchInput.text = "riv";
-        search.searchInput.onEndEdit.Invoke("riv");
-        EngineLoop.Run(0.5f);
-        Assert.Equal(new[] { "Rival" }, search.searchResultScrollView.GetComponentsInChildren<ComFriendItem>().Select(f => f.nameText.text));
     }
 }

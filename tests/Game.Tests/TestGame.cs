@@ -58,4 +58,14 @@ public sealed class TestGame : IDisposable
     {
         Assert.True(Host.Program.Tap(path), "nothing to tap at " + path);
     }
+
+    // A tap as the host's command gives it: then 1 s runs.
+    public static void TapAndRun(string path)
+    {
+        Tap(path);
+        EngineLoop.Run(1f);
+    }
+
+    // The monster list's cards (the monsters beside the team).
+    public static ComMonsterCard[] ListCards() => GameObject.Find("UI/Normal/UINormalMonsterList(Clone)/contents/rightBg/scrollView/content").GetComponentsInChildren<ComMonsterCard>();
 }

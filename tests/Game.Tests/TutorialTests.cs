@@ -71,5 +71,7 @@ public class TutorialTests : IDisposable
         Assert.Equal(new[] { 3635 }, GameCore.inst.listRoles.Select(m => m.bean.typeId));
         Assert.DoesNotContain(GameUser.inst.modelMonster.allMap.Values, m => m.typeId == 3034 || m.typeId == 3032 || m.typeId == 3041);
         Assert.Null(GameObject.Find("UI/Forward/UIInfoPanel(Clone)"));
+        // The login answered a first play (gs_firstplay), so the analytics posted the new player's record.
+        Assert.Contains(_game.Server.ReceivedPosts, p => p.Contains("\"type\":\"user\""));
     }
 }
