@@ -360,8 +360,8 @@ public class BeanMonster
 	{
 		BeanMonster targetMon = GameUser.inst.modelMonster.getMonster(id);
 		
-		// The target must have the same star but a different type.
-		return canEatToUnlockJewel() && targetMon.star == star && targetMon.typeId != typeId;
+		// The target must have the same star and the same type.
+		return canEatToUnlockJewel() && targetMon.star == star && targetMon.typeId == typeId;
 	}
 
 	public void eatToUnlockJewel(int id)
