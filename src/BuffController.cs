@@ -135,7 +135,7 @@ public class BuffController
 				removeNegativeBuffs();
 			}else if(buff.buffType == BuffItem.BUFF_TYPE.REMOVE_P_BUFF){
 				removePoistiveBuff();
-			}else if(buff.buffType == BuffItem.BUFF_TYPE.STUN){
+			}else if(buff.buffType == BuffItem.BUFF_TYPE.STUN && !(hasImmunizeNBuff && buff.isCanRemoveNegativeBuff())){
 				// Stun wipes the unit's queued skills as soon as it is applied.
 				_gameMonster. skillList.Clear();
 			}
