@@ -287,7 +287,7 @@ public class CaldalioAnalytics : MonoBehaviorSingleton<CaldalioAnalytics>
             });
         }
         List<Dictionary<string, object>> opponentHeroList = new List<Dictionary<string, object>>();
-        for (int i = 0; i < opponent.monsterList.Count; i++) {
+        for (int i = 0; i < opponent.monsterList[0].Count; i++) {
             var beanMonster = opponent.monsterList[0][i];
             opponentHeroList.Add(new Dictionary<string, object>
             {
