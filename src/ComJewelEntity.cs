@@ -122,9 +122,11 @@ public class ComJewelEntity : ComponentBase
             if (this._jewel.type == JewelType.JEWEL_TYPE_OFFENSE) {
                 IconMgr.setIconInImage(this.bgImg, this.OFFENSE_SKIN, false, false);
                 IconMgr.setIconInImage(this.typeIcon, this.ICON_JEWEL_OFFENSE, false, true);
+                this.typeIcon.gameObject.SetActive(true);
             } else if (this._jewel.type == JewelType.JEWEL_TYPE_DEFENSE) {
                 IconMgr.setIconInImage(this.bgImg, this.DEFENSE_SKIN, false, false);
                 IconMgr.setIconInImage(this.typeIcon, this.ICON_JEWEL_DEFENSE, false, true);
+                this.typeIcon.gameObject.SetActive(true);
             }
         }
     }
