@@ -48,7 +48,8 @@ public class ComLeaderboardListItem : ComponentBase
 			this.rankNumIcon.gameObject.SetActive(false);
 		}
 
-		ConfigPVPTierLevel tierLevel = GamePropertyPool.inst.beanData.configPVP.getTier(user.score);
+		var score = user==null?((10-rank)*100000 + UnityEngine.Random.Range(0,100000)):user.score;
+		ConfigPVPTierLevel tierLevel = GamePropertyPool.inst.beanData.configPVP.getTier(score);
 		this.tierLevelTxt.text = string.Empty;
 
 		// Medal index counts down from the number of tiers: with 5 tiers, tier id 1 uses
@@ -75,13 +76,13 @@ public class ComLeaderboardListItem : ComponentBase
 			}
 		}
 		// Your own row shows your leader icon and has no visit button.
-		if(user.uid == GameUser.inst.uid){
+		if(uid == GameUser.inst.uid){
 			modelName = GameUser.inst.PvELeader.icon;
 			IconMgr.setIconInImage(this.thumbImg, modelName, false, true);
 			this.visitBtn.gameObject.SetActive(false);
 		}else{
 			this.visitBtn.gameObject.SetActive(true);
-			if(user.icon==null){
+			if(user==null || user.icon==null){
 				modelName = GameUser.inst.PvELeader.icon;
 				IconMgr.setIconInImage(this.thumbImg, modelName, false, true);
 			}else{
@@ -95,7 +96,7 @@ public class ComLeaderboardListItem : ComponentBase
 		this.nameTxt.text = name;
 		// Without a user, the score is built from rank: rank 3 gives 700000 plus a random amount
 		// below 100000.
-		this.medelTxt.text = user==null?((10-rank)*100000 + UnityEngine.Random.Range(0,100000)).ToString():user.score.ToString();
+		this.medelTxt.text = score.ToString();
 		ViewMgr.setButtonLabel(this.visitBtn,LangManager.inst.getText("UI_NORMAL_LEADERBOARD_VISIT_BTN"));
 		EventTriggerListener.Get(this.visitBtn.gameObject).onClick = this.OnButtonClick;
 
