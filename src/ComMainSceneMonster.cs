@@ -40,8 +40,11 @@ public class ComMainSceneMonster : ComponentBase
     {
         _bean = bean;
 
-        // Each call creates a new render object, so calling setMonster again leaves the previous
-        // one alive.
+        // Each call creates a new render object, so the previous one is destroyed first.
+        if (_crt != null)
+        {
+            GameObject.Destroy(_crt.gameObject);
+        }
         _crt = ComDemoToRenderTexture.create(480, 600, false, "ComDemoToRenderTexture");
         _crt.addDemo(bean.configMonster);
 
