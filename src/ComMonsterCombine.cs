@@ -109,6 +109,8 @@ public class ComMonsterCombine : ComMonsterDetailBase {
                     IconMgr.setIconInImage(image, combineBean.id, true);
                     IconMgr.autoScale(image, new Vector2(85, 85), true);
                     _itemSource.id = essenceID;
+                    _coinCost.count = 0;
+                    costTxt.GetComponent<Text>().text = "0";
                     foreach (var item2 in combineBean.propertyCostList) {
                         // Item id 2 is treated as the coin cost here; every other cost line
                         // overwrites the source count, so with several non-coin costs only the
