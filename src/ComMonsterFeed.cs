@@ -60,8 +60,8 @@ public class ComMonsterFeed : ComMonsterDetailBase {
 		// container runs short.
 		foreach (var it in foods.Values)
 		{
-			// Index never reaches foods.Count inside this loop, so the else branch never runs and
-			// surplus children from a longer earlier list remain active.
+			// Index never reaches foods.Count inside this loop, so the else branch never runs;
+			// surplus children from a longer earlier list are hidden after the loop.
 			if (index < foods.Count)
 			{
 				GameObject go;
@@ -84,6 +84,10 @@ public class ComMonsterFeed : ComMonsterDetailBase {
 				t.GetChild(index).gameObject.SetActive(false);
 			}
 			index++;
+		}
+		for (; index < t.childCount; index++)
+		{
+			t.GetChild(index).gameObject.SetActive(false);
 		}
 
 		farmBtn.GetComponent<Button>().interactable = GameUser.inst.isFarmUnlocked();
