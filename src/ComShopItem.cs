@@ -30,7 +30,7 @@ public class ComShopItem:ComponentBase {
 	public Text normalDescTxtDouble;
 
 	/// <summary>
-	/// Stored but never checked in onClick, so a locked item still reacts to clicks.
+	/// Checked in onClick, so a locked item ignores clicks.
 	/// </summary>
 	private bool _isLock = false;
 	private ConfigShopItem _item;
@@ -61,6 +61,9 @@ public class ComShopItem:ComponentBase {
 	/// with no cost or server call.
 	/// </summary>
 	private void onClick(GameObject go){
+		if(_isLock){
+			return;
+		}
 		var modelTutorial = GameUser.inst.modelTutorial;
 		if(modelTutorial.isMainOn){
 			// _item is read here without a null check, so setItem must run before the first click.
