@@ -148,7 +148,7 @@ public class ComWorldMapMissionEntry : ComponentBase, ScrollModel<ConfigMission>
 		}
 		for(int i=0;i<lastWave.propertyWaveEnemyList.Count;i++)
 		{
-			ComMonsterCard comMonsterCard = monsterContainer.GetChild (i).GetComponentInChildren<ComMonsterCard> ();
+			ComMonsterCard comMonsterCard = monsterContainer.GetChild (i).GetComponentInChildren<ComMonsterCard> (true);
 			// The parent is reactivated because an earlier, longer list may have hidden it.
 			comMonsterCard.transform.parent.gameObject.SetActive (true);
 			comMonsterCard.setEnemyMonster (lastWave.propertyWaveEnemyList [i],false);
