@@ -84,7 +84,7 @@ public class GameFormula
                 float modifier = _elementInfo[a.configMonster.monsterType + b.configMonster.monsterType];
 				skillDamage = skillDamage * modifier;
 				damageInfo.elementRate = modifier;
-				float critpro	= a.critChance * a.jewelBoost.criticalChanceK;
+				float critpro	= a.critChance + a.jewelBoost.criticalChanceK;
 				if (damageInfo.a.buffController.hasCriticalRateInc)
 				{
 					critpro += damageInfo.a.buffController.criticalRateIncBuff.buffImpact;

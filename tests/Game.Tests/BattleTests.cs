@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using Newtonsoft.Json;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -85,6 +86,11 @@ public class BattleTests : System.IDisposable
 		Load(GameConfig.SCENE_gameRunning);
 		EngineLoop.Run(1f);
 		int ends = Count(RpcType.EndBattle);
+
+		// A hit's critical chance is the attacker's own plus its jewels' (none here), so some of many hits are critical.
+		GameMonster role = GameCore.inst.listRoles[0];
+		Assert.True(role.bean.critChance > 0);
+		Assert.Contains(Enumerable.Range(0, 200).Select(_ => GameFormula.getDamage(role.go, GameCore.inst.listMonster[0].go, new SkillInfo(role.bean, 0, 1))), d => d.isCriticalHit);
 
 		// The whole team of three stands at the end: three stars, which the victory screen's clip event (doShowStar, named
 		// in its prefab entry) draws.
