@@ -67,6 +67,7 @@ public class GameRender
 			} else {
 				var mat = listMaterial [level];
 				if (mat!=null) {
+					mat = new Material (mat);
 					// Gives the effect material this renderer's original texture, mirrored into
 					// _LightMask when the shader has it.
 					mat.mainTexture = this._oldMatList [i].mainTexture;
