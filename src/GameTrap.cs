@@ -13,6 +13,9 @@ public class GameTrap : MonoBehaviour
 	public GameTrap ()
 	{
 		gameEffect = new GameEffect (null);
+	}
+	void Awake ()
+	{
 		collider 				= Helper.findComponent<Collider> (gameObject, "collider");
 	}
 
@@ -285,12 +288,12 @@ public class GameTrap : MonoBehaviour
 		if (Time.deltaTime == 0) {
 			return;
 		}
-		if (_monsterA.isDead) {
-			toDead ();
-			return;
-		}
 		updateSoftDead ();
 		if (isDead) {
+			return;
+		}
+		if (_monsterA.isDead) {
+			toDead ();
 			return;
 		}
 		GameMonster target;
