@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Security.Cryptography;
 using System.IO;
 using System.Text;
+using System.Globalization;
 using System;
 using System.Collections.Generic;
 using DG.Tweening;
@@ -243,7 +244,7 @@ public class Helper
 			result = new List<float>();
 			if (list.Length == 1)
 			{
-				float val = float.Parse(list[0]);
+				float val = float.Parse(list[0], CultureInfo.InvariantCulture);
 				result.Add(val);
 				result.Add(val);
 				result.Add(val);
@@ -252,7 +253,7 @@ public class Helper
 			{
 				for (int i = 0; i < list.Length; i++)
 				{
-					result.Add(float.Parse(list[i]));
+					result.Add(float.Parse(list[i], CultureInfo.InvariantCulture));
 				}
 			}
 		}
