@@ -36,7 +36,7 @@ public class ModelEnergy {
 		{
 			// Whole intervals elapsed since the last generation; any partial interval is carried
 			// over.
-			int energyCount = Mathf.FloorToInt(((float)RpcProxy.inst.getServerTimeMS() - (float)_lastGenerateTime) / (float)generateMS);
+			int energyCount = Mathf.FloorToInt((float)(RpcProxy.inst.getServerTimeMS() - _lastGenerateTime) / (float)generateMS);
 			if(energyCount > 0)
 			{
 				// Regeneration stops at capacity; only addEnergy can go past it, up to
