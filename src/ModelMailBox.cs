@@ -246,6 +246,7 @@ public class ModelMailBox
 		{
 			//process internal social message
 			ModelMail mailModel = new ModelMail(mail);
+			MaxMailId = Math.Max(MaxMailId, mailModel.id);
 			// Social mails drive friend requests and are never stored in the mailbox or counted.
 			if (mailModel.typeId == MailType.INTERNAL_SOCIAL)
 			{
