@@ -221,9 +221,9 @@ public class ModelProperty
             PropertyItemBean bean = inventoryItem[id];
             bean.count -= count;
             current = bean.count;
-            // An item at zero or below is dropped from all three maps, so getCount then returns 0
-            // rather than a negative count.
-            if (bean.count <= 0)
+            // An item other than a currency at zero or below is dropped from all three maps, so
+            // getCount then returns 0 rather than a negative count. Currencies keep their entry.
+            if (bean.count <= 0 && id != (int)ItemID.GOLD && id != (int)ItemID.GEM && id != (int)ItemID.HONOR)
             {
                 removeItem(id);
             }
