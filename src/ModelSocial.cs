@@ -191,9 +191,13 @@ public class ModelSocial {
 		if (inGameFriends.Find (f => f.friendInfo.userId == friendId) != null) {
 			return true;
 		}
-		inGameFriends.Add(new ModelFriend(request.beanFriendRequest.friend, FriendItemType.INGAME_FRIEND));
-		// Add throws if friendId is already in allFriends.
-		allFriends.Add (friendId, request.beanFriendRequest.friend);
+		BeanFriend beanFriend;
+		// An existing allFriends entry, such as a Facebook-only friend, is reused.
+		if (!allFriends.TryGetValue (friendId, out beanFriend)) {
+			beanFriend = request.beanFriendRequest.friend;
+			allFriends.Add (friendId, beanFriend);
+		}
+		inGameFriends.Add(new ModelFriend(beanFriend, FriendItemType.INGAME_FRIEND));
 		return true;
 	}
 
@@ -208,9 +212,9 @@ public class ModelSocial {
 	//delete friend
 	public bool DeleteInGameFriend(ModelFriend friend){
 		bool result = inGameFriends.Remove (friend);
-		// The allFriends entry is removed unless facebookFriends holds this same ModelFriend
-		// object.
-		if(result && !facebookFriends.Contains(friend)){
+		// The allFriends entry is removed unless facebookFriends holds an entry for the same
+		// user id.
+		if(result && !facebookFriends.Exists(f => f.friendInfo.userId == friend.friendInfo.userId)){
 			allFriends.Remove (friend.friendInfo.userId);
 		}
 		return result;
