@@ -610,8 +610,8 @@ public class ModelTutorial {
 				_nextNPC = null;
 				this.isPlaying = false;
 			} else {
-				// A change of speaker while one is shown is not handled here; npcHide must run
-				// first.
+				// A change of speaker while one is shown switches the portrait at once, without
+				// animation.
 				if (_currentNPC == null) {
 					if (_nextNPC != string.Empty) {
 						_currentNPC = _nextNPC;
@@ -643,6 +643,11 @@ public class ModelTutorial {
 						this._comNPC.textContainer.transform.localScale = new Vector3 (0, 0, 1);
 						Tween t2 = this._comNPC.textContainer.transform.DOScale (new Vector3 (1, 1, 1), 0.2f).OnComplete (callback);
 					}
+				} else {
+					_currentNPC = _nextNPC;
+					_nextNPC = null;
+					this.setNPCVisible (true);
+					this.isPlaying = false;
 				}
 			}
 		}
