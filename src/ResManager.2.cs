@@ -93,7 +93,7 @@ public class ResManager{
 
     private void onVersionGet(BestHTTP.HTTPRequest request, BestHTTP.HTTPResponse response)
     {
-		this.versionInfo = response.DataAsText;
+		this.versionInfo = (response != null && response.IsSuccess && response.DataAsText != null) ? response.DataAsText : "";
     }
 
 	public IEnumerator loadMainfest(){
@@ -120,6 +120,10 @@ public class ResManager{
 			while(this.versionInfo == null)
 			{
 				yield return false;
+			}
+			if(this.versionInfo == ""){
+				this.versionInfo = null;
+				throw new Exception("Bundle version Load Error");
 			}
 			Dictionary<string,ServerVersion> configDic = JsonConvert.DeserializeObject<Dictionary<string,ServerVersion>> (this.versionInfo);
 			serverVersion = configDic[platform];
@@ -307,6 +311,9 @@ public class ResManager{
 					}
 				}else if(loaderState == BundleLoader.STATE_DOWNLOADING){
 					if(bundleLoader.loader.isDone){
+						if(!string.IsNullOrEmpty(bundleLoader.loader.error)){
+							throw new Exception("Bundle Load Error:" + bundleLoader.bundleName + " " + bundleLoader.loader.error);
+						}
 						if(bundleLoader.markLoading){
 							fileSizeRealDownloaded += bundleLoader.fileSize;
 						}
