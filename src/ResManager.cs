@@ -52,7 +52,7 @@ class WWWLoader : Loader
     }
     public override void Release()
     {
-        if ( www_.isDone )
+        if ( www_.isDone && www_.assetBundle != null )
         {
 
             www_.assetBundle.Unload(true);
@@ -89,7 +89,10 @@ class FileLoader : Loader
     public override void Release()
     {
 
-        ab_.Unload(true);
+        if (ab_ != null)
+        {
+            ab_.Unload(true);
+        }
        
         ab_ = null;
     }
