@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Xml;
 using System.Collections;
+using System.Globalization;
  
 
 /*------
@@ -133,13 +134,13 @@ public sealed class TMXObject
     public float x;
     public float y;
     /// <summary>
-    /// float.Parse uses the current culture, so the decimal separator in the file has to match it.
+    /// float.Parse uses the invariant culture, so the file's dot decimal separator is read on any locale.
     /// </summary>
     public TMXObject(XmlElement xml)
     {
         gid = int.Parse(xml.GetAttribute("gid"));
-        x = float.Parse(xml.GetAttribute("x"));
-        y = float.Parse(xml.GetAttribute("y"));
+        x = float.Parse(xml.GetAttribute("x"), CultureInfo.InvariantCulture);
+        y = float.Parse(xml.GetAttribute("y"), CultureInfo.InvariantCulture);
     }
 }
 public sealed class TMXObjectGroup
