@@ -176,7 +176,7 @@ public class TutorialMiniMonsterUpgrade: TutorialScript
         // Step 16 is skipped, which is fine since ids only need to differ.
         addStepAction(scriptName + 17, false);
         condition(matchLastStep());
-        triggerGameEventId(EventId.PLAYER_CLICK_FACESCRIPT_UI);
+        triggerGameEvent(EventId.BTN_PRESSED, BtnName.POWERUP.POWERUP_ANIM_OK);
 
         executor(clearArrow());
         executor(setBGClickable(false));
