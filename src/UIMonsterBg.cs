@@ -33,12 +33,16 @@ public class UIMonsterBg : BaseUIMonsterBgView
 
 	public void show(string assetName, float duration = 1)
 	{
+		this.mBg1.DOKill ();
+		this.mBg2.DOKill ();
 		// The same asset shown again just fades the current image back in, with no swap or reload.
 		if (_currentAsset == assetName) {
 			this._currentBg.gameObject.SetActive (true);
 			this._currentBg.DOColor (new Color (1, 1, 1, 1), duration);
 		} else {
-			this._currentBg.DOColor (new Color (1, 1, 1, 0), duration);
+			if (this._currentBg != null) {
+				this._currentBg.DOColor (new Color (1, 1, 1, 0), duration);
+			}
 			// Alternates between mBg1 and mBg2; a null _currentBg also selects mBg1.
 			if (this._currentBg == mBg1) {
 				_currentBg = mBg2;
