@@ -148,7 +148,7 @@ public class UINormalDungeon : BaseUINormalDungeonView, IBackground, IUniqueLaye
                 for (int j = 0, k = propertyWave.propertyWaveEnemyList.Count; j < k; ++j)
                 {
                     // Enemy cards are created only when more are needed and reused afterwards;
-                    // extra cards from a larger earlier wave keep their last content.
+                    // extra cards from a larger earlier wave are hidden.
                     if (_enemys.Count <= j)
                     {
                         ComMonsterCard go = ViewMgr.addComponentToContainer<ComMonsterCard>("ComMonsterEnemy", mEnemyContainer);
@@ -156,8 +156,12 @@ public class UINormalDungeon : BaseUINormalDungeonView, IBackground, IUniqueLaye
                         _enemys.Add(go);
                     }
 
+                    _enemys[j].gameObject.SetActive(true);
                     _enemys[j].setEnemyMonster(propertyWave.propertyWaveEnemyList[j]);
                 }
+
+                for (int j = propertyWave.propertyWaveEnemyList.Count; j < _enemys.Count; ++j)
+                    _enemys[j].gameObject.SetActive(false);
 
                 //set the dungeon name
                 mDungeonNameTxt.text = LangManager.inst.getText("DUNGEON_NAME_" + item.config.dungeonId + "_" + item.config.level);
