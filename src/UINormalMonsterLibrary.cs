@@ -36,7 +36,7 @@ public class UINormalMonsterLibrary : BaseUINormalMonsterLibraryView, IBackgroun
 		base.OnCreated();
 			
 		if (ViewMgr.Exist<UIMainScene>()) {
-			ViewMgr.Get<UIMainScene>().resumeStage(false);
+			ViewMgr.Get<UIMainScene>().pauseStage();
 		}
 	}
 		
