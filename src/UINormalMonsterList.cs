@@ -182,7 +182,7 @@ public class UINormalMonsterList : BaseUINormalMonsterListView, IBackground, IPo
 
     /// <summary>
     /// Selecting a tab deselects the previous one and redraws that team. The spirit is updated
-    /// afterwards, because updateSpirit reads _lastTeamTab, which setTeamMonster has just set.
+    /// afterwards, because updateSpirit reads lastTab, which setTeamMonster has just set.
     /// </summary>
     void onTabClick(GameObject go) {
         ComTabButtonTeam tab = go.GetComponent<ComTabButtonTeam>();
@@ -635,7 +635,7 @@ public class UINormalMonsterList : BaseUINormalMonsterListView, IBackground, IPo
     /// </summary>
     int _currentSpiritID = -1;
     public void updateSpirit() {
-        BeanSavedTeam _currentTeam = GameUser.inst.modelMonster.getSavedTeam(_lastTeamTab);
+        BeanSavedTeam _currentTeam = isVisitMode ? GameUser.inst.modelVisit.currentBeanVisit.getTeam(lastTab < 1 ? 1 : lastTab) : GameUser.inst.modelMonster.getSavedTeam(_lastTeamTab);
         if(_currentSpiritID != _currentTeam.spiritId) {
             _currentSpiritID = _currentTeam.spiritId;
             if(GameUser.inst.modelSpirit.getBeanSpirit(_currentSpiritID) == null) {
