@@ -56,7 +56,7 @@ public class UINormalWorldMapInfoPanel : BaseUINormalWorldMapInfoPanelView, IFor
 
     /// <summary>
     /// Each reward id 1 to 4 maps to its own fixed slot; any other id is skipped with no error.
-    /// Collectibles are added on top of whatever the container already holds.
+    /// Collectibles from an earlier call are removed before the new ones are added.
     /// </summary>
     public void setContent(ConfigMission mission)
     {
@@ -86,11 +86,18 @@ public class UINormalWorldMapInfoPanel : BaseUINormalWorldMapInfoPanelView, IFor
             }
         }
         int collectibelCount = 0;
+        Transform collectibleRoot = mCollectibeContainer.gameObject.transform;
+        for (int c = collectibleRoot.childCount - 1; c >= 0; c--)
+        {
+            GameObject oldItem = collectibleRoot.GetChild(c).gameObject;
+            oldItem.transform.SetParent(null, false);
+            UnityEngine.Object.Destroy(oldItem);
+        }
         for (int l = 0; l < mission.randomRewards.Count; l++)
         {
             PB.PropertyItemRateBean bean = mission.randomRewards[l];
-            // Each random reward gets a fresh instance; nothing here clears items left by an
-            // earlier call.
+            // Each random reward gets a fresh instance; items from an earlier call were
+            // cleared above.
             GameObject gotmp = AllPrefabs.inst.instantiateGameObject("ComRewardCollectibleItem");
             gotmp.transform.SetParent(mCollectibeContainer.gameObject.transform, false);
             // Reset scale after parenting so the item keeps its prefab size inside the scaled
