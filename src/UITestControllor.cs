@@ -141,7 +141,7 @@ public class UITestControllor : BaseUITestControllorView {
 
 			ViewMgr.Open<UIAnimJewelRankup>().rankup( ms[ r ] );
 		}
-		else if ( go == _test.gameObject ) {
+		else if ( _test != null && go == _test.gameObject ) {
 			// Adds a card handler beside the button container, not inside it.
 			ViewMgr.addComponentToContainer<ComMonsterCardHandler>( mButtonContainer.parent );
 		}
