@@ -91,7 +91,9 @@ public static class ViewMgr
 				for (int i=mViews.Count-1; i>=0; --i) {
 					View view=mViews[i];
 					if (view.view.gameObject == topMostGo) {
-						(view.view as IModalless).onMaskClick ();
+						if (view.view is IModalless) {
+							(view.view as IModalless).onMaskClick ();
+						}
 						break;
 					}
 				}
@@ -257,12 +259,13 @@ public static class ViewMgr
 			ViewBase.InternalOpened(view.view);
 		}
 
-		GameObject root =(t is IForward) ? mTagForward : mTagNormal;
+		GameObject layer =(t is IForward) ? mTagForward : mTagNormal;
 		// The parent is chosen again from the view's type. The view then becomes the last sibling,
 		// so it draws above the others in that layer.
-		view.view.transform.SetSiblingIndex(root.transform.childCount-1);
+		view.view.transform.SetSiblingIndex(layer.transform.childCount-1);
 
 		if (view.view is IBackwards) {
+			mBackwardsQueue.Remove(view);
 			mBackwardsQueue.Add(view);
 		}
 
@@ -344,12 +347,14 @@ public static class ViewMgr
 	
 	/// <summary>
 	/// Closes the newest view first. With effects off, each close runs at once and removes its
-	/// view, so the loop ends. With effects on, mViews would not shrink until the effect finishes.
+	/// view, so the loop ends. With effects on, mViews does not shrink until each effect finishes,
+	/// so the loop works on a copy of the list.
 	/// </summary>
 	public static void CloseAll(bool showDisappearEffect = false)
 	{
-		while (mViews.Count > 0) {
-			Close(mViews[mViews.Count - 1], null, showDisappearEffect);
+		List<View> views = new List<View>(mViews);
+		for (int i=views.Count-1; i>=0; --i) {
+			Close(views[i], null, showDisappearEffect);
 		}
 	}
 
