@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 public class ConfigBillingProduct
 {
@@ -11,7 +12,7 @@ public class ConfigBillingProduct
         this.id = id;
         this.shopItemId = shopItemId;
         this.rewards = rewards;
-        defaultUsPrice = float.Parse(usPrice);
+        defaultUsPrice = float.Parse(usPrice, CultureInfo.InvariantCulture);
         defaultUsDisplayPrice = "$" + usPrice;
     }
 
