@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using BestHTTP;
-using Newtonsoft.JsonNew;
+using Newtonsoft.Json;
 using UnityEngine;
 
 /// <summary>

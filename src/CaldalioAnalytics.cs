@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
-using Newtonsoft.JsonNew;
+using Newtonsoft.Json;
 
 /// <summary>
 /// Batches analytics records in a queue and posts them as one JSON body. The queue is flushed on

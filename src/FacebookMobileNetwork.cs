@@ -22,7 +22,7 @@ public static class FacebookMobileNetwork {
     /// </summary>
     public static void GetProfileAndFriends(Action<FacebookUserProfile> callback) {
         FacebookSignIn.GetProfileAndFriends(json => callback(json == null ? null :
-            Newtonsoft.JsonNew.JsonConvert.DeserializeObject<FacebookUserProfile>(json)));
+            Newtonsoft.Json.JsonConvert.DeserializeObject<FacebookUserProfile>(json)));
     }
 
     public static void AppInvite() {

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Newtonsoft.JsonNew;
+using Newtonsoft.Json;
 using BestHTTP;
 using ProtoBuf;
 using VALRARIX;

@@ -1,4 +1,4 @@
-using Newtonsoft.JsonNew;
+using Newtonsoft.Json;
 using PB;
 using UnityEngine;
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Newtonsoft.JsonNew;
+using Newtonsoft.Json;
 using BestHTTP;
 using System;
 using System.IO;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Newtonsoft.JsonNew;
+using Newtonsoft.Json;
 using UnityEngine;
 
 /// <summary>

@@ -35,7 +35,7 @@ public class LocalDataHelper
             return defaultValue;
         }
 
-        return Newtonsoft.JsonNew.JsonConvert.DeserializeObject<T>(json);
+        return Newtonsoft.Json.JsonConvert.DeserializeObject<T>(json);
 		}
 
 	/// <summary>
@@ -45,7 +45,7 @@ public class LocalDataHelper
 	/// <param name="value">Value.</param>
 	/// <param name="saveImmediately">If set to <c>true</c> save immediately.</param>
 	public void saveData(string key, object value,bool saveImmediately = false){
-		string json = Newtonsoft.JsonNew.JsonConvert.SerializeObject(value);
+		string json = Newtonsoft.Json.JsonConvert.SerializeObject(value);
 		PlayerPrefs.SetString(key, json);
 		if (saveImmediately) {
 			PlayerPrefs.Save ();

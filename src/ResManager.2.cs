@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System;
 using System.IO;
 using sellaria.bestiaSpell;
-using Newtonsoft.JsonNew;
+using Newtonsoft.Json;
 using BestHTTP;
 
 public class BundleMap{

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The outside libraries' stand-ins (stubs/DOTween, BestHTTP, JsonNew, Unibill, Area730) as the game's own code uses them.
+// The outside libraries (stubs/DOTween, BestHTTP, Unibill, Area730 and the Newtonsoft.Json package) as the game's own code uses them.
 [Collection("Engine")]
 public class LibraryTests
 {

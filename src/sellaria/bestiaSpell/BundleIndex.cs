@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Text;
-using Newtonsoft.JsonNew;
+using Newtonsoft.Json;
 
 namespace sellaria.bestiaSpell
 {
