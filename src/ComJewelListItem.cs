@@ -108,7 +108,7 @@ public class ComJewelListItem : ComponentBase, ScrollModel<BeanJewel>
 		PropertyItemBean nextCost = UtilJewel.getRankUpCost (this._jewel.star);
 		if (GameUser.inst.property.isEnough (nextCost)) {
 			int finalCost = 0;
-			if (nextCost.id == 2) {
+			if (nextCost.id == (int)ItemID.GOLD) {
 				finalCost += nextCost.count;
 			}
 			UIInfoPanel.show (LangManager.inst.getText("JEWEL_RANK_UP_CONFIRM_PANEL_TITLE"), LangManager.inst.getText("JEWEL_RANK_UP_CONFIRM_PANEL_DESC",finalCost), LangManager.inst.getText("JEWEL_RANK_UP_CONFIRM_OK_LABEL"), this.onRankConfirmCallback,false,null,LangManager.inst.getText("JEWEL_RANK_UP_CONFIRM_CANCEL_LABEL"),null);

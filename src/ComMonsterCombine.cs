@@ -112,10 +112,10 @@ public class ComMonsterCombine : ComMonsterDetailBase {
                     _coinCost.count = 0;
                     costTxt.GetComponent<Text>().text = "0";
                     foreach (var item2 in combineBean.propertyCostList) {
-                        // Item id 2 is treated as the coin cost here; every other cost line
+                        // Gold is treated as the coin cost here; every other cost line
                         // overwrites the source count, so with several non-coin costs only the
                         // last one counts.
-                        if (item2.id == 2) {
+                        if (item2.id == (int)ItemID.GOLD) {
                             _coinCost.id = item2.id;
                             _coinCost.count = item2.count;
                             costTxt.GetComponent<Text>().text = item2.count.ToString();

@@ -171,15 +171,15 @@ public class ComShopItem:ComponentBase {
 		{
 			foreach (VALRARIX.BeanItem bi in r.rewards)
 			{
-				if (bi.id == 19)
+				if (bi.id == (int)ItemID.GEM)
 				{
 					GameEventListener.inst.dispatchEvent(116, null);
 				}
-				else if (bi.id == 2)
+				else if (bi.id == (int)ItemID.GOLD)
 				{
 					GameEventListener.inst.dispatchEvent(115, null);
 				}
-				else if (bi.id == 1)
+				else if (bi.id == (int)ItemID.ENERGY)
 				{
 					GameEventListener.inst.dispatchEvent(118, null);
 				}

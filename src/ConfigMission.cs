@@ -172,7 +172,7 @@ public class ConfigMission {
 		int allCoin = 0;
 		foreach( PropertyItemBean bean in rewards )
 		{
-			if( bean.id == 2 )
+			if( bean.id == (int)ItemID.GOLD )
 			{
 				allCoin += bean.count;
 			}

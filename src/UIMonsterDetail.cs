@@ -180,9 +180,9 @@ public class UIMonsterDetail : BaseUIMonsterDetailView, IBackground, IUniqueLaye
     	if (GameUser.inst.property.isEnough(cost))
     	{
     		int sameCount = 0;
-    		// The count is only shown when the cost is item id 2. Any other cost id shows 0 in the
+    		// The count is only shown when the cost is gold. Any other cost id shows 0 in the
     		// text.
-    		if (cost.id == 2)
+    		if (cost.id == (int)ItemID.GOLD)
     		{
     			sameCount += cost.count;
     		}

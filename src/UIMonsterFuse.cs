@@ -73,7 +73,7 @@ public class UIMonsterFuse : BaseUIMonsterFuseView, IBackground, IUniqueLayer
 
 	private void gotoShop()
 	{
-		UINormalShop.defaultTabIndex = IconMgr.getTabIndex(2);
+		UINormalShop.defaultTabIndex = IconMgr.getTabIndex((int)ItemID.GOLD);
 		ViewMgr.Open<UINormalShop>();
 	}
 
@@ -148,9 +148,9 @@ public class UIMonsterFuse : BaseUIMonsterFuseView, IBackground, IUniqueLayer
 			if (_target.bean != null && _material.bean != null) {
 				List<PB.PropertyItemBean> _arr = GamePropertyPool.inst.beanData.configMonsterEatXP.getFuseCost(_material.bean.star);
 				for(int i = 0; i < _arr.Count; ++i) {
-					// The cost shown is the entry with item id 2, the same id as the cost icon set
+					// The cost shown is the gold entry, the same id as the cost icon set
 					// in OnStarted.
-					if(_arr[i].id == 2) {
+					if(_arr[i].id == (int)ItemID.GOLD) {
 						mCostNumTxt.text = _arr[i].count.ToString();
 						break;
 					}
@@ -186,7 +186,7 @@ public class UIMonsterFuse : BaseUIMonsterFuseView, IBackground, IUniqueLayer
 		
 		mLabelTxt.text = LangManager.inst.getText("NORMAL_MONSTER_FUSE_START_BTN_LABEL");
 		mCostLabelTxt.text = LangManager.inst.getText("NORMAL_MONSTER_FUSE_COST_LABEL");
-		IconMgr.setIconInImage(mCostIcon, 2, false, true);
+		IconMgr.setIconInImage(mCostIcon, (int)ItemID.GOLD, false, true);
 		mCostNumTxt.text = "0";
 		
 		_list = new List<BeanMonster>();

@@ -266,19 +266,19 @@ public class UIMonsterJewel : BaseUIMonsterJewelView
 
         if (GameUser.inst.property.isEnough(cost))
         {
-            int gems = 0;
+            int gold = 0;
 
-            // Only a cost whose item id is 2 is shown as gems; any other cost appears as 0 in the
+            // Only a gold cost is shown; any other cost appears as 0 in the
             // message.
-            if (cost.id == 2)
+            if (cost.id == (int)ItemID.GOLD)
             {
-                gems += cost.count;
+                gold += cost.count;
             }
 
             UIInfoPanel.show(
                LangManager.inst.getText("JEWEL_RANK_UP_CONFIRM_PANEL_TITLE")
                ,
-               LangManager.inst.getText("JEWEL_RANK_UP_CONFIRM_PANEL_DESC", gems)
+               LangManager.inst.getText("JEWEL_RANK_UP_CONFIRM_PANEL_DESC", gold)
                ,
                LangManager.inst.getText("JEWEL_RANK_UP_CONFIRM_OK_LABEL")
                ,

@@ -92,7 +92,7 @@ public class UIMonsterPowerup : BaseUIMonsterPowerupView, IBackground,IUniqueLay
 
     private void gotoShop()
     {
-        UINormalShop.defaultTabIndex = IconMgr.getTabIndex(2);
+        UINormalShop.defaultTabIndex = IconMgr.getTabIndex((int)ItemID.GOLD);
         ViewMgr.Open<UINormalShop>();
     }
 
@@ -216,9 +216,9 @@ public class UIMonsterPowerup : BaseUIMonsterPowerupView, IBackground,IUniqueLay
         int i;
         for (i = 0; i < eat.Count; i++)
         {
-            // Only the cost entry with id 2 sets the gold label, and that matches the icon set to
-            // 2 in OnStarted. If no entry has id 2, the label keeps its old value.
-            if (eat[i].id == 2)
+            // Only the gold cost entry sets the gold label, and that matches the icon set to
+            // gold in OnStarted. If no entry is gold, the label keeps its old value.
+            if (eat[i].id == (int)ItemID.GOLD)
             {
                 mCostNumTxt.text = (eat[i].count * _selected.Count).ToString();
                 break;
@@ -334,7 +334,7 @@ public class UIMonsterPowerup : BaseUIMonsterPowerupView, IBackground,IUniqueLay
         mSelecterTitleTxt.text = LangManager.inst.getText("NORMAL_MONSTER_POWERUP_RIGHT_TITLE");
         mTxtPowerUp.text = LangManager.inst.getText("NORMAL_MONSTER_POWERUP_POWERUP_LEVEL");
 
-        IconMgr.setIconInImage(mCostIcon, 2, false);
+        IconMgr.setIconInImage(mCostIcon, (int)ItemID.GOLD, false);
         mCostNumTxt.text = "0";
 
         _list = new List<BeanMonster>();

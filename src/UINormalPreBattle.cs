@@ -289,10 +289,10 @@ public class UINormalPreBattle : BaseUINormalPreBattleView {
 		_currentTeam = GameData.getInst().battleStatus.currentTeam;
 		switch(_currentTeam.teamType) {
 		case GameData.TEAM_TYPE_CAMPAIGN:
-			// The campaign cost shown is the count of cost item 1. If no such entry exists,
+			// The campaign cost shown is the count of the energy cost. If no such entry exists,
 			// mNumberTxt keeps its previous text.
 			foreach(PropertyItemBean bean in GameData.getInst().battleStatus.missionBean.costs) {
-				if(bean.id == 1) {
+				if(bean.id == (int)ItemID.ENERGY) {
 					mNumberTxt.text = bean.count.ToString();
 					break;
 				}

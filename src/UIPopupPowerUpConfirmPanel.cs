@@ -97,7 +97,7 @@ public class UIPopupPowerUpConfirmPanel : BaseUIPopupPowerUpConfirmPanelView, IF
         List<PropertyItemBean> cost = GamePropertyPool.inst.beanData.configMonsterEatXP.getEatCost(targetMonster.star);
         for (int i = 0; i < cost.Count; i++)
         {
-            if (cost[i].id == 2)
+            if (cost[i].id == (int)ItemID.GOLD)
             {
                 // Cost is per material: a per-item count of 100 with 3 materials shows 300.
                 mCostTxt.text = (cost[i].count * materials.Count).ToString();
