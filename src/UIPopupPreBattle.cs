@@ -726,53 +726,51 @@ public class UIPopupPreBattle : BaseUIPopupPreBattleView, IBackground, IForward,
     private int sortByRank(BeanMonster item1, BeanMonster item2)
     {
 		int result;
-        BeanMonster b1 = item1;
-        BeanMonster b2 = item2;
-        if (b1.star > b2.star)
+        if (item1.star > item2.star)
         {
             result = 1;
         }
-        else if (b1.star < b2.star)
+        else if (item1.star < item2.star)
         {
             result = -1;
         }
-        else if (b1.level > b2.level)
+        else if (item1.level > item2.level)
         {
             result = 1;
         }
-        else if (b1.level < b2.level)
+        else if (item1.level < item2.level)
         {
             result = -1;
         }
-        else if (b1.powerLevel > b2.powerLevel)
+        else if (item1.powerLevel > item2.powerLevel)
         {
             result = 1;
         }
-        else if (b1.powerLevel < b2.powerLevel)
+        else if (item1.powerLevel < item2.powerLevel)
         {
             result = -1;
         }
-        else if (b1.attack > b2.attack)
+        else if (item1.attack > item2.attack)
         {
             result = 1;
         }
-        else if (b1.attack < b2.attack)
+        else if (item1.attack < item2.attack)
         {
             result = -1;
         }
-        else if (b1.hp > b2.hp)
+        else if (item1.hp > item2.hp)
         {
             result = 1;
         }
-        else if (b1.hp < b2.hp)
+        else if (item1.hp < item2.hp)
         {
             result = -1;
         }
-        else if (b1.id > b2.id)
+        else if (item1.id > item2.id)
         {
             result = 1;
         }
-        else if (b1.id < b2.id)
+        else if (item1.id < item2.id)
         {
             result = -1;
         }
@@ -795,46 +793,44 @@ public class UIPopupPreBattle : BaseUIPopupPreBattleView, IBackground, IForward,
     private int sortByLv(BeanMonster item1, BeanMonster item2)
     {
         int result;
-        BeanMonster b1 = item1;
-        BeanMonster b2 = item2;
 
-        if (b1.level > b2.level)
+        if (item1.level > item2.level)
         {
             result = 1;
         }
-        else if (b1.level < b2.level)
+        else if (item1.level < item2.level)
         {
             result = -1;
         }
-        else if (b1.star > b2.star)
+        else if (item1.star > item2.star)
         {
             result = 1;
         }
-        else if (b1.star < b2.star)
+        else if (item1.star < item2.star)
         {
             result = -1;
         }
-        else if (b1.powerLevel > b2.powerLevel)
+        else if (item1.powerLevel > item2.powerLevel)
         {
             result = 1;
         }
-        else if (b1.powerLevel < b2.powerLevel)
+        else if (item1.powerLevel < item2.powerLevel)
         {
             result = -1;
         }
-        else if (b1.attack > b2.attack)
+        else if (item1.attack > item2.attack)
         {
             result = 1;
         }
-        else if (b1.attack < b2.attack)
+        else if (item1.attack < item2.attack)
         {
             result = -1;
         }
-        else if (b1.hp > b2.hp)
+        else if (item1.hp > item2.hp)
         {
             result = 1;
         }
-        else if (b1.hp < b2.hp)
+        else if (item1.hp < item2.hp)
         {
             result = -1;
         }
@@ -852,46 +848,44 @@ public class UIPopupPreBattle : BaseUIPopupPreBattleView, IBackground, IForward,
     private int sortByPower(BeanMonster item1, BeanMonster item2)
     {
         int result;
-        BeanMonster b1 = item1;
-        BeanMonster b2 = item2;
 
-        if (b1.powerLevel > b2.powerLevel)
+        if (item1.powerLevel > item2.powerLevel)
         {
             result = 1;
         }
-        else if (b1.powerLevel < b2.powerLevel)
+        else if (item1.powerLevel < item2.powerLevel)
         {
             result = -1;
         }
-        else if (b1.star > b2.star)
+        else if (item1.star > item2.star)
         {
             result = 1;
         }
-        else if (b1.star < b2.star)
+        else if (item1.star < item2.star)
         {
             result = -1;
         }
-        else if (b1.level > b2.level)
+        else if (item1.level > item2.level)
         {
             result = 1;
         }
-        else if (b1.level < b2.level)
+        else if (item1.level < item2.level)
         {
             result = -1;
         }
-        else if (b1.attack > b2.attack)
+        else if (item1.attack > item2.attack)
         {
             result = 1;
         }
-        else if (b1.attack < b2.attack)
+        else if (item1.attack < item2.attack)
         {
             result = -1;
         }
-        else if (b1.hp > b2.hp)
+        else if (item1.hp > item2.hp)
         {
             result = 1;
         }
-        else if (b1.hp < b2.hp)
+        else if (item1.hp < item2.hp)
         {
             result = -1;
         }
@@ -909,46 +903,44 @@ public class UIPopupPreBattle : BaseUIPopupPreBattleView, IBackground, IForward,
     private int sortByAtk(BeanMonster item1, BeanMonster item2)
     {
         int result;
-        BeanMonster b1 = item1;
-        BeanMonster b2 = item2;
 
-        if (b1.attack > b2.attack)
+        if (item1.attack > item2.attack)
         {
             result = 1;
         }
-        else if (b1.attack < b2.attack)
+        else if (item1.attack < item2.attack)
         {
             result = -1;
         }
-        else if (b1.star > b2.star)
+        else if (item1.star > item2.star)
         {
             result = 1;
         }
-        else if (b1.star < b2.star)
+        else if (item1.star < item2.star)
         {
             result = -1;
         }
-        else if (b1.level > b2.level)
+        else if (item1.level > item2.level)
         {
             result = 1;
         }
-        else if (b1.level < b2.level)
+        else if (item1.level < item2.level)
         {
             result = -1;
         }
-        else if (b1.powerLevel > b2.powerLevel)
+        else if (item1.powerLevel > item2.powerLevel)
         {
             result = 1;
         }
-        else if (b1.powerLevel < b2.powerLevel)
+        else if (item1.powerLevel < item2.powerLevel)
         {
             result = -1;
         }
-        else if (b1.hp > b2.hp)
+        else if (item1.hp > item2.hp)
         {
             result = 1;
         }
-        else if (b1.hp < b2.hp)
+        else if (item1.hp < item2.hp)
         {
             result = -1;
         }
@@ -966,46 +958,44 @@ public class UIPopupPreBattle : BaseUIPopupPreBattleView, IBackground, IForward,
     private int sortByHp(BeanMonster item1, BeanMonster item2)
     {
         int result;
-        BeanMonster b1 = item1;
-        BeanMonster b2 = item2;
 
-        if (b1.hp > b2.hp)
+        if (item1.hp > item2.hp)
         {
             result = 1;
         }
-        else if (b1.hp < b2.hp)
+        else if (item1.hp < item2.hp)
         {
             result = -1;
         }
-        else if (b1.star > b2.star)
+        else if (item1.star > item2.star)
         {
             result = 1;
         }
-        else if (b1.star < b2.star)
+        else if (item1.star < item2.star)
         {
             result = -1;
         }
-        else if (b1.level > b2.level)
+        else if (item1.level > item2.level)
         {
             result = 1;
         }
-        else if (b1.level < b2.level)
+        else if (item1.level < item2.level)
         {
             result = -1;
         }
-        else if (b1.powerLevel > b2.powerLevel)
+        else if (item1.powerLevel > item2.powerLevel)
         {
             result = 1;
         }
-        else if (b1.powerLevel < b2.powerLevel)
+        else if (item1.powerLevel < item2.powerLevel)
         {
             result = -1;
         }
-        else if (b1.attack > b2.attack)
+        else if (item1.attack > item2.attack)
         {
             result = 1;
         }
-        else if (b1.attack < b2.attack)
+        else if (item1.attack < item2.attack)
         {
             result = -1;
         }
