@@ -30,19 +30,19 @@ public class UINormalWorldMap : BaseUINormalWorldMapView
         this._list = new List<GameObject>();
         base.OnCreated();
         List<ConfigMap> configMapList = GamePropertyPool.inst.beanData.configMapList;
-        int num = Mathf.Max(configMapList.Count, CHAPTER_COUNT);
-        for (int i = 0; i < num; i++)
+        int count = Mathf.Max(configMapList.Count, CHAPTER_COUNT);
+        for (int i = 0; i < count; i++)
         {
             if (i < configMapList.Count)
             {
                 if (i < CHAPTER_COUNT)
                 {
                     ConfigMap configMap = configMapList[i];
-                    Transform transform = base.gameObject.transform.Find("Container").Find("chapter" + (i + 1));
-                    GameObject gameObject = transform.gameObject;
-                    gameObject.GetComponent<GameButton>().data = configMap;
-                    gameObject.GetComponentInChildren<Text>().text = LangManager.inst.getText("MAP_NAME_" + configMap.id, new object[0]);
-                    this._list.Add(gameObject);
+                    Transform chapterTransform = base.gameObject.transform.Find("Container").Find("chapter" + (i + 1));
+                    GameObject chapter = chapterTransform.gameObject;
+                    chapter.GetComponent<GameButton>().data = configMap;
+                    chapter.GetComponentInChildren<Text>().text = LangManager.inst.getText("MAP_NAME_" + configMap.id, new object[0]);
+                    this._list.Add(chapter);
                     // When returning from a PVE battle on this chapter, the battle status is
                     // restored and the enter mode reset, so this happens only once. The pre-battle
                     // popup opens after a short delay, once creation has finished.
@@ -56,7 +56,7 @@ public class UINormalWorldMap : BaseUINormalWorldMapView
                             this.pause();
                             ViewMgr.Open<UIPopupPreBattle>(null, true);
                         });
-                        this._currentChapter = gameObject;
+                        this._currentChapter = chapter;
                     }
                 }
             }
@@ -80,8 +80,8 @@ public class UINormalWorldMap : BaseUINormalWorldMapView
             {
                 continue;
             }
-            bool flag = GameUser.inst.modelCampaign.getMissionState(configMap.id, configMap.missions[0].id, GameBattleStatus.getCampaignDifficult()) == -1;
-            if (flag)
+            bool locked = GameUser.inst.modelCampaign.getMissionState(configMap.id, configMap.missions[0].id, GameBattleStatus.getCampaignDifficult()) == -1;
+            if (locked)
             {
                 this._list[i].GetComponent<Image>().color = Color.gray;
                 this._list[i].GetComponent<ComFloatEffect>().stop();
@@ -104,13 +104,13 @@ public class UINormalWorldMap : BaseUINormalWorldMapView
     public void updateDifficulty()
     {
         ConfigMap configMap = GamePropertyPool.inst.beanData.configMapList[0];
-        bool flag = GameUser.inst.modelCampaign.getMissionState(configMap.id, configMap.missions[0].id, 2) != -1;
-        bool flag2 = GameUser.inst.modelCampaign.getMissionState(configMap.id, configMap.missions[0].id, 3) != -1;
+        bool normalUnlocked = GameUser.inst.modelCampaign.getMissionState(configMap.id, configMap.missions[0].id, 2) != -1;
+        bool hardUnlocked = GameUser.inst.modelCampaign.getMissionState(configMap.id, configMap.missions[0].id, 3) != -1;
         SpriteState spriteState = this.mEasyBtn.button.spriteState;
         spriteState.disabledSprite = AllPrefabs.inst.getAsset<Sprite>("btn_blue_light");
         this.mEasyBtn.button.spriteState = spriteState;
         spriteState = this.mNormalBtn.button.spriteState;
-        if (flag)
+        if (normalUnlocked)
         {
             spriteState.disabledSprite = AllPrefabs.inst.getAsset<Sprite>("btn_blue_light");
         }
@@ -120,7 +120,7 @@ public class UINormalWorldMap : BaseUINormalWorldMapView
         }
         this.mNormalBtn.button.spriteState = spriteState;
         spriteState = this.mHardBtn.button.spriteState;
-        if (flag2)
+        if (hardUnlocked)
         {
             spriteState.disabledSprite = AllPrefabs.inst.getAsset<Sprite>("btn_blue_light");
         }
@@ -133,17 +133,17 @@ public class UINormalWorldMap : BaseUINormalWorldMapView
         {
             case 1:
                 ViewMgr.setButtonEnabled(this.mEasyBtn.button, false);
-                ViewMgr.setButtonEnabled(this.mNormalBtn.button, flag);
-                ViewMgr.setButtonEnabled(this.mHardBtn.button, flag2);
+                ViewMgr.setButtonEnabled(this.mNormalBtn.button, normalUnlocked);
+                ViewMgr.setButtonEnabled(this.mHardBtn.button, hardUnlocked);
                 break;
             case 2:
                 ViewMgr.setButtonEnabled(this.mEasyBtn.button, true);
                 ViewMgr.setButtonEnabled(this.mNormalBtn.button, false);
-                ViewMgr.setButtonEnabled(this.mHardBtn.button, flag2);
+                ViewMgr.setButtonEnabled(this.mHardBtn.button, hardUnlocked);
                 break;
             case 3:
                 ViewMgr.setButtonEnabled(this.mEasyBtn.button, true);
-                ViewMgr.setButtonEnabled(this.mNormalBtn.button, flag);
+                ViewMgr.setButtonEnabled(this.mNormalBtn.button, normalUnlocked);
                 ViewMgr.setButtonEnabled(this.mHardBtn.button, false);
                 break;
         }
