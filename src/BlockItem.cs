@@ -82,23 +82,23 @@ public class BlockItem
                     if (c.groupID == groupID)
                     {
                         c.groupTotalCount = moveTotal;
-                        Sequence k = DOTween.Sequence();
-                        k.Append(c.bg.transform.DOScale(1.1f, 0.2f));
-                        k.Append(c.bg.transform.DOScale(1.0f, 0.2f));
+                        Sequence bgPulse = DOTween.Sequence();
+                        bgPulse.Append(c.bg.transform.DOScale(1.1f, 0.2f));
+                        bgPulse.Append(c.bg.transform.DOScale(1.0f, 0.2f));
 
-                        Sequence k1 = DOTween.Sequence();
-                        k1.Append(c.hl.GetComponent<UnityEngine.UI.Image>().DOColor(new Color(1, 1, 1, 0.8f), 0.2f));
-                        k1.Append(c.hl.GetComponent<UnityEngine.UI.Image>().DOColor(new Color(1, 1, 1, 0), 0.2f));
+                        Sequence highlightFlash = DOTween.Sequence();
+                        highlightFlash.Append(c.hl.GetComponent<UnityEngine.UI.Image>().DOColor(new Color(1, 1, 1, 0.8f), 0.2f));
+                        highlightFlash.Append(c.hl.GetComponent<UnityEngine.UI.Image>().DOColor(new Color(1, 1, 1, 0), 0.2f));
 
-                        Sequence k2 = DOTween.Sequence();
-                        k2.Append(c.fx.GetComponent<UnityEngine.UI.Image>().DOColor(new Color(1, 1, 1, 0.8f), 0.2f));
-                        k2.Append(c.fx.GetComponent<UnityEngine.UI.Image>().DOColor(new Color(1, 1, 1, 0.0f), 0.2f));
+                        Sequence glowFlash = DOTween.Sequence();
+                        glowFlash.Append(c.fx.GetComponent<UnityEngine.UI.Image>().DOColor(new Color(1, 1, 1, 0.8f), 0.2f));
+                        glowFlash.Append(c.fx.GetComponent<UnityEngine.UI.Image>().DOColor(new Color(1, 1, 1, 0.0f), 0.2f));
 
-                        Sequence k4 = DOTween.Sequence();
+                        Sequence glowScale = DOTween.Sequence();
                         // Set before the tween so the glow always grows from 0.8 to 1.2 over 0.4
                         // seconds.
                         c.fx.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
-                        k4.Append(c.fx.transform.DOScale(1.2f, 0.4f));
+                        glowScale.Append(c.fx.transform.DOScale(1.2f, 0.4f));
                     }
                 }
             }
