@@ -110,8 +110,8 @@ public class GameSpirit : GameMonster
 		// Movement stops within 1 unit of the target to avoid jitter; speed is 5 units per second.
 		if ((this._targetPos - this.go.transform.position).magnitude > 1f)
 		{
-			Vector3 a = (this._targetPos - this.go.transform.position).normalized;
-			Vector3 delta = 5f * a * Time.deltaTime;
+			Vector3 direction = (this._targetPos - this.go.transform.position).normalized;
+			Vector3 delta = 5f * direction * Time.deltaTime;
 			this.moveMonster(delta);
 			this._animator.SetBool("isMove", true);
 		}
@@ -196,25 +196,25 @@ public class GameSpirit : GameMonster
 			this.currentSpiritValue -= 1f;
 			this._lastSkillTime = Time.time;
 			UINormalBlockBottom.inst.updatePlayerSpirit();
-			List<GameMonster> list = null;
-			List<GameMonster> list2 = null;
-			// list is this spirit's own side and list2 the opposing side; a team other than MY or
+			List<GameMonster> allies = null;
+			List<GameMonster> enemies = null;
+			// allies is this spirit's own side and enemies the opposing side; a team other than MY or
 			// MONSTER leaves both null and the element branches below would fail on Count.
 			if (this.team == GameMonster.TEAM.MY)
 			{
-				list = this._gameCore.listRoles;
-				list2 = this._gameCore.listMonster;
+				allies = this._gameCore.listRoles;
+				enemies = this._gameCore.listMonster;
 			}
 			else if (this.team == GameMonster.TEAM.MONSTER)
 			{
-				list = this._gameCore.listMonster;
-				list2 = this._gameCore.listRoles;
+				allies = this._gameCore.listMonster;
+				enemies = this._gameCore.listRoles;
 			}
 			if (this.spiritBean.id == 870)
 			{
-				for (int i = 0; i < list.Count; i++)
+				for (int i = 0; i < allies.Count; i++)
 				{
-					GameMonster gameMonster = list[i];
+					GameMonster gameMonster = allies[i];
 					GameBuff gameBuff = new GameBuff();
 					gameBuff.buffType = BuffItem.BUFF_TYPE.ATTACK_INC;
 					gameBuff.buffDuration = 4f;
@@ -236,40 +236,40 @@ public class GameSpirit : GameMonster
 			else if (this.spiritBean.id == 871)
 			{
 				ConfigSkill configSkill = GamePropertyPool.inst.beanData.configSpellMap[5101];
-				for (int i = 0; i < list2.Count; i++)
+				for (int i = 0; i < enemies.Count; i++)
 				{
-					GameMonster gameMonster = list2[i];
-					GameActorRef component = this.go.GetComponent<GameActorRef>();
+					GameMonster gameMonster = enemies[i];
+					GameActorRef actorRef = this.go.GetComponent<GameActorRef>();
 					DamageInfo damageInfo = new DamageInfo();
 					damageInfo.a = this;
 					damageInfo.b = gameMonster;
 					damageInfo.configSkill = configSkill;
 					// Water damage scales with the target's own maximum health, rounded up; with
 					// hpMax 1000 and value 0.05 the hit is 50.
-					damageInfo.damage = Mathf.CeilToInt((float)gameMonster.hpMax * this.spiritBean.value);
+					damageInfo.damage = Mathf.CeilToInt(gameMonster.hpMax * this.spiritBean.value);
 					damageInfo.elementRate = 1f;
 					damageInfo.shootOnTarget = true;
 					damageInfo.isCriticalHit = false;
 					damageInfo.skillInfo = null;
-					this.shootBulletToTarget(configSkill, component.shootPoint, gameMonster.go.GetComponent<GameActorRef>().center, damageInfo, configSkill.getGameBuff(), 0f, 0f);
+					this.shootBulletToTarget(configSkill, actorRef.shootPoint, gameMonster.go.GetComponent<GameActorRef>().center, damageInfo, configSkill.getGameBuff(), 0f, 0f);
 				}
 				this.gameEffect.createEffect("fx_n_Spirit_Water", this, null);
 			}
 			else if (this.spiritBean.id == 872)
 			{
-				ConfigSkill configSkill2 = GamePropertyPool.inst.beanData.configSpellMap[5107];
-				for (int i = 0; i < list.Count; i++)
+				ConfigSkill configSkill = GamePropertyPool.inst.beanData.configSpellMap[5107];
+				for (int i = 0; i < allies.Count; i++)
 				{
-					GameMonster gameMonster = list[i];
-					GameActorRef component = this.go.GetComponent<GameActorRef>();
+					GameMonster gameMonster = allies[i];
+					GameActorRef actorRef = this.go.GetComponent<GameActorRef>();
 					DamageInfo damageInfo = new DamageInfo();
 					damageInfo.a = this;
 					damageInfo.b = gameMonster;
-					damageInfo.configSkill = configSkill2;
+					damageInfo.configSkill = configSkill;
 					// Grass heals 20% of the target's maximum health, rounded up, independent of
 					// the bean value, which instead sets the DMG_B_DEC shield strength; hpMax 733
 					// heals 147.
-					damageInfo.hpIncrease = Mathf.CeilToInt((float)gameMonster.hpMax * 0.2f);
+					damageInfo.hpIncrease = Mathf.CeilToInt(gameMonster.hpMax * 0.2f);
 					damageInfo.damage = 0;
 					damageInfo.elementRate = 1f;
 					damageInfo.shootOnTarget = true;
@@ -289,21 +289,21 @@ public class GameSpirit : GameMonster
 					{
 						item
 					};
-					this.shootBulletToTarget(configSkill2, component.shootFrom, gameMonster.go.GetComponent<GameActorRef>().center, damageInfo, buffList, 0f, 0f);
+					this.shootBulletToTarget(configSkill, actorRef.shootFrom, gameMonster.go.GetComponent<GameActorRef>().center, damageInfo, buffList, 0f, 0f);
 				}
 				this.gameEffect.createEffect("fx_n_Spirit_Grass", this, null);
 			}
 			else if (this.spiritBean.id == 873)
 			{
-				ConfigSkill configSkill3 = GamePropertyPool.inst.beanData.configSpellMap[5102];
-				for (int i = 0; i < list.Count; i++)
+				ConfigSkill configSkill = GamePropertyPool.inst.beanData.configSpellMap[5102];
+				for (int i = 0; i < allies.Count; i++)
 				{
-					GameMonster gameMonster = list[i];
-					GameActorRef component = this.go.GetComponent<GameActorRef>();
+					GameMonster gameMonster = allies[i];
+					GameActorRef actorRef = this.go.GetComponent<GameActorRef>();
 					DamageInfo damageInfo = new DamageInfo();
 					damageInfo.a = this;
 					damageInfo.b = gameMonster;
-					damageInfo.configSkill = configSkill3;
+					damageInfo.configSkill = configSkill;
 					damageInfo.hpIncrease = 0;
 					damageInfo.damage = 0;
 					damageInfo.elementRate = 1f;
@@ -318,19 +318,19 @@ public class GameSpirit : GameMonster
 					{
 						item
 					};
-					this.shootBulletToTarget(configSkill3, component.shootFrom, gameMonster.go.GetComponent<GameActorRef>().center, damageInfo, buffList, 0f, 0f);
+					this.shootBulletToTarget(configSkill, actorRef.shootFrom, gameMonster.go.GetComponent<GameActorRef>().center, damageInfo, buffList, 0f, 0f);
 				}
 				this.gameEffect.createEffect("fx_n_Spirit_Lightning", this, null);
 			}
 			else if (this.spiritBean.id == 874)
 			{
-				for (int i = 0; i < list2.Count; i++)
+				for (int i = 0; i < enemies.Count; i++)
 				{
-					GameMonster gameMonster = list2[i];
-					GameBuff item = new GameBuff();
-					item.buffType = BuffItem.BUFF_TYPE.REMOVE_P_BUFF;
-					item.buffDuration = 3f;
-					GameBuff item2 = new GameBuff
+					GameMonster gameMonster = enemies[i];
+					GameBuff removeBuff = new GameBuff();
+					removeBuff.buffType = BuffItem.BUFF_TYPE.REMOVE_P_BUFF;
+					removeBuff.buffDuration = 3f;
+					GameBuff attackDecBuff = new GameBuff
 					{
 						buffType = BuffItem.BUFF_TYPE.ATTACK_DEC,
 						buffDuration = 4f,
@@ -343,8 +343,8 @@ public class GameSpirit : GameMonster
 					};
 					List<GameBuff> buffList = new List<GameBuff>
 					{
-						item,
-						item2
+						removeBuff,
+						attackDecBuff
 					};
 					gameMonster.buffController.addBuff(buffList);
 				}
