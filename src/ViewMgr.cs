@@ -251,7 +251,7 @@ public static class ViewMgr
 			t=newGo.GetComponent<T>();
 
 			if(t==null){
-				t=newGo.AddComponent<T>() as T;
+				t=newGo.AddComponent<T>();
 			}
 
 			view = new View(t);
