@@ -35,11 +35,11 @@ public class UITestControllor : BaseUITestControllorView {
 
 			// Random.Range with ints excludes the upper bound, so indices run 0 to Count-1. An
 			// empty list makes Count 0 and ms[0] throws.
-			int r = UnityEngine.Random.Range( 0, ms.Count );
-			int r2 = UnityEngine.Random.Range( 0, ms.Count );
-			int r3 = UnityEngine.Random.Range( 0, ms.Count );
+			int beanIndex = UnityEngine.Random.Range( 0, ms.Count );
+			int materialIndex = UnityEngine.Random.Range( 0, ms.Count );
+			int resultIndex = UnityEngine.Random.Range( 0, ms.Count );
 
-			ViewMgr.Open<UIAnimFuse>().fuse( ms[ r ], ms[ r2 ], ms[ r3 ] );
+			ViewMgr.Open<UIAnimFuse>().fuse( ms[ beanIndex ], ms[ materialIndex ], ms[ resultIndex ] );
 		}
 
 		if ( go == _breaklimit.gameObject ) {
@@ -47,11 +47,11 @@ public class UITestControllor : BaseUITestControllorView {
 			List<BeanMonster> ms = new List<BeanMonster>();
 			foreach ( var m in GameUser.inst.modelMonster.allMap.Values ) ms.Add( m );
 
-			int r = UnityEngine.Random.Range( 0, ms.Count );
+			int beanIndex = UnityEngine.Random.Range( 0, ms.Count );
 			// The same monster is passed for both arguments.
-			int r2 = r;
+			int materialIndex = beanIndex;
 
-			ViewMgr.Open<UIAnimTranscend>().transcend( ms[ r ], ms[ r2 ], 30 );
+			ViewMgr.Open<UIAnimTranscend>().transcend( ms[ beanIndex ], ms[ materialIndex ], 30 );
 		}
 
 
@@ -60,10 +60,10 @@ public class UITestControllor : BaseUITestControllorView {
 			List<BeanMonster> ms = new List<BeanMonster>();
 			foreach ( var m in GameUser.inst.modelMonster.allMap.Values ) ms.Add( m );
 
-			int r = UnityEngine.Random.Range( 0, ms.Count );
-			int r2 = UnityEngine.Random.Range( 0, ms.Count );
+			int beanIndex = UnityEngine.Random.Range( 0, ms.Count );
+			int materialIndex = UnityEngine.Random.Range( 0, ms.Count );
 
-			ViewMgr.Open<UIAnimUnlockSlot>().unlock( ms[ r ], ms[ r2 ]);
+			ViewMgr.Open<UIAnimUnlockSlot>().unlock( ms[ beanIndex ], ms[ materialIndex ]);
 		}
 
 
