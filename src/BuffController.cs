@@ -252,8 +252,8 @@ public class BuffController
 		bool needUpdateEffect = false;
 		for(int i=_buffList.Count-1;i>=0;i--){
 			// A true result from update means the buff has finished.
-			bool res = _buffList[i].update();
-			if(res){
+			bool finished = _buffList[i].update();
+			if(finished){
 				_buffList.RemoveAt(i);
 				needUpdateEffect = true;
 			}
