@@ -100,21 +100,21 @@ public class UINormalQuest : BaseUINormalQuestView, IBackground, IPoolable, IUni
         this._currentTab = go;
         this._currentTab.GetComponentInParent<ComTabButton>().selected = true;
         this.clearItems();
-        int num = (int)this._currentTab.GetComponentInParent<ComTabButton>().data;
+        int tabData = (int)this._currentTab.GetComponentInParent<ComTabButton>().data;
         int i;
         GameObject displayItem;
-        if (num == 1)
+        if (tabData == 1)
         {
             List<BeanQuest> dailyQuestList = GameUser.inst.modelQuest.dailyQuestList;
             // The list is sorted as a copy so the model's dailyQuestList order is left alone;
             // flushHint reads index 0 of that list.
-            List<BeanQuest> list = new List<BeanQuest>();
-            list.AddRange(dailyQuestList);
-            list.Sort(new Comparison<BeanQuest>(this.sortQuest));
-            for (i = 0; i < list.Count; i++)
+            List<BeanQuest> quests = new List<BeanQuest>();
+            quests.AddRange(dailyQuestList);
+            quests.Sort(new Comparison<BeanQuest>(this.sortQuest));
+            for (i = 0; i < quests.Count; i++)
             {
                 displayItem = this.getDisplayItem();
-                displayItem.GetComponent<ComQuestItem>().setQuest(list[i]);
+                displayItem.GetComponent<ComQuestItem>().setQuest(quests[i]);
             }
             this.mStatusContainer.gameObject.SetActive(true);
             // The tier config is taken from the first daily quest, so this throws when the daily
@@ -128,35 +128,35 @@ public class UINormalQuest : BaseUINormalQuestView, IBackground, IPoolable, IUni
             this.mTipLabel.gameObject.SetActive(false);
             return;
         }
-        if (num == 2)
+        if (tabData == 2)
         {
-            List<BeanAchievement> list2 = new List<BeanAchievement>();
+            List<BeanAchievement> achievements = new List<BeanAchievement>();
             using (Dictionary<int, List<BeanAchievement>>.ValueCollection.Enumerator enumerator = GameUser.inst.modelQuest.achievementGroup.Values.GetEnumerator())
             {
                 while (enumerator.MoveNext())
                 {
-                    List<BeanAchievement> current = enumerator.Current;
+                    List<BeanAchievement> group = enumerator.Current;
                     // This takes the first unrewarded achievement in each group, or the last one
                     // if every achievement in the group is rewarded, so each group shows exactly
                     // one entry. An empty group shows nothing.
-                    for (int j = 0; j < current.Count; j++)
+                    for (int j = 0; j < group.Count; j++)
                     {
-                        if (!current[j].isRewarded() || j == current.Count - 1)
+                        if (!group[j].isRewarded() || j == group.Count - 1)
                         {
-                            list2.Add(current[j]);
+                            achievements.Add(group[j]);
                             break;
                         }
                     }
                 }
             }
-            list2.Sort(new Comparison<BeanAchievement>(this.sortQuest));
-            using (List<BeanAchievement>.Enumerator enumerator2 = list2.GetEnumerator())
+            achievements.Sort(new Comparison<BeanAchievement>(this.sortQuest));
+            using (List<BeanAchievement>.Enumerator enumerator = achievements.GetEnumerator())
             {
-                while (enumerator2.MoveNext())
+                while (enumerator.MoveNext())
                 {
-                    BeanAchievement current2 = enumerator2.Current;
+                    BeanAchievement achievement = enumerator.Current;
                     displayItem = this.getDisplayItem();
-                    displayItem.GetComponent<ComQuestItem>().setAchievement(current2);
+                    displayItem.GetComponent<ComQuestItem>().setAchievement(achievement);
                 }
             }
             this.mStatusContainer.gameObject.SetActive(false);
@@ -205,16 +205,16 @@ public class UINormalQuest : BaseUINormalQuestView, IBackground, IPoolable, IUni
     {
         for (int i = 0; i < this.mEntryContainer.childCount; i++)
         {
-            GameObject gameObject = this.mEntryContainer.transform.GetChild(i).gameObject;
-            if (!gameObject.activeSelf)
+            GameObject child = this.mEntryContainer.transform.GetChild(i).gameObject;
+            if (!child.activeSelf)
             {
-                gameObject.SetActive(true);
-                return gameObject;
+                child.SetActive(true);
+                return child;
             }
         }
-        GameObject gameObject2 = AllPrefabs.inst.instantiateGameObject("ComQuestItem");
-        gameObject2.transform.SetParent(this.mEntryContainer, false);
-        return gameObject2;
+        GameObject newItem = AllPrefabs.inst.instantiateGameObject("ComQuestItem");
+        newItem.transform.SetParent(this.mEntryContainer, false);
+        return newItem;
     }
 
     private void clearItems()
@@ -237,10 +237,10 @@ public class UINormalQuest : BaseUINormalQuestView, IBackground, IPoolable, IUni
         {
             while (enumerator.MoveNext())
             {
-                GameObject current = enumerator.Current;
+                GameObject tab = enumerator.Current;
                 ModelQuest modelQuest = GameUser.inst.modelQuest;
-                int num = 0;
-                switch ((int)current.GetComponentInParent<ComTabButton>().data)
+                int hintCount = 0;
+                switch ((int)tab.GetComponentInParent<ComTabButton>().data)
                 {
                     case 1:
                         {
@@ -249,7 +249,7 @@ public class UINormalQuest : BaseUINormalQuestView, IBackground, IPoolable, IUni
                             {
                                 if (dailyQuestList[i].isFinished() && !dailyQuestList[i].isRewarded())
                                 {
-                                    num++;
+                                    hintCount++;
                                 }
                             }
                             // Like onTabClick, this assumes at least one daily quest exists.
@@ -262,16 +262,16 @@ public class UINormalQuest : BaseUINormalQuestView, IBackground, IPoolable, IUni
                         {
                             // Unlike the list view, every achievement in every group is counted
                             // here, not one per group.
-                            using (Dictionary<int, List<BeanAchievement>>.ValueCollection.Enumerator enumerator2 = GameUser.inst.modelQuest.achievementGroup.Values.GetEnumerator())
+                            using (Dictionary<int, List<BeanAchievement>>.ValueCollection.Enumerator groupEnumerator = GameUser.inst.modelQuest.achievementGroup.Values.GetEnumerator())
                             {
-                                while (enumerator2.MoveNext())
+                                while (groupEnumerator.MoveNext())
                                 {
-                                    List<BeanAchievement> current2 = enumerator2.Current;
-                                    for (int j = 0; j < current2.Count; j++)
+                                    List<BeanAchievement> group = groupEnumerator.Current;
+                                    for (int j = 0; j < group.Count; j++)
                                     {
-                                        if (!current2[j].isRewarded() && current2[j].isFinished())
+                                        if (!group[j].isRewarded() && group[j].isFinished())
                                         {
-                                            num++;
+                                            hintCount++;
                                         }
                                     }
                                 }
@@ -279,13 +279,13 @@ public class UINormalQuest : BaseUINormalQuestView, IBackground, IPoolable, IUni
                             }
                         }
                 }
-                if (num > 0)
+                if (hintCount > 0)
                 {
-                    current.GetComponentInParent<ComTabButton>().showHint(num.ToString());
+                    tab.GetComponentInParent<ComTabButton>().showHint(hintCount.ToString());
                 }
                 else
                 {
-                    current.GetComponentInParent<ComTabButton>().hideHint();
+                    tab.GetComponentInParent<ComTabButton>().hideHint();
                 }
             }
         }
