@@ -122,11 +122,11 @@ public class GameTrap : MonoBehaviour
 			}
 			number *= (effectIndex % 2 != 0 ? -1 : 1);
 
-			Quaternion r = _monsterA.go.transform.rotation;
-			Vector3 rea = r.eulerAngles;
-			rea.y += trapAdjust.dirDiff * number;
-			r.eulerAngles = rea;
-			_moveDirection = r * Vector3.forward;
+			Quaternion rotation = _monsterA.go.transform.rotation;
+			Vector3 euler = rotation.eulerAngles;
+			euler.y += trapAdjust.dirDiff * number;
+			rotation.eulerAngles = euler;
+			_moveDirection = rotation * Vector3.forward;
 		} else {
 			_moveDirection 				= (_monsterA.go.transform.rotation * (Vector3.forward + Vector3.right * UnityEngine.Random.Range(-trapAdjust.dirDiff, trapAdjust.dirDiff)));
 		}
@@ -145,12 +145,12 @@ public class GameTrap : MonoBehaviour
 				transform.position 		+= _moveDirection * trapAdjust.startDis;
 
 			} else if (trapAdjust.startPostionType == TrapAdjust.START_POSTION_TYPE.RANDOM_IN_STARTDIS) {
-				Quaternion r = new Quaternion();
-				Vector3 rea = Vector3.zero;
-				rea.y = UnityEngine.Random.Range(0.0f, 360.0f);
-				r.eulerAngles = rea;
+				Quaternion rotation = new Quaternion();
+				Vector3 euler = Vector3.zero;
+				euler.y = UnityEngine.Random.Range(0.0f, 360.0f);
+				rotation.eulerAngles = euler;
 				// Random point inside a circle of radius startDis around the start position.
-				transform.position 		+= ((r * _moveDirection) * trapAdjust.startDis) * UnityEngine.Random.Range(0.0f, 1.0f);
+				transform.position 		+= ((rotation * _moveDirection) * trapAdjust.startDis) * UnityEngine.Random.Range(0.0f, 1.0f);
 			}
 		}
 		if (trapAdjust.multiPointType != TrapAdjust.MULTI_POINT_TYPE.NONE) {
@@ -171,10 +171,10 @@ public class GameTrap : MonoBehaviour
 			} else if (trapAdjust.multiPointType == TrapAdjust.MULTI_POINT_TYPE.TYPE2) {
 				number = Mathf.Sin(Time.time * 10) * 0.3f;
 			}
-			Quaternion r = _monsterA.go.transform.rotation;
+			Quaternion rotation = _monsterA.go.transform.rotation;
 			number *= a.bean.sizeScale;
-			Vector3 e = r * Vector3.right;
-			transform.position		+= e * number;
+			Vector3 side = rotation * Vector3.right;
+			transform.position		+= side * number;
 		}
 
 		// A configured lifetime overrides the longest buff duration.
