@@ -163,20 +163,20 @@ public class GameBullet: MonoBehaviour
     /// </summary>
     void updateParticleRota(Vector3 z)
     {
-        Vector3 p1 = getShootTargetGlobalPosition();
+        Vector3 targetPos = getShootTargetGlobalPosition();
         if (z != Vector3.zero)
         {
-            p1 = z;
+            targetPos = z;
         }
-        Vector3 p2 = _theCamera.WorldToScreenPoint(p1);
-        Vector3 p3 = _theCamera.WorldToScreenPoint(transform.position);
-        p2.z = 0;
-        p3.z = 0;
-        Vector3 delta = p2 - p3;
+        Vector3 targetOnScreen = _theCamera.WorldToScreenPoint(targetPos);
+        Vector3 selfOnScreen = _theCamera.WorldToScreenPoint(transform.position);
+        targetOnScreen.z = 0;
+        selfOnScreen.z = 0;
+        Vector3 delta = targetOnScreen - selfOnScreen;
         float angle = Mathf.Atan2(delta.y, delta.x);
         // Converts the screen angle from the x axis into degrees measured clockwise from up, for
         // example a screen direction straight right (0 rad) gives 90.
-        float temp = (-angle + 0.5f * Mathf.PI) * 180 / Mathf.PI;
+        float degrees = (-angle + 0.5f * Mathf.PI) * 180 / Mathf.PI;
 
         foreach (ParticleSystem rotaParticle in rotaParticleRearList)
         {
@@ -185,7 +185,7 @@ public class GameBullet: MonoBehaviour
                 continue;
             }
             // startRotation is in radians, so the degrees are converted back.
-            rotaParticle.startRotation = temp / 180 * Mathf.PI;
+            rotaParticle.startRotation = degrees / 180 * Mathf.PI;
         }
         foreach (ParticleSystem rotaParticle in rotaParticleList) 
         {
@@ -198,7 +198,7 @@ public class GameBullet: MonoBehaviour
             int length = rotaParticle.GetParticles(allParticle);
             for (int i = 0;i < length;++i) 
             {
-                allParticle [i].rotation = temp;
+                allParticle [i].rotation = degrees;
             }
             rotaParticle.SetParticles (allParticle, length);
         }
