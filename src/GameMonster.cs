@@ -116,17 +116,17 @@ public class GameMonster
 	public Vector3 getTargetPosition2(int positionIndex, int positionTotal, float zDiff)
 	{
 		Vector3 result = Vector3.zero;
-		float num = 0f;
-		num += zDiff;
+		float z = 0f;
+		z += zDiff;
 		if (positionTotal > 1)
 		{
-			float num2 = 5f / (float)(positionTotal - 1);
-			float num3 = 2.5f;
-			result = new Vector3(-num3 + (float)positionIndex * num2, 0f, num);
+			float step = 5f / (positionTotal - 1);
+			float halfWidth = 2.5f;
+			result = new Vector3(-halfWidth + positionIndex * step, 0f, z);
 		}
 		else
 		{
-			result = new Vector3(0f, 0f, num);
+			result = new Vector3(0f, 0f, z);
 		}
 		return result;
 	}
@@ -147,7 +147,7 @@ public class GameMonster
 			this.go.tag = "enemy";
 			// Monster hp is scaled and rounded up. Example: hp 100 plus hpK 20 at rate 1.5 gives
 			// 180.
-			this.hpMax = Mathf.CeilToInt((float)this.getHPMax() * this.bean.hpRate);
+			this.hpMax = Mathf.CeilToInt(this.getHPMax() * this.bean.hpRate);
 			this.hp = this.hpMax;
 		}
 		// A forceScale of -1 means "use the bean's own size scale".
@@ -219,12 +219,12 @@ public class GameMonster
 		// A respawn grants 4 s of invincibility.
 		if (isRespawn)
 		{
-			GameBuff gameBuff = new GameBuff();
-			gameBuff.buffDuration = 4f;
-			gameBuff.buffType = BuffItem.BUFF_TYPE.INVINCIBLE;
+			GameBuff invincibleBuff = new GameBuff();
+			invincibleBuff.buffDuration = 4f;
+			invincibleBuff.buffType = BuffItem.BUFF_TYPE.INVINCIBLE;
 			this.buffController.addBuff(new List<GameBuff>
 			{
-				gameBuff
+				invincibleBuff
 			});
 		}
 		if (UINormalBattleCenter.inst != null && this.bean.bossType == 1)
@@ -337,8 +337,8 @@ public class GameMonster
 		this._animator.speed = 1f;
 		if (this.bean.battleCoinOnBody > 0)
 		{
-			GameObject gameObject = this.gameEffect.createEffect("other_reward_coin", null, this);
-			this._gameCore.rewardInBattle.add(gameObject.GetComponentInChildren<ParticleSystem>(), this.bean.battleCoinOnBody);
+			GameObject coinEffect = this.gameEffect.createEffect("other_reward_coin", null, this);
+			this._gameCore.rewardInBattle.add(coinEffect.GetComponentInChildren<ParticleSystem>(), this.bean.battleCoinOnBody);
 		}
 		this._animator.SetTrigger("die");
 		this._deadTime = 0f;
@@ -394,7 +394,7 @@ public class GameMonster
 		{
 			this._gameCore.lastDeadMonsterPos = this.go.transform.position;
 		}
-		float deadTime = this._deadTime;
+		float previousDeadTime = this._deadTime;
 		this._deadTime += Time.deltaTime;
 		if (this._deadTime < 0.2f)
 		{
@@ -403,7 +403,7 @@ public class GameMonster
 		}
 		// Comparing with the previous time catches the single frame that crosses 2 s, so the
 		// material is created once.
-		if (this._deadTime >= 2f && deadTime < 2f)
+		if (this._deadTime >= 2f && previousDeadTime < 2f)
 		{
 			this._deadMat = PoolHandle.inst.createMat("DeadMaterial");
 			this._deadMat.SetFloat("_Amount", 0f);
@@ -420,9 +420,9 @@ public class GameMonster
 			UnityEngine.Object.Destroy(this.go);
 		}
 		// Layer 1 eases 10% per frame toward zero weight.
-		float num = this._animator.GetLayerWeight(1);
-		num = Mathf.Lerp(num, 0f, 0.1f);
-		this._animator.SetLayerWeight(1, num);
+		float layerWeight = this._animator.GetLayerWeight(1);
+		layerWeight = Mathf.Lerp(layerWeight, 0f, 0.1f);
+		this._animator.SetLayerWeight(1, layerWeight);
 	}
 
 	public void useSkill(SkillInfo info)
@@ -507,10 +507,10 @@ public class GameMonster
 		{
 			if (this.buffController.hasChangeNormal)
 			{
-				int num = this.buffController.changeSkillBuff.popSkillID();
-				if (num != -1)
+				int skillId = this.buffController.changeSkillBuff.popSkillID();
+				if (skillId != -1)
 				{
-					this.useSkill(new SkillInfo(this.bean, num, 0));
+					this.useSkill(new SkillInfo(this.bean, skillId, 0));
 				}
 			}
 			else
@@ -554,10 +554,10 @@ public class GameMonster
 
 	private void updateRunAway()
 	{
-		float num = Vector3.Distance(this.go.transform.position, this._runAwayPosition);
+		float distance = Vector3.Distance(this.go.transform.position, this._runAwayPosition);
 		// Arrival is taken within 0.1 units. Movement happens only while the animator is in MOVE,
 		// so nothing slides during the transition.
-		if (num <= 0.1f)
+		if (distance <= 0.1f)
 		{
 			this.changeState(GameMonster.STATE.IDLE);
 		}
@@ -582,8 +582,8 @@ public class GameMonster
 
 	private void updateRunToNewRound()
 	{
-		float num = Vector3.Distance(this.go.transform.position, this._runToNewRoundPosition);
-		if (num <= 0.1f)
+		float distance = Vector3.Distance(this.go.transform.position, this._runToNewRoundPosition);
+		if (distance <= 0.1f)
 		{
 			this.changeState(GameMonster.STATE.IDLE);
 		}
@@ -607,15 +607,15 @@ public class GameMonster
 		}
 		// Distance is measured edge to edge by subtracting both size expansions. Example: centers
 		// 5 apart with sizes 1 and 0.5 give 3.5, which is compared with the skill range.
-		float num = Vector3.Distance(this.go.transform.position, this._skillTargets[0].go.transform.position) - this.monsterSizeExpand - this._skillTargets[0].monsterSizeExpand;
+		float distance = Vector3.Distance(this.go.transform.position, this._skillTargets[0].go.transform.position) - this.monsterSizeExpand - this._skillTargets[0].monsterSizeExpand;
 		// A close-range skill (range 1.5 or less) aimed at a near or far enemy, outside slot 0,
 		// dashes at speed 20 once within 8 units. endRunToTarget restores the speed to 5.
-		if (this._moveSpeed != 20f && num < 8f && this._skillInfo.getSlot() != 0 && this._configSkill.range <= 1.5f && (this._skillTarget == GameMonster.TARGET_TYPE.NEAR_ENEMY || this._skillTarget == GameMonster.TARGET_TYPE.FAR_ENEMY))
+		if (this._moveSpeed != 20f && distance < 8f && this._skillInfo.getSlot() != 0 && this._configSkill.range <= 1.5f && (this._skillTarget == GameMonster.TARGET_TYPE.NEAR_ENEMY || this._skillTarget == GameMonster.TARGET_TYPE.FAR_ENEMY))
 		{
 			this._moveSpeed = 20f;
 			this.gameEffect.createEffect("buff_Summy", this, this);
 		}
-		if (num <= this._configSkill.range)
+		if (distance <= this._configSkill.range)
 		{
 			this.changeState(GameMonster.STATE.ATTACK);
 		}
@@ -658,10 +658,10 @@ public class GameMonster
 		}
 		if (this._configSkill.skillType == ConfigSkill.SKILL_TYPE.TRAP)
 		{
-			GameMonster nearFarMonster = this._gameCore.getNearFarMonster((this.team != GameMonster.TEAM.MONSTER) ? GameMonster.TEAM.MONSTER : GameMonster.TEAM.ROLE, this.go.transform.position, true);
-			if (nearFarMonster != null)
+			GameMonster nearestEnemy = this._gameCore.getNearFarMonster((this.team != GameMonster.TEAM.MONSTER) ? GameMonster.TEAM.MONSTER : GameMonster.TEAM.ROLE, this.go.transform.position, true);
+			if (nearestEnemy != null)
 			{
-				this.lookTarget(nearFarMonster.go.transform.position, true);
+				this.lookTarget(nearestEnemy.go.transform.position, true);
 			}
 		}
 		// A REPEAT combo plays the whole skill skillPoint times. A BIGGER combo plays once, and
@@ -732,10 +732,10 @@ public class GameMonster
 		{
 			if (!this._attackDone)
 			{
-				SkillInfo skillInfo = this._skillInfo.clone();
-				if (skillInfo.getConfigSkill() != null && skillInfo.getConfigSkill().comboType == GameMonster.COMBO_TYPE.BIGGER)
+				SkillInfo retrySkill = this._skillInfo.clone();
+				if (retrySkill.getConfigSkill() != null && retrySkill.getConfigSkill().comboType == GameMonster.COMBO_TYPE.BIGGER)
 				{
-					this.skillList.Insert(0, skillInfo);
+					this.skillList.Insert(0, retrySkill);
 				}
 			}
 			this.changeState(GameMonster.STATE.IDLE);
@@ -758,15 +758,15 @@ public class GameMonster
 				string effectPrefab = this.getEffectPrefab(this._configSkill.effect);
 				if (effectPrefab != null)
 				{
-					foreach (GameMonster gameMonster in this._skillTargets)
+					foreach (GameMonster target in this._skillTargets)
 					{
-						GameObject gameObject = this.gameEffect.createEffect(effectPrefab, this, gameMonster);
+						GameObject effectGo = this.gameEffect.createEffect(effectPrefab, this, target);
 						if (this._configSkill.id == 4683)
 						{
-							this.tufuEffectGo = gameObject;
+							this.tufuEffectGo = effectGo;
 						}
 						// An effect whose target is ONE is spawned only on the first target.
-						if (gameObject.GetComponent<EffectAdjust>().target == EffectAdjust.TARGET.ONE)
+						if (effectGo.GetComponent<EffectAdjust>().target == EffectAdjust.TARGET.ONE)
 						{
 							break;
 						}
@@ -782,10 +782,10 @@ public class GameMonster
 				string effectPrefab2 = this.getEffectPrefab(this._configSkill.effect2);
 				if (effectPrefab2 != null)
 				{
-					foreach (GameMonster gameMonster2 in this._skillTargets)
+					foreach (GameMonster target in this._skillTargets)
 					{
-						GameObject gameObject2 = this.gameEffect.createEffect(effectPrefab2, this, gameMonster2);
-						if (gameObject2.GetComponent<EffectAdjust>().target == EffectAdjust.TARGET.ONE)
+						GameObject effectGo2 = this.gameEffect.createEffect(effectPrefab2, this, target);
+						if (effectGo2.GetComponent<EffectAdjust>().target == EffectAdjust.TARGET.ONE)
 						{
 							break;
 						}
@@ -800,65 +800,65 @@ public class GameMonster
 			this._attackDone = true;
 			this._attackApplyTimes++;
 			GameMonster previousTarget = null;
-			float num = 0f;
+			float delay = 0f;
 			float speedInc = 0f;
-			using (List<GameMonster>.Enumerator enumerator2 = this._skillTargets.GetEnumerator())
+			using (List<GameMonster>.Enumerator enumerator = this._skillTargets.GetEnumerator())
 			{
-				while (enumerator2.MoveNext())
+				while (enumerator.MoveNext())
 				{
-					GameMonster gameMonster3 = enumerator2.Current;
-					if (!gameMonster3.isDead)
+					GameMonster target = enumerator.Current;
+					if (!target.isDead)
 					{
-						DamageInfo damageInfo = GameFormula.getDamage(this.go, gameMonster3.go, this._skillInfo);
+						DamageInfo damageInfo = GameFormula.getDamage(this.go, target.go, this._skillInfo);
 						damageInfo.effectIndex = this._attackTotalTimes;
-						GameObject gameObject3;
+						GameObject shootFrom;
 						// Transmit skills chain from target to target. Each bullet leaves from the
 						// previous target, and its delay grows by the previous hop's travel time.
 						// Example: a 6-unit hop at bulletSpeed 12 adds 0.5 s.
 						if (this._configSkill.isTransmit() && previousTarget != null)
 						{
-							gameObject3 = previousTarget.go.GetComponent<GameActorRef>().shootFrom;
+							shootFrom = previousTarget.go.GetComponent<GameActorRef>().shootFrom;
 							if (this._configSkill.id == 4062)
 							{
-								gameObject3.transform.position = previousTarget.go.GetComponent<GameActorRef>().bottom.transform.position;
+								shootFrom.transform.position = previousTarget.go.GetComponent<GameActorRef>().bottom.transform.position;
 							}
 							else
 							{
-								gameObject3.transform.position = previousTarget.go.GetComponent<GameActorRef>().center.transform.position;
+								shootFrom.transform.position = previousTarget.go.GetComponent<GameActorRef>().center.transform.position;
 							}
 						}
 						else
 						{
-							gameObject3 = this.go.GetComponent<GameActorRef>().shootFrom;
+							shootFrom = this.go.GetComponent<GameActorRef>().shootFrom;
 							if (this._configSkill.id == 4062)
 							{
-								gameObject3.transform.position = this.go.GetComponent<GameActorRef>().bottom.transform.position;
+								shootFrom.transform.position = this.go.GetComponent<GameActorRef>().bottom.transform.position;
 							}
 							else
 							{
-								gameObject3.transform.position = this.go.GetComponent<GameActorRef>().shootPoint.transform.position;
+								shootFrom.transform.position = this.go.GetComponent<GameActorRef>().shootPoint.transform.position;
 							}
 						}
-						GameObject gameObject4 = gameMonster3.go.GetComponent<GameActorRef>().shootTarget;
+						GameObject shootTarget = target.go.GetComponent<GameActorRef>().shootTarget;
 						if (this._configSkill.id == 4062)
 						{
-							gameObject4.transform.position = gameMonster3.go.GetComponent<GameActorRef>().bottom.transform.position;
+							shootTarget.transform.position = target.go.GetComponent<GameActorRef>().bottom.transform.position;
 						}
 						else
 						{
-							gameObject4.transform.position = gameMonster3.go.GetComponent<GameActorRef>().center.transform.position;
+							shootTarget.transform.position = target.go.GetComponent<GameActorRef>().center.transform.position;
 						}
-						this.shootBullet(this._configSkill, gameObject3, gameObject4, gameMonster3, damageInfo, num, speedInc);
+						this.shootBullet(this._configSkill, shootFrom, shootTarget, target, damageInfo, delay, speedInc);
 						if (this._configSkill.isTransmit())
 						{
-							Vector3 vector = gameObject3.transform.position - gameObject4.transform.position;
-							num += vector.magnitude / (this._configSkill.bulletSpeed + speedInc);
+							Vector3 hop = shootFrom.transform.position - shootTarget.transform.position;
+							delay += hop.magnitude / (this._configSkill.bulletSpeed + speedInc);
 						}
 						else if (this._configSkill.id == 4411 || this._configSkill.id == 4052 || this._configSkill.id == 4503)
 						{
-							num += 0.1f;
+							delay += 0.1f;
 						}
-						previousTarget = gameMonster3;
+						previousTarget = target;
 						this._attackTotalTimes++;
 						// _attackTotalTimesDef caps hits across all applies of this round. A value
 						// of 0 means no cap.
@@ -946,16 +946,16 @@ public class GameMonster
 		{
 			// Only normal attacks (slot 0) stretch their end time by slow and fast buffs. Example:
 			// endTime 1.0 with a slow impact of 0.5 ends after 2.0 s.
-			float num2 = 1f;
+			float speedFactor = 1f;
 			if (this.buffController.hasSlow)
 			{
-				num2 *= this.buffController.slowBuff.buffImpact;
+				speedFactor *= this.buffController.slowBuff.buffImpact;
 			}
 			if (this.buffController.hasFast)
 			{
-				num2 *= this.buffController.fastBuff.buffImpact;
+				speedFactor *= this.buffController.fastBuff.buffImpact;
 			}
-			if (this._attackTime > this._attackEndTime / num2 && this._attackDone)
+			if (this._attackTime > this._attackEndTime / speedFactor && this._attackDone)
 			{
 				this.changeState(GameMonster.STATE.IDLE);
 			}
@@ -968,10 +968,10 @@ public class GameMonster
 
 	public void shootBullet(ConfigSkill configSkill, GameObject shootFrom, GameObject shootTarget, GameMonster targetMonster, DamageInfo damageInfo, float delayTime, float speedInc)
 	{
-		List<GameBuff> gameBuff = configSkill.getGameBuff();
+		List<GameBuff> buffs = configSkill.getGameBuff();
 		if (configSkill.skillType == ConfigSkill.SKILL_TYPE.NORMAL)
 		{
-			this.shootBulletToTarget(configSkill, shootFrom, shootTarget, damageInfo, gameBuff, delayTime, speedInc);
+			this.shootBulletToTarget(configSkill, shootFrom, shootTarget, damageInfo, buffs, delayTime, speedInc);
 		}
 		else if (configSkill.skillType == ConfigSkill.SKILL_TYPE.TRAP || configSkill.skillType == ConfigSkill.SKILL_TYPE.SUMMON)
 		{
@@ -980,11 +980,11 @@ public class GameMonster
 			if (this._skillTarget == GameMonster.TARGET_TYPE.OWNED_SUMMON)
 			{
 				targetMonster.isDead = true;
-				this.shootBulletToPos(this._configSkill, shootFrom, targetMonster.go.transform.position, damageInfo, gameBuff, delayTime, speedInc);
+				this.shootBulletToPos(this._configSkill, shootFrom, targetMonster.go.transform.position, damageInfo, buffs, delayTime, speedInc);
 			}
 			else
 			{
-				this.shootBulletToPos(this._configSkill, shootFrom, this.getSkillTargetsCenterPoint(), damageInfo, gameBuff, delayTime, speedInc);
+				this.shootBulletToPos(this._configSkill, shootFrom, this.getSkillTargetsCenterPoint(), damageInfo, buffs, delayTime, speedInc);
 			}
 		}
 	}
@@ -995,19 +995,19 @@ public class GameMonster
 	/// </summary>
 	private Vector3 getSkillTargetsCenterPoint()
 	{
-		int num = 0;
+		int aliveCount = 0;
 		Vector3 center = default(Vector3);
 		for (int i = 0; i < this._skillTargets.Count; i++)
 		{
 			if (!this._skillTargets[i].isDead)
 			{
 				center += this._skillTargets[i].go.transform.position;
-				num++;
+				aliveCount++;
 			}
 		}
-		if (num >= 1)
+		if (aliveCount >= 1)
 		{
-			center *= 1f / (float)num;
+			center *= 1f / aliveCount;
 		}
 		return center;
 	}
@@ -1038,13 +1038,13 @@ public class GameMonster
 		}
 		else
 		{
-			Vector3 direction2 = pos - this.go.transform.position;
-			if (direction2 != Vector3.zero)
+			Vector3 direction = pos - this.go.transform.position;
+			if (direction != Vector3.zero)
 			{
-				Quaternion rotation2 = default(Quaternion);
-				rotation2.SetLookRotation(direction2);
-				rotation2 = Quaternion.Lerp(this.go.transform.rotation, rotation2, t);
-				this.go.transform.rotation = rotation2;
+				Quaternion rotation = default(Quaternion);
+				rotation.SetLookRotation(direction);
+				rotation = Quaternion.Lerp(this.go.transform.rotation, rotation, t);
+				this.go.transform.rotation = rotation;
 			}
 		}
 	}
@@ -1077,14 +1077,14 @@ public class GameMonster
 
 	private void runToTarget(Vector3 pos)
 	{
-		Vector3 normalized = (pos - this.go.transform.position).normalized;
-		Vector3 vMove = this._moveSpeed * normalized * Time.deltaTime;
+		Vector3 direction = (pos - this.go.transform.position).normalized;
+		Vector3 vMove = this._moveSpeed * direction * Time.deltaTime;
 		this.moveMonster(vMove);
 	}
 
 	private void setSkillTarget(GameMonster.TARGET_TYPE targetType)
 	{
-		List<GameMonster> list = this._gameCore.listRoles;
+		List<GameMonster> candidates = this._gameCore.listRoles;
 		this._skillTargets.Clear();
 		if (targetType == GameMonster.TARGET_TYPE.SELF)
 		{
@@ -1098,110 +1098,110 @@ public class GameMonster
 			// this fighter's own list. Reordering the enum changes who gets targeted.
 			if (targetType > GameMonster.TARGET_TYPE.ALL_FRIENDS)
 			{
-				list = this._gameCore.listMonster;
+				candidates = this._gameCore.listMonster;
 			}
 		}
 		else if (targetType < GameMonster.TARGET_TYPE.ALL_ENEMIES)
 		{
-			list = this._gameCore.listMonster;
+			candidates = this._gameCore.listMonster;
 		}
-		List<GameMonster> list2 = new List<GameMonster>();
-		for (int i = 0; i < list.Count; i++)
+		List<GameMonster> eligible = new List<GameMonster>();
+		for (int i = 0; i < candidates.Count; i++)
 		{
-			GameMonster gameMonster = list[i];
+			GameMonster candidate = candidates[i];
 			// Summons are never targets, except for OWNED_SUMMON, which only picks summons.
-			if (targetType != GameMonster.TARGET_TYPE.OWNED_SUMMON && gameMonster.summonType == GameMonster.SUMMON_TYPE.NONE)
+			if (targetType != GameMonster.TARGET_TYPE.OWNED_SUMMON && candidate.summonType == GameMonster.SUMMON_TYPE.NONE)
 			{
-				list2.Add(gameMonster);
+				eligible.Add(candidate);
 			}
-			else if (targetType == GameMonster.TARGET_TYPE.OWNED_SUMMON && gameMonster.summonType != GameMonster.SUMMON_TYPE.NONE)
+			else if (targetType == GameMonster.TARGET_TYPE.OWNED_SUMMON && candidate.summonType != GameMonster.SUMMON_TYPE.NONE)
 			{
 				// A fighter with config id 3638 takes summons with config id 3024 as its owned
 				// summons. Every other fighter takes summons that share its own config.
 				if (this.bean.configMonster.id == 3638)
 				{
-					if (gameMonster.bean.configMonster.id == 3024)
+					if (candidate.bean.configMonster.id == 3024)
 					{
-						list2.Add(gameMonster);
+						eligible.Add(candidate);
 					}
 				}
-				else if (gameMonster.bean.configMonster == this.bean.configMonster)
+				else if (candidate.bean.configMonster == this.bean.configMonster)
 				{
-					list2.Add(gameMonster);
+					eligible.Add(candidate);
 				}
 			}
 		}
-		list = list2;
+		candidates = eligible;
 		// With no candidates the target list stays empty. useSkill then leaves the state
 		// unchanged.
-		if (list.Count == 0)
+		if (candidates.Count == 0)
 		{
 			return;
 		}
-		List<GameMonster.CampareParam> list3 = new List<GameMonster.CampareParam>();
-		int num = 0;
+		List<GameMonster.CampareParam> compareParams = new List<GameMonster.CampareParam>();
+		int targetIndex = 0;
 		if (targetType == GameMonster.TARGET_TYPE.RANDOM_ENEMY || targetType == GameMonster.TARGET_TYPE.RANDOM_FRIEND)
 		{
-			num = UnityEngine.Random.Range(0, list.Count);
-			this._skillTargets.Add(list[num]);
+			targetIndex = UnityEngine.Random.Range(0, candidates.Count);
+			this._skillTargets.Add(candidates[targetIndex]);
 		}
 		else
 		{
-			for (int j = 0; j < list.Count; j++)
+			for (int j = 0; j < candidates.Count; j++)
 			{
-				GameMonster gameMonster2 = list[j];
-				float dis = Vector3.Distance(this.go.transform.position, gameMonster2.go.transform.position);
-				int hp = gameMonster2.hp;
-				int hpLoss = gameMonster2.hpMax - gameMonster2.hp;
-				float disToCamera = Vector3.Distance(GameCamera.inst.currentPosition, gameMonster2.go.transform.position);
-				GameMonster.CampareParam item = new GameMonster.CampareParam(j, dis, disToCamera, hp, hpLoss, gameMonster2.go.transform.position, gameMonster2.go.transform.position.z - this.go.transform.position.z);
-				list3.Add(item);
+				GameMonster candidate = candidates[j];
+				float dis = Vector3.Distance(this.go.transform.position, candidate.go.transform.position);
+				int hpLeft = candidate.hp;
+				int hpLoss = candidate.hpMax - candidate.hp;
+				float disToCamera = Vector3.Distance(GameCamera.inst.currentPosition, candidate.go.transform.position);
+				GameMonster.CampareParam param = new GameMonster.CampareParam(j, dis, disToCamera, hpLeft, hpLoss, candidate.go.transform.position, candidate.go.transform.position.z - this.go.transform.position.z);
+				compareParams.Add(param);
 			}
 			if (targetType == GameMonster.TARGET_TYPE.ALL_ENEMIES || targetType == GameMonster.TARGET_TYPE.ALL_FRIENDS || targetType == GameMonster.TARGET_TYPE.OWNED_SUMMON)
 			{
-				list3.Sort(new Comparison<GameMonster.CampareParam>(this.CompareDis));
-				foreach (GameMonster.CampareParam campareParam in list3)
+				compareParams.Sort(new Comparison<GameMonster.CampareParam>(this.CompareDis));
+				foreach (GameMonster.CampareParam campareParam in compareParams)
 				{
-					this._skillTargets.Add(list[campareParam.nPosID]);
+					this._skillTargets.Add(candidates[campareParam.nPosID]);
 				}
 			}
 			else
 			{
 				if (targetType == GameMonster.TARGET_TYPE.NEAR_FRIEND || targetType == GameMonster.TARGET_TYPE.NEAR_ENEMY)
 				{
-					list3.Sort(new Comparison<GameMonster.CampareParam>(this.CompareDis));
-					num = list3[0].nPosID;
+					compareParams.Sort(new Comparison<GameMonster.CampareParam>(this.CompareDis));
+					targetIndex = compareParams[0].nPosID;
 				}
 				else if (targetType == GameMonster.TARGET_TYPE.FAR_ENEMY || targetType == GameMonster.TARGET_TYPE.FAR_FRIEND)
 				{
-					list3.Sort(new Comparison<GameMonster.CampareParam>(this.CompareDis));
-					num = list3[list3.Count - 1].nPosID;
+					compareParams.Sort(new Comparison<GameMonster.CampareParam>(this.CompareDis));
+					targetIndex = compareParams[compareParams.Count - 1].nPosID;
 				}
 				else if (targetType == GameMonster.TARGET_TYPE.FRONT_ENEMY || targetType == GameMonster.TARGET_TYPE.FRONT_FRIEND)
 				{
 					// FRONT targets are sorted by ascending z for both teams. FRONT_ENEMY takes
 					// the highest z and FRONT_FRIEND the lowest.
-					list3.Sort(new Comparison<GameMonster.CampareParam>(GameMonster.CompareZ));
+					compareParams.Sort(new Comparison<GameMonster.CampareParam>(GameMonster.CompareZ));
 					if (targetType == GameMonster.TARGET_TYPE.FRONT_ENEMY)
 					{
-						num = list3[list3.Count - 1].nPosID;
+						targetIndex = compareParams[compareParams.Count - 1].nPosID;
 					}
 					else if (targetType == GameMonster.TARGET_TYPE.FRONT_FRIEND)
 					{
-						num = list3[0].nPosID;
+						targetIndex = compareParams[0].nPosID;
 					}
 				}
 				else if (targetType == GameMonster.TARGET_TYPE.HP_LESS_ENEMY || targetType == GameMonster.TARGET_TYPE.HP_LESS_FRIEND)
 				{
-					list3.Sort(new Comparison<GameMonster.CampareParam>(GameMonster.CompareHp));
-					num = list3[0].nPosID;
+					compareParams.Sort(new Comparison<GameMonster.CampareParam>(GameMonster.CompareHp));
+					targetIndex = compareParams[0].nPosID;
 				}
 				else if (targetType == GameMonster.TARGET_TYPE.LOSS_HP_MAX_FRIEND)
 				{
-					list3.Sort(new Comparison<GameMonster.CampareParam>(GameMonster.CompareHpLoss));
-					num = list3[list3.Count - 1].nPosID;
+					compareParams.Sort(new Comparison<GameMonster.CampareParam>(GameMonster.CompareHpLoss));
+					targetIndex = compareParams[compareParams.Count - 1].nPosID;
 				}
-				this._skillTargets.Add(list[num]);
+				this._skillTargets.Add(candidates[targetIndex]);
 			}
 		}
 	}
@@ -1236,13 +1236,13 @@ public class GameMonster
 				return -1;
 			}
 		}
-		float fDis = f1.fDis;
-		float fDis2 = f2.fDis;
-		if (fDis > fDis2)
+		float dis1 = f1.fDis;
+		float dis2 = f2.fDis;
+		if (dis1 > dis2)
 		{
 			return 1;
 		}
-		if (fDis < fDis2)
+		if (dis1 < dis2)
 		{
 			return -1;
 		}
@@ -1365,20 +1365,20 @@ public class GameMonster
 		{
 			if (this.tufuBulletGo != null)
 			{
-				Vector3 position = this.go.GetComponent<GameActorRef>().shootPoint.transform.position;
-				Vector3 position2 = this.tufuBulletGo.transform.position;
-				this.tufuEffectGo.GetComponent<LineRenderer>().SetPosition(0, position);
-				this.tufuEffectGo.GetComponent<LineRenderer>().SetPosition(1, position2);
-				this.tufuEffectGo.transform.Find("gouzi").transform.position = position2;
+				Vector3 lineStart = this.go.GetComponent<GameActorRef>().shootPoint.transform.position;
+				Vector3 lineEnd = this.tufuBulletGo.transform.position;
+				this.tufuEffectGo.GetComponent<LineRenderer>().SetPosition(0, lineStart);
+				this.tufuEffectGo.GetComponent<LineRenderer>().SetPosition(1, lineEnd);
+				this.tufuEffectGo.transform.Find("gouzi").transform.position = lineEnd;
 			}
 			else if (this.tufuEnemyGo != null)
 			{
-				Vector3 position3 = this.go.GetComponent<GameActorRef>().shootPoint.transform.position;
-				Vector3 position4 = this.tufuEnemyGo.GetComponent<GameActorRef>().center.transform.position;
-				this.tufuEffectGo.GetComponent<LineRenderer>().SetPosition(0, position3);
-				this.tufuEffectGo.GetComponent<LineRenderer>().SetPosition(1, position4);
-				this.tufuEffectGo.transform.Find("gouzi").transform.position = position4;
-				if (Vector3.Distance(position3, position4) < 2f && this._attackDone)
+				Vector3 lineStart = this.go.GetComponent<GameActorRef>().shootPoint.transform.position;
+				Vector3 lineEnd = this.tufuEnemyGo.GetComponent<GameActorRef>().center.transform.position;
+				this.tufuEffectGo.GetComponent<LineRenderer>().SetPosition(0, lineStart);
+				this.tufuEffectGo.GetComponent<LineRenderer>().SetPosition(1, lineEnd);
+				this.tufuEffectGo.transform.Find("gouzi").transform.position = lineEnd;
+				if (Vector3.Distance(lineStart, lineEnd) < 2f && this._attackDone)
 				{
 					this.tryClearTufuGouZi();
 				}
@@ -1388,12 +1388,12 @@ public class GameMonster
 		// it gets a special skill every 10 s.
 		if (this.bean.bossType == 1 && !this._gameCore.isGameOver())
 		{
-			float num = this.bean.bossSpInc;
-			if (num == 0f)
+			float rageRate = this.bean.bossSpInc;
+			if (rageRate == 0f)
 			{
-				num = 0.1f;
+				rageRate = 0.1f;
 			}
-			this.addRage(Time.deltaTime * num);
+			this.addRage(Time.deltaTime * rageRate);
 		}
 	}
 
@@ -1420,10 +1420,10 @@ public class GameMonster
 		{
 			return 0;
 		}
-		int num = (int)(healRate * (float)this.hpMax);
-		this.hp += num;
+		int amount = (int)(healRate * this.hpMax);
+		this.hp += amount;
 		this.hp = Mathf.Min(this.hpMax, this.hp);
-		return num;
+		return amount;
 	}
 
 	public int healByDPH(float healRate, float skillDmg, float comboImproveRate)
@@ -1432,10 +1432,10 @@ public class GameMonster
 		{
 			return 0;
 		}
-		int num = (int)(healRate * skillDmg * comboImproveRate);
-		this.hp += num;
+		int amount = (int)(healRate * skillDmg * comboImproveRate);
+		this.hp += amount;
 		this.hp = Mathf.Min(this.hpMax, this.hp);
-		return num;
+		return amount;
 	}
 
 	public int suck(int baseDamage, float suckRate)
@@ -1444,10 +1444,10 @@ public class GameMonster
 		{
 			return 0;
 		}
-		int num = (int)((float)baseDamage * suckRate);
-		this.hp += num;
+		int amount = (int)(baseDamage * suckRate);
+		this.hp += amount;
 		this.hp = Mathf.Min(this.hpMax, this.hp);
-		return num;
+		return amount;
 	}
 
 	/// <summary>
@@ -1490,20 +1490,20 @@ public class GameMonster
 		// buff, so this recursion stops after one step.
 		if (!this.buffController.hasTansformDmg && damageInfo.damage > 0)
 		{
-			List<GameMonster> list = (this.team != GameMonster.TEAM.MONSTER) ? this._gameCore.listRoles : this._gameCore.listMonster;
-			GameMonster gameMonster = null;
-			for (int i = 0; i < list.Count; i++)
+			List<GameMonster> teammates = (this.team != GameMonster.TEAM.MONSTER) ? this._gameCore.listRoles : this._gameCore.listMonster;
+			GameMonster redirectTarget = null;
+			for (int i = 0; i < teammates.Count; i++)
 			{
-				if (list[i].buffController.hasTansformDmg)
+				if (teammates[i].buffController.hasTansformDmg)
 				{
-					gameMonster = list[i];
+					redirectTarget = teammates[i];
 					break;
 				}
 			}
-			if (gameMonster != null)
+			if (redirectTarget != null)
 			{
-				damageInfo.b = gameMonster;
-				gameMonster.handleDamageInfo(damageInfo);
+				damageInfo.b = redirectTarget;
+				redirectTarget.handleDamageInfo(damageInfo);
 				return;
 			}
 		}
@@ -1514,8 +1514,8 @@ public class GameMonster
 			if (this.buffController.hasHitBack && Time.time > this.buffController.lastHitBackTime + 1f)
 			{
 				this.buffController.lastHitBackTime = Time.time;
-				SkillInfo info = new SkillInfo(this.bean, 5, 1);
-				this.skillList.Add(info);
+				SkillInfo hitBackSkill = new SkillInfo(this.bean, 5, 1);
+				this.skillList.Add(hitBackSkill);
 				this.tryToNextSkill();
 			}
 			if (this.buffController.hasShield)
@@ -1542,12 +1542,12 @@ public class GameMonster
 			float time = Time.time;
 			if (time - this._lastHurtSoundTime > 0.2f)
 			{
-				float num = UnityEngine.Random.Range(0f, 1f);
-				if (num < 0.333f)
+				float roll = UnityEngine.Random.Range(0f, 1f);
+				if (roll < 0.333f)
 				{
 					GameEventListener.inst.dispatchEvent(1000, "dmg");
 				}
-				else if (num < 0.6666f)
+				else if (roll < 0.6666f)
 				{
 					GameEventListener.inst.dispatchEvent(1000, "dmg2");
 				}
@@ -1557,7 +1557,7 @@ public class GameMonster
 				}
 				this._lastHurtSoundTime = time;
 			}
-			int num2 = 0;
+			int shieldedDamage = 0;
 			// A times-based shield cancels the whole hit and uses up one charge. The buff is
 			// marked dead when no charges remain.
 			if (this.buffController.hasShieldTimes)
@@ -1574,28 +1574,28 @@ public class GameMonster
 			// shieldHP reaches 0 or below.
 			if (this.buffController.hasShield)
 			{
-				num2 = damageInfo.damage;
-				this.buffController.shieldBuff.shieldHP -= num2;
-				int num3 = -this.buffController.shieldBuff.shieldHP;
+				shieldedDamage = damageInfo.damage;
+				this.buffController.shieldBuff.shieldHP -= shieldedDamage;
+				int overflow = -this.buffController.shieldBuff.shieldHP;
 				if (this.buffController.shieldBuff.shieldHP <= 0)
 				{
 					this.buffController.shieldBuff.markDead = true;
 				}
-				if (num3 > 0)
+				if (overflow > 0)
 				{
-					damageInfo.damage = num3;
+					damageInfo.damage = overflow;
 				}
 				else
 				{
 					damageInfo.damage = 0;
 				}
 			}
-			GameBuff gameBuff = new GameBuff();
-			gameBuff.buffType = BuffItem.BUFF_TYPE.HURT;
-			gameBuff.buffDuration = 0.1f;
+			GameBuff hurtBuff = new GameBuff();
+			hurtBuff.buffType = BuffItem.BUFF_TYPE.HURT;
+			hurtBuff.buffDuration = 0.1f;
 			this.buffController.addBuff(new List<GameBuff>
 			{
-				gameBuff
+				hurtBuff
 			});
 			if (damageInfo.a != null)
 			{
@@ -1630,10 +1630,10 @@ public class GameMonster
 			// carries only hpIncrease. Example: hpMax 1000 and impact 0.05 heal 50.
 			if (!this.isDead && this.buffController.hasHpIncByHit)
 			{
-				int hpIncrease = Mathf.CeilToInt((float)this.hpMax * this.buffController.hpIncByHitBuff.buffImpact);
-				DamageInfo damageInfo2 = new DamageInfo();
-				damageInfo2.hpIncrease = hpIncrease;
-				this.handleDamageInfo(damageInfo2);
+				int hpIncrease = Mathf.CeilToInt(this.hpMax * this.buffController.hpIncByHitBuff.buffImpact);
+				DamageInfo healInfo = new DamageInfo();
+				healInfo.hpIncrease = hpIncrease;
+				this.handleDamageInfo(healInfo);
 			}
 			// Thorns reflect only to an attacker without thorns of its own. This keeps two thorn
 			// holders from bouncing damage back and forth forever.
@@ -1643,7 +1643,7 @@ public class GameMonster
 			}
 			if (this.buffController.hasShield)
 			{
-				damageInfo.damage += num2;
+				damageInfo.damage += shieldedDamage;
 			}
 		}
 		if (this.buffController.hasInvincible || this.buffController.hasShieldTimes)
@@ -1657,36 +1657,36 @@ public class GameMonster
 	{
 		// Reflected damage is ceil(damage × rate) with attacker and receiver swapped. Example: 40
 		// at 0.3 gives 12.
-		DamageInfo damage = new DamageInfo
+		DamageInfo reflected = new DamageInfo
 		{
 			a = damageInfo.b,
 			b = damageInfo.a,
 			comboCount = 0,
-			damage = Mathf.CeilToInt((float)damageInfo.damage * rate),
+			damage = Mathf.CeilToInt(damageInfo.damage * rate),
 			configSkill = damageInfo.configSkill,
 			elementRate = damageInfo.elementRate,
 			isCriticalHit = false,
 			shootOnTarget = true,
 			skillInfo = damageInfo.skillInfo
 		};
-		this.handleDamageInfo(damage);
+		this.handleDamageInfo(reflected);
 	}
 
 	public void handleSuckBlood(DamageInfo damageInfo)
 	{
-		int num = 0;
+		int amount = 0;
 		// The suck-blood buff rate takes precedence over the skill's own suck rate.
 		if (this.buffController.hasSuckBlood)
 		{
-			num = this.suck(damageInfo.damage, this.buffController.suckBloodBuff.buffImpact);
+			amount = this.suck(damageInfo.damage, this.buffController.suckBloodBuff.buffImpact);
 		}
 		else if (damageInfo.configSkill.suck > 0f)
 		{
-			num = this.suck(damageInfo.damage, damageInfo.configSkill.suck);
+			amount = this.suck(damageInfo.damage, damageInfo.configSkill.suck);
 		}
 		this.playTextAnim(new DamageInfo
 		{
-			hpIncrease = num
+			hpIncrease = amount
 		});
 		this.gameEffect.createEffect("buff_SuckBlood", this, null);
 	}
@@ -1752,11 +1752,11 @@ public class GameMonster
 					break;
 				}
 			}
-			List<GameMonster> list = (this.team != GameMonster.TEAM.MONSTER) ? this._gameCore.listRoles : this._gameCore.listMonster;
-			for (int j = 0; j < list.Count; j++)
+			List<GameMonster> teamForSummon = (this.team != GameMonster.TEAM.MONSTER) ? this._gameCore.listRoles : this._gameCore.listMonster;
+			for (int j = 0; j < teamForSummon.Count; j++)
 			{
-				GameMonster gameMonster = list[j];
-				if (gameMonster.summonType != GameMonster.SUMMON_TYPE.NONE && gameMonster.bean.typeId == 3024)
+				GameMonster teammate = teamForSummon[j];
+				if (teammate.summonType != GameMonster.SUMMON_TYPE.NONE && teammate.bean.typeId == 3024)
 				{
 					skillInfo = new SkillInfo(this.bean, 5, skillPoint);
 					break;
@@ -1764,15 +1764,15 @@ public class GameMonster
 			}
 		}
 		this.skillList.Add(skillInfo);
-		List<GameMonster> list2 = (this.team != GameMonster.TEAM.MONSTER) ? this._gameCore.listRoles : this._gameCore.listMonster;
-		for (int k = 0; k < list2.Count; k++)
+		List<GameMonster> teamForShadows = (this.team != GameMonster.TEAM.MONSTER) ? this._gameCore.listRoles : this._gameCore.listMonster;
+		for (int k = 0; k < teamForShadows.Count; k++)
 		{
-			GameMonster gameMonster2 = list2[k];
+			GameMonster teammate = teamForShadows[k];
 			// Living shadows of the same type copy each granted skill.
-			if (gameMonster2.summonType == GameMonster.SUMMON_TYPE.SHADOW && !gameMonster2.isDead && gameMonster2.bean.typeId == this.bean.typeId)
+			if (teammate.summonType == GameMonster.SUMMON_TYPE.SHADOW && !teammate.isDead && teammate.bean.typeId == this.bean.typeId)
 			{
-				gameMonster2.skillList.Add(skillInfo.clone());
-				gameMonster2.tryToNextSkill();
+				teammate.skillList.Add(skillInfo.clone());
+				teammate.tryToNextSkill();
 			}
 		}
 		// Levels 0–1 give 0.2 rage, level 2 gives 0.4 and level 3 gives 0.6. Main bosses are
@@ -1796,20 +1796,20 @@ public class GameMonster
 		// A level-3 combo gives every other teammate a buff that effectively never expires.
 		if (skillPoint == 3)
 		{
-			List<GameMonster> list3 = (this.team != GameMonster.TEAM.MONSTER) ? this._gameCore.listRoles : this._gameCore.listMonster;
-			for (int l = 0; l < list3.Count; l++)
+			List<GameMonster> teamForBuff = (this.team != GameMonster.TEAM.MONSTER) ? this._gameCore.listRoles : this._gameCore.listMonster;
+			for (int l = 0; l < teamForBuff.Count; l++)
 			{
-				GameMonster gameMonster3 = list3[l];
-				if (gameMonster3 != this)
+				GameMonster teammate = teamForBuff[l];
+				if (teammate != this)
 				{
-					GameBuff gameBuff = new GameBuff();
-					gameBuff.buffType = BuffItem.BUFF_TYPE.PASSIVE_O_COMBLE3;
-					gameBuff.buffDuration = 9.999999E+06f;
-					gameMonster3.addBuff(new List<GameBuff>
+					GameBuff comboBuff = new GameBuff();
+					comboBuff.buffType = BuffItem.BUFF_TYPE.PASSIVE_O_COMBLE3;
+					comboBuff.buffDuration = 9.999999E+06f;
+					teammate.addBuff(new List<GameBuff>
 					{
-						gameBuff
+						comboBuff
 					});
-					gameMonster3.passiveSkill.check();
+					teammate.passiveSkill.check();
 				}
 			}
 		}
@@ -1823,10 +1823,10 @@ public class GameMonster
 		{
 			return;
 		}
-		List<SkillInfo> list = new List<SkillInfo>();
+		List<SkillInfo> specialSkills = new List<SkillInfo>();
 		if (this.bossSkill != null)
 		{
-			list.AddRange(this.bossSkill.getNextSpecialSkill());
+			specialSkills.AddRange(this.bossSkill.getNextSpecialSkill());
 		}
 		else
 		{
@@ -1835,24 +1835,24 @@ public class GameMonster
 			// block count. Skill 4492 also gives the same count to the team leader.
 			if (skillInfo.getConfigSkill().buffType == BuffItem.BUFF_TYPE.CREATE_BLOCK)
 			{
-				int num = int.Parse(skillInfo.getConfigSkill().buffImpact);
+				int blockCount = int.Parse(skillInfo.getConfigSkill().buffImpact);
 				if (skillInfo.getConfigSkill().id == 4492)
 				{
-					this.addBlock(num);
-					GameMonster gameMonster = this._gameCore.getGameMonster(GameCore.getLeaderID(this.team), this.team);
-					gameMonster.addBlock(num);
+					this.addBlock(blockCount);
+					GameMonster leader = this._gameCore.getGameMonster(GameCore.getLeaderID(this.team), this.team);
+					leader.addBlock(blockCount);
 				}
 				else
 				{
-					this.addBlock(num);
+					this.addBlock(blockCount);
 				}
 				return;
 			}
-			list.Add(skillInfo);
+			specialSkills.Add(skillInfo);
 		}
-		for (int i = 0; i < list.Count; i++)
+		for (int i = 0; i < specialSkills.Count; i++)
 		{
-			this.skillList.Add(list[i]);
+			this.skillList.Add(specialSkills[i]);
 		}
 		this.tryToNextSkill();
 	}
@@ -1879,26 +1879,26 @@ public class GameMonster
 	/// </summary>
 	private string getBulletPrefab(ConfigSkill configSkill)
 	{
-		string text = configSkill.bulletPrefab;
+		string prefab = configSkill.bulletPrefab;
 		if (this._skillInfo.skillPoint > 1)
 		{
-			string text2 = text + "_" + this._skillInfo.skillPoint;
-			if (ResManager.instance.contain(text2))
+			string levelPrefab = prefab + "_" + this._skillInfo.skillPoint;
+			if (ResManager.instance.contain(levelPrefab))
 			{
-				text = text2;
+				prefab = levelPrefab;
 			}
 		}
-		return text;
+		return prefab;
 	}
 
 	private string getEffectPrefab(string prefab)
 	{
 		if (this._skillInfo.skillPoint > 1)
 		{
-			string text = prefab + "_" + this._skillInfo.skillPoint;
-			if (ResManager.instance.contain(text))
+			string levelPrefab = prefab + "_" + this._skillInfo.skillPoint;
+			if (ResManager.instance.contain(levelPrefab))
 			{
-				prefab = text;
+				prefab = levelPrefab;
 			}
 		}
 		// Returns null when neither the variant nor the base resource exists, so no effect is
@@ -1918,27 +1918,27 @@ public class GameMonster
 			return null;
 		}
 		string bulletPrefab = this.getBulletPrefab(bean);
-		GameObject gameObject = PoolHandle.inst.createGameObject(bulletPrefab, shootFrom.transform.position, default(Quaternion));
-		gameObject.AddComponent<GameBullet>();
-		GameBullet component = gameObject.GetComponent<GameBullet>();
-		component.init(bean, this.go, shootFrom.transform.parent, shootFrom.transform.localPosition, null, Vector3.zero, damage, buff, delayTime, speedInc);
-		component.setShootTargetGlobalPos(shootTargetGlobalPos);
-		return component;
+		GameObject bulletGo = PoolHandle.inst.createGameObject(bulletPrefab, shootFrom.transform.position, default(Quaternion));
+		bulletGo.AddComponent<GameBullet>();
+		GameBullet bullet = bulletGo.GetComponent<GameBullet>();
+		bullet.init(bean, this.go, shootFrom.transform.parent, shootFrom.transform.localPosition, null, Vector3.zero, damage, buff, delayTime, speedInc);
+		bullet.setShootTargetGlobalPos(shootTargetGlobalPos);
+		return bullet;
 	}
 
 	public GameBullet shootBulletToTarget(ConfigSkill bean, GameObject shootFrom, GameObject theShootTarget, DamageInfo damage, List<GameBuff> buff, float delayTime, float speedInc)
 	{
 		string bulletPrefab = this.getBulletPrefab(bean);
-		GameObject gameObject = PoolHandle.inst.createGameObject(bulletPrefab, shootFrom.transform.position, default(Quaternion));
-		gameObject.AddComponent<GameBullet>();
-		GameBullet component = gameObject.GetComponent<GameBullet>();
-		component.init(bean, this.go, shootFrom.transform.parent, shootFrom.transform.localPosition, theShootTarget.transform.parent, theShootTarget.transform.localPosition, damage, buff, delayTime, speedInc);
+		GameObject bulletGo = PoolHandle.inst.createGameObject(bulletPrefab, shootFrom.transform.position, default(Quaternion));
+		bulletGo.AddComponent<GameBullet>();
+		GameBullet bullet = bulletGo.GetComponent<GameBullet>();
+		bullet.init(bean, this.go, shootFrom.transform.parent, shootFrom.transform.localPosition, theShootTarget.transform.parent, theShootTarget.transform.localPosition, damage, buff, delayTime, speedInc);
 		if (bean.id == 4683)
 		{
-			this.tufuBulletGo = gameObject;
+			this.tufuBulletGo = bulletGo;
 			this.tufuEnemyGo = theShootTarget.transform.parent.gameObject;
 		}
-		return component;
+		return bullet;
 	}
 
 	public enum STATE
