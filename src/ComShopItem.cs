@@ -268,7 +268,7 @@ public class ComShopItem:ComponentBase {
 		if(GameUser.inst.modelMonster.inventoryJewelList.Count > 0){
 			TutorialScript.trySkipMiniTutorial(1024);
 		}
-		GameEventListener.inst.dispatchEvent(10007, _item.id + "");
+		GameEventListener.inst.dispatchEvent(EventEx.EVENT_UI_BOXREWARD_OK, _item.id + "");
 	}
 
 	/// <summary>

@@ -419,7 +419,7 @@ public class GameCore:MonoBehaviour
                 battleValidate.cheaterCheck();
                 battleValidate.traceLog();
 
-                GameEventListener.inst.dispatchEvent(10016, null);
+                GameEventListener.inst.dispatchEvent(EventEx.EVENT_END_BATTLE_BEGIN, null);
             }
             else
             {

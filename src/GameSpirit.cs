@@ -187,7 +187,7 @@ public class GameSpirit : GameMonster
 		{
 			if (this.team == GameMonster.TEAM.MY)
 			{
-				GameEventListener.inst.dispatchEvent(10014, null);
+				GameEventListener.inst.dispatchEvent(EventId.SPIRITBATTLE_READY, null);
 			}
 			UINormalBattleLeftTop.inst.showHint(this, null);
 			this._animator.SetTrigger("attack");

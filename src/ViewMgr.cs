@@ -289,7 +289,7 @@ public static class ViewMgr
 			if(openedCallBack!=null){
 				openedCallBack();
 			}
-			GameEventListener.inst.dispatchEvent(10002, view.view.GetType().FullName);
+			GameEventListener.inst.dispatchEvent(EventEx.EVENT_UI_POP_DONE, view.view.GetType().FullName);
 		};
 
 		if (showAppearEffect) {
@@ -372,7 +372,7 @@ public static class ViewMgr
 				_uniques.Remove(view);
 				if (_uniques.Count > 0) {
 					(_uniques.LastElement().view as IUniqueLayer).onAppear();
-					GameEventListener.inst.dispatchEvent(10002, _uniques.LastElement().view.GetType().FullName);
+					GameEventListener.inst.dispatchEvent(EventEx.EVENT_UI_POP_DONE, _uniques.LastElement().view.GetType().FullName);
 				}
 			}
 			else
@@ -443,7 +443,7 @@ public static class ViewMgr
 			
 			//send popup event
 			if (view.view is IForward) {
-				GameEventListener.inst.dispatchEvent(10013);
+				GameEventListener.inst.dispatchEvent(EventEx.EVENT_UI_POP);
 			}
 			
 			
