@@ -37,12 +37,13 @@ public class MonstersTests : IDisposable
         EngineLoop.Run(0.5f);
     }
 
-    // The first listed monster's Info, then the detail's tab (1 info, 2 upgrade, 3 equip).
-    BeanMonster OpenDetail(int tab)
+    // The first listed monster's Info (or that of the monster with this id), then the detail's tab (1 info, 2 upgrade, 3 equip).
+    BeanMonster OpenDetail(int tab, int id = 0)
     {
         OpenMonsters();
-        var bean = TestGame.ListCards()[0].bean;
-        Click(TestGame.ListCards()[0].bgBtn.gameObject);
+        var card = TestGame.ListCards().First(c => id == 0 || c.bean.id == id);
+        var bean = card.bean;
+        Click(card.bgBtn.gameObject);
         Option(0);
         Click(GameObject.Find(Detail).GetComponentsInChildren<ComTabButton>().First(t => (int)t.data == tab).tabButton);
         return bean;
@@ -95,6 +96,30 @@ public class MonstersTests : IDisposable
         // The equipped ruby's panel: its critical damage (0.05) and rate (0.02) read as percent.
         const string Effects = Detail + "/contents/leftContainer/jewelInfoContainer/GameObject/effectTxt";
         Assert.Equal(("Critical damage +5%", "Critical rate +2%"), (TextAt(Effects + 2), TextAt(Effects + 3)));
+    }
+
+    // A max-star monster unlocks a jewel slot by eating another max-star monster of its own kind, not one of another kind:
+    // user.json's monsters 6 (3632), 7 and 8 (made 3635) at six stars, all of tier 3, which shows slots 3 and 4.
+    [Fact]
+    public void MaxStarMonsterUnlocksAJewelSlotByEatingOneOfItsKind()
+    {
+        _game.Server.EditUser = user =>
+        {
+            foreach (var m in user.monsters.Where(m => m.id >= 6 && m.id <= 8)) m.star = 6;
+            user.monsters.Single(m => m.id == 8).typeId = 3635;
+            user.gold = 50000; // the table's cost_gold_6_star_slot
+        };
+        var bean = OpenDetail(3, 7);
+        Click(GameObject.Find(Detail + "/contents/leftContainer/jewelContainer3").GetComponentInChildren<ComJewelEntity>().bgImg.gameObject);
+        var cards = GameObject.Find("UI/Normal/UIMonsterUnlockJewel(Clone)").GetComponentsInChildren<ComMonsterCard>();
+        Assert.Equal((true, false), (cards.Single(c => c.bean?.id == 8).enabled, cards.Single(c => c.bean?.id == 6).enabled));
+
+        Click(cards.Single(c => c.bean?.id == 8).bgBtn.gameObject);
+        Click(GameObject.Find("UI/Normal/UIMonsterUnlockJewel(Clone)/contents/leftContainer/confirmBtn"));
+        Assert.True(bean.isJewelSlotUnlocked(3));
+        Assert.Null(GameUser.inst.modelMonster.getMonster(8));
+        Assert.Equal(0, GameUser.inst.property.getCount((int)ItemID.GOLD));
+        Assert.Equal(RpcType.EvolveMonster, Rpcs().Last());
     }
 
     // Two more star-1 rubies beside user.json's one.
