@@ -43,7 +43,7 @@ public class ComDailyDungeonDayItem : ComponentBase
                 IconMgr.setIconInImage(iconImg, level);
                 break;
             case "food":
-                IconMgr.setIconInImage(iconImg, 2);
+                IconMgr.setIconInImage(iconImg, (int)ItemID.GOLD);
                 break;
             case "gold":
                 IconMgr.setIconInImage(iconImg, "icon_gold_3");

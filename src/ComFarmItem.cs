@@ -102,8 +102,8 @@ public class ComFarmItem : ComponentBase
 
     private void gotoShop()
     {
-        // Opens the shop on the tab that sells item 19.
-        UINormalShop.defaultTabIndex = IconMgr.getTabIndex(19);
+        // Opens the shop on the tab that sells gems.
+        UINormalShop.defaultTabIndex = IconMgr.getTabIndex((int)ItemID.GEM);
         ViewMgr.Open<UINormalShop>(null, true);
     }
 
@@ -222,7 +222,7 @@ public class ComFarmItem : ComponentBase
                 int leftSec = GameUser.inst.modelFarm.getCurrentLeftSec();
 
                 countdownTxt.text = UtilDateTime.convertSToString(leftSec);
-                IconMgr.setIconInImage(costIcon, 19);
+                IconMgr.setIconInImage(costIcon, (int)ItemID.GEM);
                 costIcon.raycastTarget = false;
                 // The cost text is refreshed every frame because the skip cost can change.
                 costNumTxt.text = GameUser.inst.modelFarm.getSkipCost().ToString();

@@ -59,7 +59,7 @@ public class ComMonsterCombine : ComMonsterDetailBase {
         IconMgr.autoScale(image, new Vector2(85, 85), true);
 
         image = this.coinIconImg.GetComponent<Image>();
-        IconMgr.setIconInImage(image, 2, true);
+        IconMgr.setIconInImage(image, (int)ItemID.GOLD, true);
         IconMgr.autoScale(image, new Vector2(40, 40), true);
 
         this.sourceIcon.SetActive(false);
@@ -69,7 +69,7 @@ public class ComMonsterCombine : ComMonsterDetailBase {
 
         // This repeats the coin icon setup above with the same values.
         image = this.coinIconImg.GetComponent<Image>();
-        IconMgr.setIconInImage(image, 2, true);
+        IconMgr.setIconInImage(image, (int)ItemID.GOLD, true);
         IconMgr.autoScale(image, new Vector2(40, 40), true);
     }
 

@@ -37,7 +37,7 @@ public class ComMonsterMerge : ComMonsterDetailBase {
 		sourceNameTxt.text = string.Empty;
 		ViewMgr.setButtonLabel(powerUpBtn, LangManager.inst.getText("MERGE_PANEL_MERGE_BUTTON"));
 		EventTriggerListener.Get(powerUpBtn.gameObject).onClick = onButtonClick;
-		IconMgr.setIconInImage(costIconImg, 2, false);
+		IconMgr.setIconInImage(costIconImg, (int)ItemID.GOLD, false);
 	}
 		
 	/// <summary>

@@ -20,7 +20,7 @@ public class ComViewRewardItem : ComponentBase
         nameTxt.text = "fake name";
         for (int j = 0; j < 2; j++)
         {
-            PropertyItemBean item = new PropertyItemBean(2, 9999);
+            PropertyItemBean item = new PropertyItemBean((int)ItemID.GOLD, 9999);
             GameObject com = AllPrefabs.inst.instantiateGameObject("ComRewardItem");
             com.GetComponent<ComRewardItem>().setItem(item);
             com.transform.SetParent(rewardsContainer, false);

@@ -191,7 +191,7 @@ public class ComWorldMapMissionEntry : ComponentBase, ScrollModel<ConfigMission>
     }
 
     private void gotoShop() {
-        UINormalShop.defaultTabIndex = IconMgr.getTabIndex(1);
+        UINormalShop.defaultTabIndex = IconMgr.getTabIndex((int)ItemID.ENERGY);
         ViewMgr.Open<UINormalShop>();
     }
 

@@ -131,7 +131,7 @@ public class ConfigMonsterEatXP {
     public PropertyItemBean getEat6StarEvolveCost() {
         if (null == _6starEvolveCost) {
             _6starEvolveCost = new PropertyItemBean();
-            _6starEvolveCost.id = 2;
+            _6starEvolveCost.id = (int)ItemID.GOLD;
             _6starEvolveCost.count = GamePropertyPool.inst.beanData.beanGlobal.cost_gold_6_star_evolve;
         }
         return _6starEvolveCost;
@@ -139,7 +139,7 @@ public class ConfigMonsterEatXP {
     public PropertyItemBean getEat6StarSlotCost() {
         if (null == _6starSlotCost) {
             _6starSlotCost = new PropertyItemBean();
-            _6starSlotCost.id = 2;
+            _6starSlotCost.id = (int)ItemID.GOLD;
             _6starSlotCost.count = GamePropertyPool.inst.beanData.beanGlobal.cost_gold_6_star_slot;
         }
         return _6starSlotCost;

@@ -40,7 +40,7 @@ public class RpcCommandEndDengeonBattle : RpcCommand
 		if (_message.id == 106)
 		{
 			BeanItem gold = new BeanItem();
-			gold.id = 2;
+			gold.id = (int)ItemID.GOLD;
 			gold.number = 10000;
 			reward.rewards.Add(gold);
 		}

@@ -43,7 +43,7 @@ public class RpcCommandGetCurrentUser : RpcCommand {
         response.user.mapInfos.mapId = 4;
         response.user.mapInfos.difficulty = 1;
         VALRARIX.BeanEnergy energy = new VALRARIX.BeanEnergy();
-        energy.id = 1;
+        energy.id = (int)ItemID.ENERGY;
         energy.count = 50;
         // Energy timestamps are divided by 1000, so they are in seconds. Mail, friend and request
         // times below are kept in the undivided unit.
@@ -260,7 +260,7 @@ public class RpcCommandGetCurrentUser : RpcCommand {
         mail.senderSnapshot.userAvatar = "monster_3002";
         mail.sentTime = (ulong)UtilDateTime.time(System.DateTime.UtcNow);
         mail.item = new VALRARIX.BeanItem();
-        mail.item.id = 19;
+        mail.item.id = (int)ItemID.GEM;
         mail.item.number = 999;
         user.mailBox.mails.Add(mail);
         mail = new VALRARIX.BeanMail();
@@ -271,7 +271,7 @@ public class RpcCommandGetCurrentUser : RpcCommand {
         mail.senderSnapshot.userAvatar = null;
         mail.sentTime = (ulong)UtilDateTime.time(System.DateTime.UtcNow);
         mail.item = new VALRARIX.BeanItem();
-        mail.item.id = 19;
+        mail.item.id = (int)ItemID.GEM;
         mail.item.number = 999;
         user.mailBox.mails.Add(mail);
         mail = new VALRARIX.BeanMail();
@@ -282,7 +282,7 @@ public class RpcCommandGetCurrentUser : RpcCommand {
         mail.senderSnapshot.userAvatar = "monster_3013";
         mail.sentTime = (ulong)UtilDateTime.time(System.DateTime.UtcNow);
         mail.item = new VALRARIX.BeanItem();
-        mail.item.id = 2;
+        mail.item.id = (int)ItemID.GOLD;
         mail.item.number = 200;
         user.mailBox.mails.Add(mail);
         mail = new VALRARIX.BeanMail();

@@ -102,7 +102,7 @@ public class UIJewelPowerup : BaseUIJewelPowerupView, IBackground, IUniqueLayer
     }
     
     private void gotoShop() {
-        UINormalShop.defaultTabIndex = IconMgr.getTabIndex(2);
+        UINormalShop.defaultTabIndex = IconMgr.getTabIndex((int)ItemID.GOLD);
         ViewMgr.Open<UINormalShop>();
     }
 
@@ -323,7 +323,7 @@ public class UIJewelPowerup : BaseUIJewelPowerupView, IBackground, IUniqueLayer
         
         mOrderTxt.text = LangManager.inst.getText("NORMAL_JEWEL_ORDER_LABEL");
         
-        IconMgr.setIconInImage(mCostIcon, 2, false, true);
+        IconMgr.setIconInImage(mCostIcon, (int)ItemID.GOLD, false, true);
         mCostNumTxt.text = "0";
         mCostLabelTxt.text = LangManager.inst.getText("NORMAL_JEWEL_POWER_UP_COST_LABEL");
         

@@ -193,7 +193,7 @@ public class UIMainScene : BaseUIMainSceneView, IUniqueLayer
 				List<BeanReward> rs = new List<BeanReward>();
 				rs.Add(new BeanReward());
 				rs[0].rewards.Add(new BeanItem());
-				rs[0].rewards[0].id = 19;
+				rs[0].rewards[0].id = (int)ItemID.GEM;
 				rs[0].rewards[0].number = gems;
 				GameUser.inst.addReward(rs,ItemPurpose.LEVEL_UP);
 				// The lambda reads panel after show has returned, so the assignment has finished

@@ -84,7 +84,7 @@ public class UIMonsterUnlockJewel : BaseUIMonsterUnlockJewelView, IBackground, I
     }
 
     void gotoShop() {
-        UINormalShop.defaultTabIndex = IconMgr.getTabIndex(2);
+        UINormalShop.defaultTabIndex = IconMgr.getTabIndex((int)ItemID.GOLD);
         ViewMgr.Open<UINormalShop>();
     }
 
@@ -107,7 +107,7 @@ public class UIMonsterUnlockJewel : BaseUIMonsterUnlockJewelView, IBackground, I
         mLabelTxt.text = LangManager.inst.getText("NORMAL_MONSTER_UNLOCK_JEWEL_SLOT_START_BTN_LABEL");
         mCostNumTxt.text = "0";
 
-        IconMgr.setIconInImage(mCostIcon, 2);
+        IconMgr.setIconInImage(mCostIcon, (int)ItemID.GOLD);
 
         _material.setBeanMonster(null);
         ViewMgr.setButtonEnabled(mConfirmBtn, false);
