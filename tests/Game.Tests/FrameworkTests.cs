@@ -38,6 +38,26 @@ public class FrameworkTests
         Assert.False(ui.transform.Find("Forward/Mask").gameObject.activeSelf);
     }
 
+    // A tap on the mask goes to the popup on top, and one that takes no mask taps (the reward box over a confirm panel)
+    // leaves it unanswered, with no exception for the game's error handler to turn into its restart dialog.
+    [Fact]
+    public void MaskTapUnderAPopupThatTakesNoMaskTapsIsIgnored()
+    {
+        EngineLoop.Reset();
+        Host.Scenes.UIRoot();
+        ViewMgr.Open<UIConfirmPanel>(null, false).setHandler("Buy?", "Costs 5 gems", "OK");
+        ViewMgr.Open<UIBoxReward>(null, false);
+        var exceptions = new List<string>();
+        Application.LogCallback onLog = (text, stack, type) => { if (type == LogType.Exception) exceptions.Add(text); };
+        Application.logMessageReceived += onLog;
+        try { Assert.True(Host.Program.Tap("UI/Forward/Mask")); }
+        finally { Application.logMessageReceived -= onLog; }
+
+        Assert.Empty(exceptions);
+        Assert.NotNull(ViewMgr.Get<UIBoxReward>());
+        Assert.NotNull(ViewMgr.Get<UIConfirmPanel>());
+    }
+
     [Fact]
     public void ClosedPoolableViewComesBackFromThePool()
     {
