@@ -105,7 +105,7 @@ public class UINormalDungeon : BaseUINormalDungeonView, IBackground, IUniqueLaye
                         IconMgr.setIconInImage(mRewardIconImg, itemId);
                         break;
                     case "food":
-                        IconMgr.setIconInImage(mRewardIconImg, 2);
+                        IconMgr.setIconInImage(mRewardIconImg, (int)ItemID.GOLD);
                         break;
                     case "gold":
                         IconMgr.setIconInImage(mRewardIconImg, "icon_gold_3");
