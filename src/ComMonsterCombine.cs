@@ -90,11 +90,10 @@ public class ComMonsterCombine : ComMonsterDetailBase {
     }
 
     /// <summary>
-    /// Picks the first recipe that lists this essence among its costs, with no further search;
-    /// isNotFound is in fact set true once a match is found.
+    /// Picks the first recipe that lists this essence among its costs, with no further search.
     /// </summary>
     private void onItemClick(int essenceID) {
-        bool isNotFound = false;
+        bool isFound = false;
         foreach (var combineBean in GamePropertyPool.inst.beanData.propertyCombineList) {
             foreach (var item in combineBean.propertyCostList) {
                 if (item.id == essenceID) {
@@ -130,12 +129,12 @@ public class ComMonsterCombine : ComMonsterDetailBase {
 
                     updateSourceLabel();
 
-                    isNotFound = true;
+                    isFound = true;
                     break;
                 }
             }
         }
-        if (!isNotFound) {
+        if (!isFound) {
             string title = LangManager.inst.getText("MONSTER_DETAIL_COMBINE_ERROR_TITLE");
             string info = LangManager.inst.getText("MONSTER_DETAIL_COMBINE_ERROR_INFO");
             string okBtn = LangManager.inst.getText("MONSTER_DETAIL_COMBINE_ERROR_OK_BTN");

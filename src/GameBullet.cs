@@ -212,14 +212,13 @@ public class GameBullet: MonoBehaviour
         transform.LookAt(targetP);
 
         Vector3 dir = targetP - transform.position;
-        // Despite the name, this is the distance covered this frame.
-        float deltaTime = _speed * Time.deltaTime;
+        float step = _speed * Time.deltaTime;
         // When the remaining distance is within one step, the bullet snaps to the target instead
         // of overshooting it.
-        if (dir.magnitude > deltaTime)
+        if (dir.magnitude > step)
         {
             Vector3 dir_normalized = dir.normalized;
-            Vector3 deltaV = deltaTime * dir_normalized;
+            Vector3 deltaV = step * dir_normalized;
             transform.Translate(deltaV,Space.World);
             updateParticleRota(Vector3.zero);
         } else {
