@@ -108,7 +108,7 @@ public class UINormalBattleLeftTop : BaseUINormalBattleLeftTopView {
 
         if (roleMonsterList.Count < 3)
         {
-            RectTransform rect = mPartHeadAndHP.Find("group0/bg").gameObject.gameObject.transform as RectTransform;
+            RectTransform rect = mPartHeadAndHP.Find("group0/bg") as RectTransform;
             // Shrinks the background to the share of slots used plus 20 px; a 300 px bg with 2
             // members becomes 220 px.
             rect.sizeDelta = new Vector2(rect.sizeDelta.x * roleMonsterList.Count / 3f + 20, rect.sizeDelta.y);

@@ -560,7 +560,7 @@ public class UINormalBlockBottom : BaseUINormalBlockBottomView
 
 
             tempBlock.go.transform.localPosition = startPosition;
-            tempBlock.go.transform.transform.localScale = Vector3.one;
+            tempBlock.go.transform.localScale = Vector3.one;
             tempBlock.reset();
             freeList.Add(tempBlock);
             showList.Remove(tempBlock);
