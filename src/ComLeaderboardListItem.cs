@@ -48,6 +48,8 @@ public class ComLeaderboardListItem : ComponentBase
 			this.rankNumIcon.gameObject.SetActive(false);
 		}
 
+		// Without a user, the score is built from rank: rank 3 gives 700000 plus a random amount
+		// below 100000.
 		var score = user==null?((10-rank)*100000 + UnityEngine.Random.Range(0,100000)):user.score;
 		ConfigPVPTierLevel tierLevel = GamePropertyPool.inst.beanData.configPVP.getTier(score);
 		this.tierLevelTxt.text = string.Empty;
@@ -94,8 +96,6 @@ public class ComLeaderboardListItem : ComponentBase
 
 
 		this.nameTxt.text = name;
-		// Without a user, the score is built from rank: rank 3 gives 700000 plus a random amount
-		// below 100000.
 		this.medelTxt.text = score.ToString();
 		ViewMgr.setButtonLabel(this.visitBtn,LangManager.inst.getText("UI_NORMAL_LEADERBOARD_VISIT_BTN"));
 		EventTriggerListener.Get(this.visitBtn.gameObject).onClick = this.OnButtonClick;
