@@ -167,13 +167,12 @@ public class ComDemoToRenderTexture : ComponentBase
 
     protected void OnDestroy()
     {
-        // The texture and platform are destroyed only when a model is still present.
         if (_demo != null)
         {
             GameObject.Destroy(_demo);
-            GameObject.Destroy(_result);
-            GameObject.Destroy(platform);
         }
+        GameObject.Destroy(_result);
+        GameObject.Destroy(platform);
     }
 
     public RenderTexture renderTexture

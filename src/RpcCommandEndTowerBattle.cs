@@ -10,8 +10,7 @@ public class RpcCommandEndTowerBattle : RpcCommand
 		_message.id				= id;
 		_message.level			= level;
 		_message.win			= isWin;
-		// The isRepeat argument is stored in the field named first.
-		_message.first			= isRepeat;
+		_message.first			= !isRepeat;
 		_message.reviveTimes	= reviveTime;
 	}
 

@@ -106,7 +106,7 @@ public class UIBattleResultVictoryDungeon : BaseUIBattleResultVictoryDungeonView
 
             mTitleTxt.text = LangManager.inst.getText( "VICTORY_PANEL_TITLE" );
             mLevelNum.text = GameUser.inst.property.level.ToString();
-            // addToReward is never called on this screen, so these show 0.
+            addToReward( GamePropertyPool.inst.beanData.getMissionData( battle.mapId, battle.missionId ).rewards );
             mExpNum.text = xpEarn.count.ToString();
 
             mCoinNum.text = coinEarn.count.ToString();

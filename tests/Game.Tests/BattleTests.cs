@@ -161,6 +161,26 @@ public class BattleTests : System.IDisposable
 		Assert.Equal(1, Count(RpcType.EndDungeonBattle));
 	}
 
+	// A tower floor's end tells the server whether it is a first clear: floor 1 won first advances the tower, won again
+	// as a repeat run (ComTowerLevel's farm) it goes out as no first clear and leaves the tower where it was.
+	[Fact]
+	public void TowerFloorWonSendsAFirstClearOnlyTheFirstTime()
+	{
+		foreach (bool repeat in new[] { false, true })
+		{
+			GameData.getInst().createBattleStatus();
+			GameData.getInst().battleStatus.setTower(300, 1, repeat);
+			Load(GameConfig.SCENE_gameRunning);
+			EngineLoop.Run(1f);
+			GameCore.inst.setGameOver(true);
+			Assert.True(EngineLoop.RunUntil(() => ViewMgr.Exist<UIBattleResultVictoryPVE>(), 30));
+			EngineLoop.Run(2f);
+			var end = ProtoBuf.Serializer.Deserialize<MessageEndTowerBattle>(new MemoryStream(System.Array.FindLast(_server.ReceivedRequests, r => r.rpcType == (int)RpcType.EndTowerBattle).data));
+			Assert.Equal((1, true, !repeat), (end.level, end.win, end.first));
+			Assert.Equal(1, GameUser.inst.modelTower.currentUnlockLevel);
+		}
+	}
+
 	[Fact]
 	public void WorldMapSceneOpensTheWorldMap()
 	{

@@ -102,8 +102,8 @@ public class EconomyTests : IDisposable
         Assert.Equal(RpcType.PurchaseItemInShop, (RpcType)_game.Server.ReceivedRpcTypes.Last());
     }
 
-    // The shop's one-a-day egg (card icon_egg_2): once its box is closed, the ratings popup asks first if the player likes
-    // the game, its other containers hidden; "not really" shows the feedback container alone.
+    // The shop's one-a-day egg (card icon_egg_2): once its box is closed (its model's render texture with it), the ratings
+    // popup asks first if the player likes the game, its other containers hidden; "not really" shows the feedback container alone.
     [Fact]
     public void TheShopsEggOffersTheRatingsPopupWhoseChoiceShowsItsOwnContainer()
     {
@@ -112,7 +112,10 @@ public class EconomyTests : IDisposable
         EngineLoop.Run(0.2f);
         TestGame.Tap("UI/Normal/UINormalShop(Clone)/contents/rightContainer/entryMask/entryContainer/ComShopItem(Clone)[3]");
         EngineLoop.Run(6f);
+        Texture boxTexture = GameObject.Find("UI/Forward/UIBoxReward(Clone)/demoContainer/prefabContainer").GetComponent<RawImage>().texture;
+        Assert.True(boxTexture != null);
         TestGame.TapAndRun("UI/Forward/UIBoxReward(Clone)/Button");
+        Assert.True(boxTexture == null);
         const string Entry = "UI/Forward/UIPopupRatings(Clone)/contents/rightContainer/innerImage/entryContainer/";
         Assert.Equal("Are you enjoying the game?", Text(Entry + "LikeContainer/Text"));
         Assert.Null(GameObject.Find(Entry + "RateContainer") ?? GameObject.Find(Entry + "FeedbackContainer"));
